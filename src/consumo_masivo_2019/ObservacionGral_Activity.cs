@@ -1,0 +1,217 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using consumo_masivo_2019.Activity_MenuPpalRALLEVAN;
+using consumo_masivo_2019.Activity_MenuPpalRALLEVAN.MenuPpalRalleVanActivity_TC26;
+using consumo_masivo_2019.Funciones_Genericas;
+using consumomasivo_masivo_2019.Context;
+using ConsumoMasivoWS_2019;
+using System;
+
+namespace consumo_masivo_2019
+{
+    /// <summary>
+    /// Edits the general note of one supplier for a sample. With the checkbox ticked, the same text
+    /// is written for every supplier of the sample. Back is disabled; Up and a successful save both
+    /// return to the sample menu.
+    /// </summary>
+    [Activity(Label = "Consumo Masivo", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class ObservacionGral_Activity : Activity
+    {
+        private string tipo = string.Empty;
+        private string iduser = string.Empty;
+        private string muestra = string.Empty;
+        private string local = string.Empty;
+        private string perfil = string.Empty;
+        public string proveedor = string.Empty;
+        private string aplica = string.Empty;
+        private DataContext contexto = new DataContext();
+        private FuncionesGrales fnGrales = new FuncionesGrales();
+        private int idLocal;
+        ImageButton btnGuardarObservacion;
+        EditText observaciones;
+        CheckBox chkObservacion;
+        TextView descripcionCodempre;
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            Window.SetFlags(WindowManagerFlags.KeepScreenOn, WindowManagerFlags.KeepScreenOn);
+            tipo = Intent.GetStringExtra("tipo");
+            iduser = Intent.GetStringExtra("iduser");
+            perfil = Intent.GetStringExtra("perfil");
+            muestra = Intent.GetStringExtra("muestra");
+            proveedor = Intent.GetStringExtra("proveedor");
+            // The local id is parsed but not used by any code on this screen. A null extra
+            // converts to 0; non-numeric text throws before the screen is built.
+            idLocal = System.Convert.ToInt32(Intent.GetStringExtra("idlocal"));
+            aplica = Intent.GetStringExtra("aplica");   
+
+            ActionBar.SetDisplayShowHomeEnabled(false);
+            ActionBar.SetDisplayShowTitleEnabled(true);
+            ActionBar.SetBackgroundDrawable(new ColorDrawable(Color.ParseColor("#FF8200")));
+            ActionBar.SetDisplayHomeAsUpEnabled(true);
+            base.OnCreate(savedInstanceState);
+
+            SetContentView(Resource.Layout.ObservacionesGenerales);
+            btnGuardarObservacion = FindViewById<ImageButton>(Resource.Id.btnGuardarObservacionGral);
+            observaciones = FindViewById<EditText>(Resource.Id.observacionesGenerales);
+            // Supplier extras have the form "code-description", and only the part before the first
+            // '-' is used as the key. For example, "123-Foo" gives "123". A null proveedor throws
+            // here.
+            observaciones.Text = fnGrales.GetObservacionGralProveedor(muestra, proveedor.ToString().Trim().Split('-')[0]);
+            chkObservacion = FindViewById<CheckBox>(Resource.Id.chkObservacionGeneral);
+            descripcionCodempre = FindViewById<TextView>(Resource.Id.observacionGralCodempre);
+            // The full code and description text is shown, not only the code.
+            descripcionCodempre.Text = proveedor;
+            btnGuardarObservacion.Click += BtnGuardarObservacion_Click;
+
+        }
+
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            int idImagen = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+
+            MenuInflater.Inflate(Resource.Menu.activity_actions, menu);
+            menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);
+
+            return base.OnCreateOptionsMenu(menu);
+        }
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            int id = item.ItemId;
+
+            if (id == Android.Resource.Id.Home)
+            {
+                
+                NuevaInstancia();
+
+                return true;
+            }
+
+            return base.OnOptionsItemSelected(item);
+        }
+        private void BtnGuardarObservacion_Click(object sender, EventArgs e)
+        {
+            string nuevoProveedor = string.Empty;
+            try
+            {
+                // Whitespace-only text counts as empty and nothing is saved.
+                if (observaciones.Text.Trim() == string.Empty)
+                {
+                    Toast toast = Toast.MakeText(this, "Debe ingresar una Observación.", ToastLength.Short);
+                    toast.SetGravity(GravityFlags.Center, 0, 0);
+                    toast.Show();
+                    return;
+                }
+                else
+                {
+                    if (chkObservacion.Checked == true) //guardar para todos los proveedores de ese maestro
+                    {
+                        //obtener los proveedores dependiendo del perfil
+                        //guardar la observacion para esos proveedores
+                        System.Collections.Generic.List<string> listaProveedores;
+                        // With the checkbox ticked, the supplier list comes from the supplier
+                        // profile, the sample and the user. Each entry is reduced to its code the
+                        // same way as the single supplier.
+                        listaProveedores = fnGrales.GetCadenaProveedorRALLEVAN(fnGrales.PerfilProveedor(), muestra, iduser);
+
+                        // Suppliers are saved one at a time. If one save throws, the earlier ones
+                        // stay saved, and the error dialog replaces the success message.
+                        foreach (var codigoProveedor in listaProveedores)
+                        {
+                            nuevoProveedor = codigoProveedor.ToString().Split('-')[0];
+                            fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
+                        }
+                        // The success message is shown even when the list is empty and nothing was
+                        // written.
+                        AvisoOkVolver("La Observación se ha guardado exitosamente.");
+                    }
+                    else
+                    {
+                        // Unlike in OnCreate, the text is not trimmed before the split, so leading
+                        // spaces become part of the code.
+                        nuevoProveedor = proveedor.ToString().Split('-')[0];
+                        fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
+                        AvisoOkVolver("La Observación se ha guardado exitosamente.");
+                    }
+                }
+                
+            }
+            catch (Exception ex)
+            {
+                AvisoError(ex.Message.ToString());
+                
+            }
+        }
+
+        /// <summary>
+        /// Empty, so the back button does nothing here.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+        }
+
+        public void AvisoError(string error)
+        {
+            Android.App.AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            builder.SetTitle("Error");
+            builder.SetMessage(error.ToString());            
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            {
+                return;
+            });
+            Dialog dialog = builder.Create();
+            dialog.Show();
+        }
+        public void AvisoInformacion(string error)
+        {
+            Android.App.AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(error.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            {
+                return;
+            });
+            Dialog dialog = builder.Create();
+            dialog.Show();
+        }
+
+        /// <summary>
+        /// Closing the success dialog leaves for the sample menu. The save is therefore
+        /// acknowledged before navigating.
+        /// </summary>
+        public void AvisoOkVolver(string mensaje)
+        {
+            Android.App.AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            {
+                NuevaInstancia();
+                return;
+            });
+            Dialog dialog = builder.Create();
+            dialog.Show();
+        }
+
+        /// <summary>
+        /// Opens the sample menu without the supplier or local extras. FinishAffinity closes this
+        /// activity and every activity below it in the same task, so the menu becomes the only
+        /// screen left.
+        /// </summary>
+        public void NuevaInstancia()
+        {
+            Intent intent = new Intent(this, typeof(MenuPpalRalleVanActivity));
+            intent.PutExtra("iduser", iduser);
+            intent.PutExtra("tipo", tipo);
+            intent.PutExtra("perfil", perfil);
+            intent.PutExtra("muestra", muestra);
+            StartActivity(intent);
+            this.FinishAffinity();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using SQLite;
+
+namespace consumomasivo_masivo_2019.Entidades
+{
+    /// <summary>
+    /// Category survey per store, and the class name differs from its file name.
+    /// </summary>
+    public class EntidadRelevaCat2
+    {
+        [PrimaryKey, AutoIncrement, ColumnAttribute("Id")]
+        public int Id { get; set; }
+        public int IdCampaña { get; set; }
+        public int IdLocal { get; set; }
+        public string Cat1 { get; set; }
+        public string Cat2 { get; set; }
+        public int IdCadena { get; set; }
+        public string CantidadRelevada { get; set; }
+        public string EstadoRelevaCategoria { get; set; }
+        public int Orden { get; set; }
+
+        public int SubOrden { get; set; }
+
+        public string FechaRelevado { get; set; }
+    }
+}
