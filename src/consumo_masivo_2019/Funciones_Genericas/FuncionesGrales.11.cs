@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Media;
 using Android.Widget;
-using DL;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SQLite;

@@ -4,7 +4,6 @@ using Android.Provider;
 using Android.Widget;
 using consumomasivo_masivo_2019.Context;
 using consumomasivo_masivo_2019.Entidades;
-using consumomasivo_masivo_2019.Utils_Tablas;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

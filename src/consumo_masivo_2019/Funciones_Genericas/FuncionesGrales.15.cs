@@ -3,16 +3,6 @@ using System.Linq;
 using SQLite;
 using consumomasivo_masivo_2019.Entidades;
 using consumomasivo_masivo_2019.Context;
-using static consumomasivo_masivo_2019.Services.ADOClass;
-using static consumomasivo_masivo_2019.Services.ADOClass2;
-using static consumomasivo_masivo_2019.Services.ADOClass3;
-using static consumomasivo_masivo_2019.Services.ADOClass4;
-using static consumomasivo_masivo_2019.Services.ADOClass5;
-using static consumomasivo_masivo_2019.Services.ADOClass6;
-using static consumomasivo_masivo_2019.Services.ADOClass7;
-using static consumomasivo_masivo_2019.Services.ADOClass8;
-using static consumomasivo_masivo_2019.Helpers.MyVariables;
-using consumomasivo_masivo_2019.Services;
 
 namespace consumo_masivo_2019.Funciones_Genericas
 {

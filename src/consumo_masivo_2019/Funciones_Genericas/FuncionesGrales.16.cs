@@ -4,7 +4,6 @@ using System.Linq;
 using Android.Content;
 using consumomasivo_masivo_2019.Context;
 using consumomasivo_masivo_2019.Entidades;
-using consumomasivo_masivo_2019.Utilitarios;
 using SQLite;
 using consumo_masivo_2019.Entidades;
 using Java.Util;

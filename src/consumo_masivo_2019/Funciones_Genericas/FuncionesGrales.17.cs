@@ -1,8 +1,6 @@
 using Android.Widget;
 using consumo_masivo_2019.Entidades;
 using consumo_masivo_2019.ImportService;
-using consumomasivo_masivo_2019.Actividades.Funciones;
-using consumomasivo_masivo_2019.Adaptadores;
 using consumomasivo_masivo_2019.Context;
 using consumomasivo_masivo_2019.Entidades;
 using System;

@@ -6,8 +6,6 @@ using Android.Graphics;
 using Android.Widget;
 using Android.Media;
 using Android.Views;
-using consumomasivo_masivo_2019.Movimientos;
-using consumomasivo_masivo_2019.Impresion;
 using System.Threading.Tasks;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -19,25 +17,17 @@ using Android.Provider;
 using Android.Locations;
 using Android.Content.Res;
 using Android.App.Job;
-using consumomasivo_masivo_2019.MenuPrincipal;
 using Android.Runtime;
 using static Android.Provider.Settings;
 using SQLite;
-using consumomasivo_masivo_2019.Opciones_Extras;
-using consumomasivo_masivo_2019.BaseDatos;
-using consumomasivo_masivo_2019.ServicioWebConsumo;
 using consumomasivo_masivo_2019.Entidades;
 using System.Web.Services.Description;
 using System.Runtime.CompilerServices;
 using Android.Graphics.Drawables;
 using System.Xml.Serialization;
-using consumomasivo_masivo_2019.EntidadesAuxiliares;
 using ZXing.QrCode;
 using System.Security.Policy;
 using Newtonsoft.Json;
-using consumomasivo_masivo_2019.RequestEntidades;
-using consumomasivo_masivo_2019.ResponseEntidad;
-using consumomasivo_masivo_2019.Conexion;
 
 namespace consumo_masivo_2019.Funciones_Genericas
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using consumo_masivo_2019.Clases;
-using consumo_masivo_2019.MainActivity;
 using consumomasivo_masivo_2019.Context;
 
 

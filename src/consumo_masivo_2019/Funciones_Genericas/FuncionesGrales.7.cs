@@ -17,9 +17,8 @@ using SQLite;
 
 namespace consumo_masivo_2019.Funciones_Genericas
 {
-    public class FuncionesGrales
+    public partial class FuncionesGrales
     {
-        private DataContext contexto;
         /// <summary>
         /// Builds "ID_SUBMOTIVO - DETALLE" strings for the reasons that belong to IDUSER and whose
         /// sub-reason id equals the typed value exactly. No match gives an empty list. Any

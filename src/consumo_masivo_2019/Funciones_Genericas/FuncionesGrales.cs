@@ -3,17 +3,14 @@ using Android.Content;
 using Android.OS;
 using Android.Provider;
 using Android.Widget;
-using consumo_masivo_2019.Componentes.dataMatrix;
 using consumomasivo_masivo_2019.Context;
 using consumo_masivo_2019.Entidades;
 using consumomasivo_masivo_2019.Entidades;
-using consumo_masivo_2019.Funciones;
 using consumo_masivo_2019.ImportService;
 using Java.Util.Prefs;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SQLite;
-using Symbol.XamarinEMDK.BarcodeExternal.Services;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -26,7 +23,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
 {
     public partial class FuncionesGrales
     {
-        DataContext contexto;
 
 		#region CargarUsuarios
 		public async Task<string> CargarUsuariosRALLEVANAsync(Usuarios usuario)
@@ -135,7 +131,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 		#endregion
 
 		#region CargarCronogramas
-		public async Task<string> CargarCronogramasRALLEVANAsync(List<CronogramaMobile> cronograma, Usuarios usuario)
+		public async Task<string> CargarCronogramasRALLEVANAsync(List<ImportService.CronogramaMobile> cronograma, Usuarios usuario)
         {
             SQLiteAsyncConnection con = contexto.CreateAsyncDB();
 
@@ -191,7 +187,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 		{
 			return Task.Run(() =>
 			{
-				SQLiteConnection con = contexto.CreateDB();
+				SQLiteConnection con = contexto.CreateSyncDB();
 				con.CreateTable<EntidadEstados>();
 				foreach (Mob_Estados load in estado)
 				{
@@ -383,7 +379,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         {
             return Task.Run(() =>
             {
-                SQLiteConnection con = contexto.CreateDB();
+                SQLiteConnection con = contexto.CreateSyncDB();
 
                 con.CreateTable<EntidadCuasifaltante>();
 
@@ -416,7 +412,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         {
             return Task.Run(() =>
             {
-                SQLiteConnection con = contexto.CreateDB();
+                SQLiteConnection con = contexto.CreateSyncDB();
 
                 con.CreateTable<EntidadPrecio>();
 
@@ -450,7 +446,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         {
             return Task.Run(() =>
             {
-                SQLiteConnection con = contexto.CreateDB();
+                SQLiteConnection con = contexto.CreateSyncDB();
 
                 con.CreateTable<EntidadFrenteProducto>();
 
@@ -483,7 +479,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         {
             return Task.Run(() =>
             {
-                SQLiteConnection con = contexto.CreateDB();
+                SQLiteConnection con = contexto.CreateSyncDB();
 
                 con.CreateTable<EntidadRelevamientoCategoria>();
 
@@ -518,7 +514,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         {
             return Task.Run(() =>
             {
-                SQLiteConnection con = contexto.CreateDB();
+                SQLiteConnection con = contexto.CreateSyncDB();
 
                 con.CreateTable<EntidadEncuestaCabecera>();
 
@@ -734,7 +730,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 		{
 			return Task.Run(() =>
 			{
-				SQLiteConnection con = contexto.CreateDB();
+				SQLiteConnection con = contexto.CreateSyncDB();
 
 				con.CreateTable<EntidadVencimiento>();
 
@@ -767,7 +763,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 		{
 			return Task.Run(() =>
 			{
-				SQLiteConnection con = contexto.CreateDB();
+				SQLiteConnection con = contexto.CreateSyncDB();
 
 				con.CreateTable<EntidadLote>();
 
@@ -800,7 +796,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 		{
 			return Task.Run(() =>
 			{
-				SQLiteConnection con = contexto.CreateDB();
+				SQLiteConnection con = contexto.CreateSyncDB();
 				con.CreateTable<EntidadLocales>();
 
 				foreach (Locales load in lstLocal)
