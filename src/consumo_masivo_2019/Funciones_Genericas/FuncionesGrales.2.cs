@@ -522,7 +522,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         {
 
             // Only categories still in the started state are returned.
-            string estado = Funciones_Genericas.General.EstadoRelevaxCategoriaIniciado();
+            string estado = EstadoRelevaxCategoriaIniciado();
 
             using (var db = contexto.CreateSyncDB())
             {

@@ -185,26 +185,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 		#region CargarEstados
 		public Task<string> CargarEstadosRALLEVANAsync(List<Mob_Estados> estado)
 		{
-			return Task.Run(() =>
-			{
-				SQLiteConnection con = contexto.CreateSyncDB();
-				con.CreateTable<EntidadEstados>();
-				foreach (Mob_Estados load in estado)
-				{
-					EntidadEstados e = new EntidadEstados
-					{
-						EST_ID = Convert.ToInt32(load.EST_ID),
-						EST_DESC = load.EST_DESC,
-						EST_TIPO = load.EST_TIPO,
-						IDPAIS = Convert.ToInt32(load.IDPAIS)
-					};
-
-					con.Insert(e);
-				}
-
-				con.Close();
-				return "OK";
-			});
+			return GuardarEstados(estado);
 		}
 		#endregion
 
@@ -481,13 +462,17 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 SQLiteConnection con = contexto.CreateSyncDB();
 
-                con.CreateTable<EntidadRelevamientoCategoria>();
+                con.CreateTable<EntidadRelevaCat2>();
 
                 foreach (var i in frenteCategoria)
                 {
-                    var entidad = new EntidadRelevamientoCategoria
+                    var entidad = new EntidadRelevaCat2
                     {
-                        Campania = i.CAMPANIA,
+                        IdCampaña = Convert.ToInt32(i.CAMPANIA),
+                        IdCadena = Convert.ToInt32(i.IDCADENA),
+                        IdLocal = Convert.ToInt32(i.IDLOCAL),
+                        Orden = Convert.ToInt32(i.ORDEN),
+                        EstadoRelevaCategoria = EstadoRelevaxCategoriaIniciado(),
                         Cat1 = i.CAT1,
                         Cat2 = i.CAT2,
                         Suma_De_Exhibicion = i.Suma_De_EXHIBICION,
@@ -528,7 +513,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         Estado = Convert.ToInt32(i.ESTADO),
                         TIPO_ENCUESTA = Convert.ToInt32(i.TIPO_ENCUESTA),
                         TIPO_SECTOR = Convert.ToInt32(i.TIPO_SECTOR),
-                        IDPAIS = Convert.ToInt32(i.IDPAIS)
+                        IDPAIS = Convert.ToInt32(i.IDPAIS),
+                        Orden = Convert.ToInt32(i.ORDEN),
+                        Aplica = i.APLICA
 
                     };
 
@@ -797,13 +784,18 @@ namespace consumo_masivo_2019.Funciones_Genericas
 			return Task.Run(() =>
 			{
 				SQLiteConnection con = contexto.CreateSyncDB();
-				con.CreateTable<EntidadLocales>();
+				con.CreateTable<EntidadLocal>();
 
 				foreach (Locales load in lstLocal)
 				{
-					EntidadLocales e = new EntidadLocales
+					EntidadLocal e = new EntidadLocal
 					{
-						Id = Convert.ToInt32(load.ID),
+						ID = Convert.ToInt32(load.ID),
+						IDRENGLON = Convert.ToInt32(load.IDRENGLON),
+						NUMLOCAL = load.NUMLOCAL,
+						ENCUESTAS = load.ENCUESTAS,
+						IDCACDENA = load.IDCADENA,
+						IDTAMANIO = load.IDTAMANIO,
 						DESCRIPCION = load.DESCRIPCION,
 						IDESTADO = load.IDESTADO,
 						DIRECCION = load.DIRECCION,

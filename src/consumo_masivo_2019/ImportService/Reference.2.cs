@@ -7,7 +7,7 @@ namespace consumo_masivo_2019.ImportService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/ZALVITIA.DAL")]
-    public class Mob_Lote {
+    public partial class Mob_Lote {
         
         private string CODIGOEANField;
         
@@ -146,7 +146,7 @@ namespace consumo_masivo_2019.ImportService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/ZALVITIA.DAL")]
-    public class Mob_Frente {
+    public partial class Mob_Frente {
         
         private string CODIGOEANField;
         
@@ -654,7 +654,7 @@ namespace consumo_masivo_2019.ImportService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/ZALVITIA.DAL")]
-    public class Mob_Cuasifaltante {
+    public partial class Mob_Cuasifaltante {
         
         private System.Nullable<decimal> CANTMINIMAField;
         

@@ -6,7 +6,7 @@ namespace consumomasivo_masivo_2019.Entidades
     /// Minimum quantity per EAN for each campaign, chain and store, used to flag stock that is
     /// close to running out.
     /// </summary>
-    public class EntidadCuasifaltante
+    public partial class EntidadCuasifaltante
     {
         [PrimaryKey, AutoIncrement, ColumnAttribute("Id")]
         public int ID { get; set; }

@@ -15,5 +15,10 @@ namespace consumomasivo_masivo_2019.Entidades
         public int Orden { get; set; }
         public string Descripcion { get; set; }
         public string Aplica { get; set; }
+        public int Campania { get; set; }
+        public int Estado { get; set; }
+        public int TIPO_ENCUESTA { get; set; }
+        public int TIPO_SECTOR { get; set; }
+        public int IDPAIS { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace consumomasivo_masivo_2019.Entidades
     /// <summary>
     /// EANs that need a facings count for each campaign, chain and store.
     /// </summary>
-    public class EntidadFrenteProducto
+    public partial class EntidadFrenteProducto
     {
         [PrimaryKey, AutoIncrement, ColumnAttribute("Id")]
         public int ID { get; set; }

@@ -15,5 +15,12 @@ namespace consumomasivo_masivo_2019.Entidades
         public string ENCUESTAS { get; set; }
         public string IDCACDENA { get; set; }
         public string IDTAMANIO { get; set; }
+        public string DESCRIPCION { get; set; }
+        public string IDESTADO { get; set; }
+        public string DIRECCION { get; set; }
+        public string CODIGO_POSTAL { get; set; }
+        public int IDSECTOR { get; set; }
+        public int IDGRUPOCADENA { get; set; }
+        public string FECHA_INICIO { get; set; }
     }
 }

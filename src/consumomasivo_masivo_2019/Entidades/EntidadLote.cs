@@ -5,7 +5,7 @@ namespace consumomasivo_masivo_2019.Entidades
     /// <summary>
     /// EANs that need a batch number recorded for each campaign, chain and store.
     /// </summary>
-    public class EntidadLote
+    public partial class EntidadLote
     {
         [PrimaryKey, AutoIncrement, ColumnAttribute("Id")]
         public int ID { get; set; }

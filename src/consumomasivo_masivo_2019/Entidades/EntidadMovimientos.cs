@@ -6,7 +6,7 @@ namespace consumomasivo_masivo_2019.Entidades
     /// One audited product line per visit, where _Id is local and IdRenglon comes from the source
     /// data.
     /// </summary>
-    public class EntidadMovimientos
+    public partial class EntidadMovimientos
     {
         [PrimaryKey, AutoIncrement, ColumnAttribute("_Id")]
         public int _Id { get; set; }

@@ -5,7 +5,7 @@ namespace consumomasivo_masivo_2019.Entidades
     /// <summary>
     /// EANs that need a price captured for each campaign, chain and store.
     /// </summary>
-    public class EntidadPrecio
+    public partial class EntidadPrecio
     {
         [PrimaryKey, AutoIncrement, ColumnAttribute("Id")]
         public int ID { get; set; }

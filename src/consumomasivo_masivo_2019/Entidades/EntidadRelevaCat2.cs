@@ -21,5 +21,11 @@ namespace consumomasivo_masivo_2019.Entidades
         public int SubOrden { get; set; }
 
         public string FechaRelevado { get; set; }
+        public decimal? Suma_De_Exhibicion { get; set; }
+        public decimal? Suma_De_Frente { get; set; }
+        public string Promedio { get; set; }
+        public string Prom_Exhib { get; set; }
+        public string Estado { get; set; }
+        public string CantidadControlada { get; set; }
     }
 }

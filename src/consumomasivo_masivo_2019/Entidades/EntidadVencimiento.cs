@@ -5,7 +5,7 @@ namespace consumomasivo_masivo_2019.Entidades
     /// <summary>
     /// EANs that need an expiry date recorded for each campaign, chain and store.
     /// </summary>
-    public class EntidadVencimiento
+    public partial class EntidadVencimiento
     {
         [PrimaryKey, AutoIncrement, ColumnAttribute("Id")]
         public int ID { get; set; }
