@@ -165,6 +165,14 @@ namespace consumo_masivo_2019 {
 			
 			public const int abc_vector_test = 2131165268;
 			
+			public const int AGLUTINADOR_BLANCO = 2131165522;
+			
+			public const int AGLUTINADOR_BLANCO_ECUA = 2131165523;
+			
+			public const int AGLUTINADOR_BLANCO_PANAMA = 2131165524;
+			
+			public const int AGLUTINADOR_BLANCO_PERU = 2131165525;
+			
 			public const int android_40 = 2131165269;
 			
 			public const int argentina = 2131165270;
@@ -185,6 +193,16 @@ namespace consumo_masivo_2019 {
 			
 			public const int BT1_rect_no_exist = 2131165278;
 			
+			public const int btnCruceAutomatico_disable = 2131165526;
+			
+			public const int btnlistado_disable = 2131165527;
+			
+			public const int btnreleva1_disable = 2131165528;
+			
+			public const int btnreleva2_disable = 2131165529;
+			
+			public const int btnreleva2_enable = 2131165530;
+			
 			public const int btn_checkbox_checked_mtrl = 2131165427;
 			
 			public const int btn_checkbox_checked_to_unchecked_mtrl_animation = 2131165428;
@@ -192,6 +210,8 @@ namespace consumo_masivo_2019 {
 			public const int btn_checkbox_unchecked_mtrl = 2131165429;
 			
 			public const int btn_checkbox_unchecked_to_checked_mtrl_animation = 2131165430;
+			
+			public const int btn_informe_relevamiento_disable = 2131165531;
 			
 			public const int btn_radio_off_mtrl = 2131165431;
 			
@@ -497,17 +517,25 @@ namespace consumo_masivo_2019 {
 			
 			public const int bt_volver = 2131165426;
 			
+			public const int camara25 = 2131165532;
+			
+			public const int camara3 = 2131165533;
+			
 			public const int camara_fondo_gris = 2131165435;
 			
 			public const int camara_no = 2131165436;
 			
 			public const int catorce = 2131165437;
 			
+			public const int checklist_disable = 2131165534;
+			
 			public const int cinco = 2131165438;
 			
 			public const int circulo_control = 2131165439;
 			
 			public const int circulo_tiempo = 2131165440;
+			
+			public const int control_cierre_disable = 2131165535;
 			
 			public const int cuarenta = 2131165441;
 			
@@ -551,6 +579,12 @@ namespace consumo_masivo_2019 {
 			
 			public const int flecha_Izq_40 = 2131165461;
 			
+			public const int FotoPorDefecto = 2131165536;
+			
+			public const int frente_categoria_disable = 2131165537;
+			
+			public const int IconoGuardarImagen = 2131165538;
+			
 			public const int ic_mtrl_chip_checked_black = 2131165462;
 			
 			public const int ic_mtrl_chip_checked_circle = 2131165463;
@@ -562,6 +596,8 @@ namespace consumo_masivo_2019 {
 			public const int logogs1 = 2131165467;
 			
 			public const int logo_gs1 = 2131165466;
+			
+			public const int menu_desactivo_azul_50 = 2131165539;
 			
 			public const int menu_lineas = 2131165468;
 			
@@ -599,9 +635,15 @@ namespace consumo_masivo_2019 {
 			
 			public const int nueve = 2131165485;
 			
+			public const int observacion_gral_disable = 2131165540;
+			
 			public const int ocho = 2131165486;
 			
 			public const int once = 2131165487;
+			
+			public const int osa = 2131165541;
+			
+			public const int osaretail = 2131165542;
 			
 			public const int panama = 2131165488;
 			
@@ -671,11 +713,517 @@ namespace consumo_masivo_2019 {
 			
 			public const int x = 2131165521;
 			
+			public const int zalvitia = 2131165543;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Drawable() {
+			}
+		}
+		
+		public partial class Id {
+			
+			public const int action_logo = 2131361792;
+			
+			public const int action_mypais = 2131361793;
+			
+			public const int alertPopUpMuestra = 2131361794;
+			
+			public const int aletPopUpFinalizadoTexto = 2131361795;
+			
+			public const int banderaImg = 2131361796;
+			
+			public const int btnCamara = 2131361797;
+			
+			public const int btnCambioCodigo = 2131361798;
+			
+			public const int btnCancel = 2131361799;
+			
+			public const int btncancelar = 2131361800;
+			
+			public const int btnControl_cierre = 2131361801;
+			
+			public const int btnCruceAutomatico = 2131361802;
+			
+			public const int btnEncuesta = 2131361803;
+			
+			public const int btnFaltante = 2131361804;
+			
+			public const int btnFrente_Categoria = 2131361805;
+			
+			public const int btngoogle = 2131361806;
+			
+			public const int btnguardar = 2131361807;
+			
+			public const int btnGuardarObservacionGral = 2131361808;
+			
+			public const int btnGuardarRendicion = 2131361809;
+			
+			public const int btnHaciaAdelante = 2131361810;
+			
+			public const int btnHaciaAtras = 2131361811;
+			
+			public const int btnImei = 2131361812;
+			
+			public const int btnInformeRelevamiento = 2131361813;
+			
+			public const int btnInicializarTablas = 2131361814;
+			
+			public const int btnListado = 2131361815;
+			
+			public const int btnlogin = 2131361816;
+			
+			public const int btnNoEncontrado = 2131361817;
+			
+			public const int btnObservacion_gral = 2131361818;
+			
+			public const int btnOk = 2131361819;
+			
+			public const int btnOsa = 2131361820;
+			
+			public const int btnOSAretail = 2131361821;
+			
+			public const int btnReleva = 2131361822;
+			
+			public const int btnReleva2 = 2131361823;
+			
+			public const int btnSalir = 2131361824;
+			
+			public const int btnScanner = 2131361825;
+			
+			public const int btnSectores = 2131361826;
+			
+			public const int btnZalvitia = 2131361827;
+			
+			public const int btn_mnu_opciones_rendiciongastos = 2131361828;
+			
+			public const int chkObservacionGeneral = 2131361829;
+			
+			public const int Cronogramas_Listado = 2131361830;
+			
+			public const int editimporte = 2131361831;
+			
+			public const int famuestra = 2131361832;
+			
+			public const int group1 = 2131361833;
+			
+			public const int iBtn_back = 2131361834;
+			
+			public const int iBtn_cambioproducto = 2131361835;
+			
+			public const int iBtn_faltante = 2131361836;
+			
+			public const int iBtn_forward = 2131361837;
+			
+			public const int iBtn_googlesearch = 2131361838;
+			
+			public const int iBtn_noencontrado = 2131361839;
+			
+			public const int iBtn_Opciones = 2131361840;
+			
+			public const int idAgregarObservacion = 2131361841;
+			
+			public const int idAgregarTicket = 2131361842;
+			
+			public const int idEliminarListado = 2131361843;
+			
+			public const int idEliminarTickets = 2131361844;
+			
+			public const int idFiltrarProveedores = 2131361845;
+			
+			public const int idFiltrarSectores = 2131361846;
+			
+			public const int idFinalizarMaestro = 2131361847;
+			
+			public const int idImportarSoloStockEn0 = 2131361848;
+			
+			public const int idImportarStockSinCodigo = 2131361849;
+			
+			public const int idmenubandera = 2131361850;
+			
+			public const int idModificarCodigo = 2131361851;
+			
+			public const int idModificarEspacios = 2131361852;
+			
+			public const int idModificarFacing = 2131361853;
+			
+			public const int idModificarNoEncontrado = 2131361854;
+			
+			public const int idModificarPrecio = 2131361855;
+			
+			public const int idMostrarSoloStockEn0 = 2131361856;
+			
+			public const int idProductoIlegible = 2131361857;
+			
+			public const int idQuitarFaltante = 2131361858;
+			
+			public const int idRetirarFiltroProveedores = 2131361859;
+			
+			public const int idRetirarFiltroSectores = 2131361860;
+			
+			public const int idSacarFotos = 2131361861;
+			
+			public const int idStockSinCodigo = 2131361862;
+			
+			public const int imageButton1 = 2131361863;
+			
+			public const int imageView1 = 2131361864;
+			
+			public const int imgbtnguardar = 2131361865;
+			
+			public const int imgbtnMenu = 2131361866;
+			
+			public const int imgbtnRendicion = 2131361867;
+			
+			public const int imgCapturaActivity = 2131361868;
+			
+			public const int imgFlag = 2131361869;
+			
+			public const int imgVerison = 2131361870;
+			
+			public const int layoutCamara = 2131361871;
+			
+			public const int lblDescCadenaLocal = 2131361872;
+			
+			public const int lblEstado = 2131361873;
+			
+			public const int lblestado2 = 2131361874;
+			
+			public const int lblFechaReleva = 2131361875;
+			
+			public const int lblimporte = 2131361876;
+			
+			public const int lblMaestro = 2131361877;
+			
+			public const int lblnombrefile = 2131361878;
+			
+			public const int lblobservacion = 2131361879;
+			
+			public const int logo = 2131361880;
+			
+			public const int lstdetrecorridos = 2131361881;
+			
+			public const int mensajeEspere = 2131361882;
+			
+			public const int menu_categorias = 2131361883;
+			
+			public const int menu_eliminar_imagenes = 2131361884;
+			
+			public const int menu_encuestas = 2131361885;
+			
+			public const int menu_opcion_releva1 = 2131361886;
+			
+			public const int menu_opcion_releva2 = 2131361887;
+			
+			public const int menu_reenviar_gs1 = 2131361888;
+			
+			public const int observacionesGenerales = 2131361889;
+			
+			public const int observacionGralCodempre = 2131361890;
+			
+			public const int pais = 2131361891;
+			
+			public const int radiogroup = 2131361892;
+			
+			public const int radiogroupSectores = 2131361893;
+			
+			public const int rdbOSA = 2131361894;
+			
+			public const int rgPersonas = 2131361895;
+			
+			public const int rgResultadoRALLEVAN = 2131361896;
+			
+			public const int scrollObservaciones = 2131361897;
+			
+			public const int scroll_observacion = 2131361898;
+			
+			public const int space2 = 2131361899;
+			
+			public const int space3 = 2131361900;
+			
+			public const int space4 = 2131361901;
+			
+			public const int space5 = 2131361902;
+			
+			public const int space6 = 2131361903;
+			
+			public const int space7 = 2131361904;
+			
+			public const int spaceCruceAutomatico = 2131361905;
+			
+			public const int spaceReleva = 2131361906;
+			
+			public const int spaceReleva2 = 2131361907;
+			
+			public const int spbtncambiocodigo = 2131361908;
+			
+			public const int spbtnfaltante = 2131361909;
+			
+			public const int spbtnnoencontrado = 2131361910;
+			
+			public const int SpCantidadCuasifaltante = 2131361911;
+			
+			public const int SpCantidadLote = 2131361912;
+			
+			public const int SpCantidadVencimiento = 2131361913;
+			
+			public const int spCuasifaltante = 2131361914;
+			
+			public const int SpFrente = 2131361915;
+			
+			public const int spFrente = 2131361916;
+			
+			public const int spinMotivos = 2131361917;
+			
+			public const int spinnerCadena = 2131361918;
+			
+			public const int spinnerFaltante = 2131361919;
+			
+			public const int spinner_filtrosectores = 2131361920;
+			
+			public const int spllbtnfaltante = 2131361921;
+			
+			public const int spllbttnCambioCodigo = 2131361922;
+			
+			public const int spLote = 2131361923;
+			
+			public const int spLstLocales2 = 2131361924;
+			
+			public const int spnEquipos = 2131361925;
+			
+			public const int SpPrecio = 2131361926;
+			
+			public const int spPrecio = 2131361927;
+			
+			public const int spVencimiento = 2131361928;
+			
+			public const int textmotivoAnterior = 2131361929;
+			
+			public const int textViewMensajeDivision = 2131361930;
+			
+			public const int textViewOrden = 2131361931;
+			
+			public const int titulomotivos = 2131361932;
+			
+			public const int ttxtasegurar = 2131361933;
+			
+			public const int ttxtseguroguardar = 2131361934;
+			
+			public const int tvMensaje = 2131361935;
+			
+			public const int tvnombreArchivo = 2131361936;
+			
+			public const int txtAnterior = 2131361937;
+			
+			public const int txtCadena = 2131361938;
+			
+			public const int txtcadena = 2131361939;
+			
+			public const int txtcambiarfecha = 2131361940;
+			
+			public const int txtCambioCodigo = 2131361941;
+			
+			public const int txtCantidad = 2131361942;
+			
+			public const int txtcantidad = 2131361943;
+			
+			public const int txtcantidadCuasi = 2131361944;
+			
+			public const int txtCantidadCuasifaltante = 2131361945;
+			
+			public const int txtCantidadFrente = 2131361946;
+			
+			public const int txtcantidadFrente = 2131361947;
+			
+			public const int txtCantidadLote = 2131361948;
+			
+			public const int txtcantidadLote = 2131361949;
+			
+			public const int txtCantidadPrecio = 2131361950;
+			
+			public const int txtcantidadPrecio = 2131361951;
+			
+			public const int txtCantidadVencimiento = 2131361952;
+			
+			public const int txtcantidadVencimiento = 2131361953;
+			
+			public const int txtContadorHasta = 2131361954;
+			
+			public const int txtcontadorhasta = 2131361955;
+			
+			public const int txtDescripcion = 2131361956;
+			
+			public const int txtdescripciongtin = 2131361957;
+			
+			public const int txtDetRecorrido = 2131361958;
+			
+			public const int txtEstadoProducto = 2131361959;
+			
+			public const int txtEtiqueta_msj = 2131361960;
+			
+			public const int txtgtin = 2131361961;
+			
+			public const int txtGtinActualMotivos = 2131361962;
+			
+			public const int txtGtinMovCan = 2131361963;
+			
+			public const int txtGtinNuevo = 2131361964;
+			
+			public const int txtimporte = 2131361965;
+			
+			public const int txtimportevarios = 2131361966;
+			
+			public const int txtkmrecorrido = 2131361967;
+			
+			public const int txtleido = 2131361968;
+			
+			public const int txtMotivo = 2131361969;
+			
+			public const int txtMotivoIngresado = 2131361970;
+			
+			public const int txtMuestra = 2131361971;
+			
+			public const int txtMuestra2 = 2131361972;
+			
+			public const int txtobs = 2131361973;
+			
+			public const int txtorden = 2131361974;
+			
+			public const int txtpass = 2131361975;
+			
+			public const int txtProducto = 2131361976;
+			
+			public const int txtproducto = 2131361977;
+			
+			public const int txtusuario = 2131361978;
+			
+			public const int txtValidarMails = 2131361979;
+			
+			public const int txtVersion = 2131361980;
+			
+			static Id() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id() {
+			}
+		}
+		
+		public partial class Layout {
+			
+			public const int activity_filtrodialogconspinner = 2131492864;
+			
+			public const int activity_main = 2131492865;
+			
+			public const int activity_menu_ppalfmgosa = 2131492866;
+			
+			public const int activity_motivos = 2131492867;
+			
+			public const int activity_popupmovimientocantidad = 2131492868;
+			
+			public const int activity_popupmovimientocantidadfrente = 2131492869;
+			
+			public const int activity_popupmovimientocantidadprecio = 2131492870;
+			
+			public const int activity_popupmovimientocantidadvprecioprecio = 2131492871;
+			
+			public const int activity_popupmovimientosectores = 2131492872;
+			
+			public const int Activity_Relevamiento1_TC25 = 2131492873;
+			
+			public const int AlertDialogPersonalizado_Finalizado = 2131492874;
+			
+			public const int CapturaFoto = 2131492875;
+			
+			public const int ComplementAlertResponsable = 2131492876;
+			
+			public const int ComplementAlertResponsableMails = 2131492877;
+			
+			public const int ComposCheck_Cronograma_Listado = 2131492878;
+			
+			public const int DetCronograma = 2131492879;
+			
+			public const int dialog_DescargaSurtido = 2131492880;
+			
+			public const int Dialog_LimpiarTablas = 2131492881;
+			
+			public const int dialog_Msgesperar = 2131492882;
+			
+			public const int dialog_RelevamientosAutoDiividir = 2131492883;
+			
+			public const int Dialog_Verison = 2131492884;
+			
+			public const int layout_demo_observacion = 2131492885;
+			
+			public const int layout_dialogo_salida_recorridos = 2131492886;
+			
+			public const int layout_dialogo_salir_recorrido = 2131492887;
+			
+			public const int layout_rendiciongastos = 2131492888;
+			
+			public const int ListaDetalleRecorridos = 2131492889;
+			
+			public const int LoginLayout = 2131492890;
+			
+			public const int ObservacionesGenerales = 2131492891;
+			
+			public const int Observaciones_General_TC25 = 2131492892;
+			
+			public const int popupCuasifaltante = 2131492893;
+			
+			public const int popupFaltante = 2131492894;
+			
+			public const int popupFrente = 2131492895;
+			
+			public const int popupPrecio = 2131492896;
+			
+			public const int popupsectores = 2131492897;
+			
+			public const int popupseleccion = 2131492898;
+			
+			public const int relevamiento1activity = 2131492899;
+			
+			public const int spinnercadena = 2131492900;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
+		public partial class Menu {
+			
+			public const int activity_actions = 2131623936;
+			
+			public const int activity_main_actions = 2131623937;
+			
+			public const int mainmenu = 2131623938;
+			
+			public const int menuCapturarIForm = 2131623939;
+			
+			public const int menuPais = 2131623940;
+			
+			public const int menuPopUpMultiLectura = 2131623941;
+			
+			public const int menu_bandera = 2131623942;
+			
+			public const int Menu_Ppal = 2131623943;
+			
+			public const int menu_rendiciongastos = 2131623944;
+			
+			public const int menu_sectores = 2131623945;
+			
+			public const int OpcionesMenu = 2131623946;
+			
+			static Menu() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Menu() {
 			}
 		}
 	}
