@@ -448,7 +448,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // Images are resized to fit within 800 by 800 before insertion, and only the
                     // resized bytes are kept.
                     byte[] imagenResize = ResizeImage(archivoByte, 800, 800);
-                    TableMapping tabla = db.GetTableInfo("EntidadImagenes");
+                    var tabla = db.GetTableInfo("EntidadImagenes");
                     entidadImagenes = new EntidadImagenes();
                     entidadImagenes.Muestra = muestra;
                     entidadImagenes.Tipo = clase;
@@ -487,7 +487,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // dd/MM/yyyy whatever the device culture.
                     var dateTimeNow = DateTime.Today.ToString("dd'/'MM'/'yyyy");
 
-                    TableMapping tabla = db.GetTableInfo("EntidadImagenesRendicionGasto");
+                    var tabla = db.GetTableInfo("EntidadImagenesRendicionGasto");
                     entidadImagenes = new EntidadImagenesRendicionGasto();
                     entidadImagenes.IdSessionTiendaGrupo = idsessionRelacionTiendaGrupo;
                     entidadImagenes.NombreFile = archivo;
@@ -515,7 +515,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (SQLiteConnection db = contexto.CreateSyncDB())
                 {
-                    TableMapping tabla = db.GetTableInfo("EntidadImagenesRendicionGasto");
+                    var tabla = db.GetTableInfo("EntidadImagenesRendicionGasto");
                     EntidadImagenesRendicionGasto entidadImagenRendicionGasto = db.Table<EntidadImagenesRendicionGasto>().Where(z => z.NombreFile == nombrearchivo).FirstOrDefault();
                     if (entidadImagenRendicionGasto == null)
                     {
