@@ -7,10 +7,8 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using consumo_masivo_2019.Activity_MenuPpalRALLEVAN;
-using consumo_masivo_2019.Activity_MenuPpalRALLEVAN.MenuPpalRalleVanActivity_TC26;
 using consumo_masivo_2019.Funciones_Genericas;
 using consumomasivo_masivo_2019.Context;
-using ConsumoMasivoWS_2019;
 using System;
 
 namespace consumo_masivo_2019

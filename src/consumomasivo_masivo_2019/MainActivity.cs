@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Android.Net;
+using consumo_masivo_2019;
 using consumo_masivo_2019.Funciones_Genericas;
 using Android.Graphics.Drawables;
 using Android.Graphics;

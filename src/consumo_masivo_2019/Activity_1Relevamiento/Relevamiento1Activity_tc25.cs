@@ -6,11 +6,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using System;
-using consumo_masivo_2019.Adapters;
 using consumo_masivo_2019.Funciones_Genericas;
 using consumomasivo_masivo_2019.Entidades;
-using consumo_masivo_2019.Helpers;
-using consumomasivo_masivo_2019.Helpers;
 using consumo_masivo_2019.Activity_CapturaFoto;
 using System.Threading;
 using System.Collections.Generic;
@@ -326,7 +323,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                        var noleido = fGrales.NoLeido();
 
                        PopupMenu menu = new PopupMenu(this, btnSectores);
-                       menu.Inflate(Consumo_Masivo.Resource.Menu.menu_sectores);
+                       menu.Inflate(consumo_masivo_2019.Resource.Menu.menu_sectores);
 
                        menu.MenuItemClick += (s1, arg1) =>
                        {
@@ -476,7 +473,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                            {
                                try
                                {
-                                   View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_filtrodialogconspinner, null);
+                                   View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_filtrodialogconspinner, null);
                                    AlertDialog.Builder builder = new AlertDialog.Builder(this);
                                    builder.SetView(_Custom);
                                    builder.SetTitle("Proveedores");
@@ -618,8 +615,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
             // iduser must be numeric, or Convert.ToInt32 throws while the menu is built.
             int idbandera = fGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
-            MenuInflater.Inflate(Consumo_Masivo.Resource.Menu.Menu_Ppal, menu);
-            menu.FindItem(Consumo_Masivo.Resource.Id.idmenubandera).SetIcon(idbandera);
+            MenuInflater.Inflate(consumo_masivo_2019.Resource.Menu.Menu_Ppal, menu);
+            menu.FindItem(consumo_masivo_2019.Resource.Id.idmenubandera).SetIcon(idbandera);
             return base.OnCreateOptionsMenu(menu);
         }
 
@@ -714,7 +711,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         {
             try
             {
-                View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_motivos, null);
+                View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_motivos, null);
                 AlertDialog.Builder builder = new AlertDialog.Builder(this);
                 builder.SetView(_Custom);
                 builder.SetTitle("Faltante");
@@ -1231,7 +1228,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AbrirPopUpCuasifaltantePrecioFrente(EntidadMovimientos movimiento, string estado)
         {
-            View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_popupmovimientocantidadvprecioprecio, null);
+            View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientocantidadvprecioprecio, null);
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetView(_Custom);
             builder.SetTitle("Información");
@@ -1397,7 +1394,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AbrirPopUpCuasifaltante(EntidadMovimientos movimiento)
         {
-            View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_popupmovimientocantidad, null);
+            View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientocantidad, null);
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetView(_Custom);
             builder.SetTitle("Información");
@@ -1454,7 +1451,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AbrirPopUpPrecioNoEncontrado()
         {
-            View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_popupmovimientocantidadprecio, null);
+            View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientocantidadprecio, null);
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetView(_Custom);
             builder.SetTitle("Informe de Precio");
@@ -1511,7 +1508,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AbrirPopUpPrecioFaltante()
         {
-            View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_popupmovimientocantidadprecio, null);
+            View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientocantidadprecio, null);
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetView(_Custom);
             builder.SetTitle("Informe de Precio");
@@ -1564,7 +1561,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AbrirPopUpFrenteProducto()
         {
-            View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_popupmovimientocantidadfrente, null);
+            View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientocantidadfrente, null);
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetView(_Custom);
             builder.SetTitle("Informe de Frente por Producto");
@@ -1620,7 +1617,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             int cantidad = 0;
             
 
-            View _Custom = LayoutInflater.Inflate(Consumo_Masivo.Resource.Layout.activity_popupmovimientosectores, null);
+            View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientosectores, null);
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetView(_Custom);
             builder.SetTitle("Filtro por Sectores");

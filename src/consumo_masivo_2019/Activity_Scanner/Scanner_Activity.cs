@@ -7,7 +7,6 @@ using Android.Widget;
 using consumo_masivo_2019.Activity_Scanner;
 using consumo_masivo_2019.Entidades;
 using consumo_masivo_2019.Funciones_Genericas;
-using consumo_masivo_2019.Servicios;
 using ZXing.Mobile;
 
 namespace consumo_masivo_2019.Activity_Scanner

@@ -11,7 +11,7 @@ using System.Linq;
 using consumo_masivo_2019.Funciones_Genericas;
 using consumomasivo_masivo_2019.Context;
 using System.Web.Services;
-using ConsumoMasivoWS_2019;
+using consumo_masivo_2019;
 using Symbol.XamarinEMDK.Internal;
 using Android.Graphics.Drawables;
 using Android.Graphics;
