@@ -45,6 +45,11 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
         Android.App.ProgressDialog progress = null;
         private int _cantidadImagenes = 0, imagenesEnviadasRendicion = 0, totalImagenesRendicion = 0;
 
+        /// <summary>
+        /// The photo screen that "AGREGAR TICKET" starts; the TC25 variant overrides it.
+        /// </summary>
+        protected virtual Type ActividadFoto => typeof(Activity_CapturaFoto.CapturaFotoActivity);
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             // The screen stays on while this activity is visible, including during uploads.
@@ -103,7 +108,7 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                     // changing will stop its action from running.
                     if (arg1.Item.TitleFormatted.ToString().Trim().ToUpper() == fnGrales.ItemFoto().ToString())
                     {
-                        Intent intent = new Intent(this, typeof(Activity_CapturaFoto.CapturaFotoActivity));
+                        Intent intent = new Intent(this, ActividadFoto);
                         intent.PutExtra("clase", fnGrales.TipoRendicionGasto());
                         intent.PutExtra("iduser", iduser);
                         intent.PutExtra("RendicionGasto", "SI");
