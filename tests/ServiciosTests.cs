@@ -11,12 +11,10 @@ using consumo_masivo_2019.ImportService;
 using Newtonsoft.Json;
 using Xunit;
 using ServidorSoap = servidor::Servidor.ServidorSoap;
-#if !SIN_APP
 using consumo_masivo_2019.Entidades;
 using consumo_masivo_2019.Funciones_Genericas;
 using consumomasivo_masivo_2019.Entidades;
 using SQLite;
-#endif
 
 namespace consumo_masivo_2019.Tests
 {
@@ -81,7 +79,6 @@ namespace consumo_masivo_2019.Tests
             Assert.Null(mascara);
         }
 
-#if !SIN_APP
         [Fact]
         public async Task Ingreso_llena_las_tablas_con_los_cargadores_de_FuncionesGrales()
         {
@@ -142,7 +139,6 @@ namespace consumo_masivo_2019.Tests
                 Assert.Equal("TC25", con.Table<EntidadMascara>().First().tipo);
             }
         }
-#endif
 
         [Fact]
         public async Task Envio_del_relevamiento_y_su_imagen_queda_en_el_almacen()

@@ -1109,6 +1109,56 @@ namespace consumo_masivo_2019 {
 			
 			private Id() {
 			}
+			
+			public const int btnCerrarInforme = 2131362816;
+			
+			public const int btnFinalizarEncuesta = 2131362817;
+			
+			public const int edtComentarioVisita = 2131362818;
+			
+			public const int idComentarioVisita = 2131362819;
+			
+			public const int spOpcionesEncuesta = 2131362820;
+			
+			public const int spProveedorInforme = 2131362821;
+			
+			public const int txtComentarioVisita = 2131362822;
+			
+			public const int txtFaltantesInforme = 2131362823;
+			
+			public const int txtLeidosInforme = 2131362824;
+			
+			public const int txtMedicionesInforme = 2131362825;
+			
+			public const int txtMuestraInforme = 2131362826;
+			
+			public const int txtNroEncuesta = 2131362827;
+			
+			public const int txtPorcentajeInforme = 2131362828;
+			
+			public const int txtCat1 = 2131363072;
+			
+			public const int txtCat2 = 2131363073;
+			
+			public const int txtSumaDeFrente = 2131363074;
+			
+			public const int btnBuscarListado = 2131363328;
+			
+			public const int btnFiltroCambioCodigo = 2131363329;
+			
+			public const int btnFiltroFaltantes = 2131363330;
+			
+			public const int btnFiltroLeidos = 2131363331;
+			
+			public const int btnFiltroNoEncontrados = 2131363332;
+			
+			public const int btnFiltroParametros = 2131363333;
+			
+			public const int btnOpcionesListado = 2131363334;
+			
+			public const int chkMultiMotivo = 2131363335;
+			
+			public const int txtBusquedaListado = 2131363336;
 		}
 		
 		public partial class Layout {
@@ -1193,6 +1243,26 @@ namespace consumo_masivo_2019 {
 			
 			private Layout() {
 			}
+			
+			public const int activity_encuesta = 2131493120;
+			
+			public const int activity_encuesta_tc25 = 2131493121;
+			
+			public const int activity_informe_relevamiento = 2131493122;
+			
+			public const int activity_informe_relevamiento_tc25 = 2131493123;
+			
+			public const int dialog_comentario_visita = 2131493124;
+			
+			public const int RelevaCategoria = 2131493376;
+			
+			public const int RelevaCategoria_TC25 = 2131493377;
+			
+			public const int ListadoSurtido = 2131493632;
+			
+			public const int ListadoSurtido_TC25 = 2131493633;
+			
+			public const int popupCambioCodigoListado = 2131493634;
 		}
 		
 		public partial class Menu {
@@ -1225,6 +1295,10 @@ namespace consumo_masivo_2019 {
 			
 			private Menu() {
 			}
+			
+			public const int menu_informe_relevamiento = 2131624192;
+			
+			public const int menuListadoSurtido = 2131624448;
 		}
 	}
 }
