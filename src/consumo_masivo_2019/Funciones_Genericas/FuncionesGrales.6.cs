@@ -107,7 +107,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                                                    t1 => t1.idAplicacion,
                                                    t2 => t2.idAplicacion,
                                                    (t1, t2) => new { t1, t2 })
-                                                .Where(d => d.t1.ToString() == "ADMINISTRACIÓN PDA")
+                                                .Where(d => d.t1.Descripcion == "ADMINISTRACIÓN PDA")
                                                 .Select(d => d.t1).Any();
 
                             if (match)
