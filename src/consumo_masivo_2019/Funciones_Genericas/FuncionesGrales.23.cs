@@ -20,7 +20,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 IDCAMPAÑA = i.IDCAMPAÑA.ToString(),
                 IDCADENA = i.IDCADENA.ToString(),
                 IDLOCAL = Convert.ToInt32(i.IDLOCAL)
-            }), typeof(EntidadRelevaCuasifaltanteCategoria));
+            }));
         }
 
         public Task<string> CargarPreciosFMGGOSAAsync(List<Mob_Precio> precios)
@@ -31,7 +31,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 IDCAMPAÑA = i.IDCAMPAÑA.ToString(),
                 IDCADENA = i.IDCADENA.ToString(),
                 IDLOCAL = Convert.ToInt32(i.IDLOCAL)
-            }), typeof(EntidadPreRelevaPrecio), typeof(EntidadClave));
+            }));
         }
 
         public Task<string> CargarFrenteProductoFMGGOSAAsync(List<Mob_Frente> frentes)
@@ -68,18 +68,15 @@ namespace consumo_masivo_2019.Funciones_Genericas
         }
 
         /// <summary>
-        /// Crea la tabla de T (y las tablas relacionadas que leen los relevamientos por clave) e
-        /// inserta las filas. Un error se propaga a quien espera la carga.
+        /// Crea la tabla de T e inserta las filas. Un error se propaga a quien espera la carga.
         /// </summary>
-        private Task<string> CargarTablaFMGGOSAAsync<T>(IEnumerable<T> filas, params Type[] tablasRelacionadas) where T : new()
+        private Task<string> CargarTablaFMGGOSAAsync<T>(IEnumerable<T> filas) where T : new()
         {
             return Task.Run(() =>
             {
                 using (SQLiteConnection con = contexto.CreateSyncDB())
                 {
                     con.CreateTable<T>();
-                    foreach (Type tabla in tablasRelacionadas)
-                        con.CreateTable(tabla);
                     con.InsertAll(filas.ToList());
                     return "OK";
                 }

@@ -1015,24 +1015,24 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 foreach (var item in movimientos)
                 {
                     //seteo del cuasifaltante
-                    var entidadCuasifaltante = await GetCuasifaltanteAsync(item);
-                    if (entidadCuasifaltante != null) await SetEstadoCuasifaltanteAsync(item, entidadCuasifaltante);
+                    var entidadCuasifaltante = await cargarEntCuasifaltante(item);
+                    if (entidadCuasifaltante != null) await CompletaDatosCuasifaltantes(entidadCuasifaltante, item);
 
                     //seteo del precio
-                    var entidadPrecio = await GetPrecioAsync(item);
-                    if (entidadPrecio != null) await SetEstadoPrecioAsync(item);
+                    var entidadPrecio = await cargarEntPrecio(item);
+                    if (entidadPrecio != null) await CompletaPrecio(item);
 
                     //seteo de frente
-                    var entidadFrenteProducto = await GetFrenteProductoAsync(item);
-                    if (entidadFrenteProducto != null) await SetEstadoFrenteProductoAsync(item);
+                    var entidadFrenteProducto = await cargarEntFrenteProducto(item);
+                    if (entidadFrenteProducto != null) await CompletaDatosFrenteProducto(item);
 
                     // seteo vencimiemto
-                    var entidadVencimiento = await GetVencimientoAsync(item);
-                    if (entidadVencimiento != null) await SetEstadoVencimientoAsync(item);
+                    var entidadVencimiento = await cargarEntVencimiento(item);
+                    if (entidadVencimiento != null) await CompletaVencimiento(item);
 
                     // seteo lote
-                    var entidadLote = await GetLoteAsync(item);
-                    if (entidadLote != null) await SetEstadoLoteAsync(item);
+                    var entidadLote = await cargarEntLote(item);
+                    if (entidadLote != null) await CompletaLote(item);
                 }
             }
             catch (Exception)

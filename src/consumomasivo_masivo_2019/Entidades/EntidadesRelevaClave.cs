@@ -140,21 +140,9 @@ namespace consumomasivo_masivo_2019.Entidades
         public string Movimiento { get; set; }
         public string CantClaves { get; set; }
         public int Id { get; set; }
-        public string CapturadoCuasifaltante { get; set; } = "0";
+        public string CapturadoCuasifaltante { get; set; }
         public string CheckCuasifaltante { get; set; }
         public string Cuasifaltante { get; set; }
-    }
-
-    public class EntidadPreRelevaPrecio
-    {
-        [PrimaryKey, AutoIncrement]
-        public int Id { get; set; }
-        public int IdCadena { get; set; }
-        public int IdLocal { get; set; }
-        public int IdClave { get; set; }
-        public string Movimiento { get; set; }
-        public string Muestra { get; set; }
-        public string EstadoRelevaPrecio { get; set; }
     }
 
     public class EntidadRelevaCuasifaltanteCategoria
