@@ -226,10 +226,11 @@ namespace Consola
         static bool Igual(string a, string b) =>
             string.Equals((a ?? "").Trim(), (b ?? "").Trim(), StringComparison.OrdinalIgnoreCase);
 
-        /// <summary>Open dialogs, the newest first.</summary>
+        /// <summary>Open dialogs, the newest first: those of the activity on top (a covered activity's dialogs are hidden, as on a phone).</summary>
         static List<Dialog> Dialogos()
         {
-            lock (Telefono.Cerrojo) return Enumerable.Reverse(Telefono.Dialogos).ToList();
+            lock (Telefono.Cerrojo)
+                return Enumerable.Reverse(Telefono.Dialogos).Where(d => !(d.Contexto is Activity a) || a == Telefono.Pila.LastOrDefault()).ToList();
         }
 
         static int? IdDe(string nombre) =>
@@ -299,15 +300,21 @@ namespace Consola
             if (v.Visibility != ViewStates.Visible) return;
             if (v is ListView lista)
             {
-                var filas = lista.Dibujar();
+                List<View> filas;
+                try { filas = lista.Dibujar(); }
+                catch (Exception e) { Telefono.Fallo(e); filas = new List<View>(); }
                 for (int i = 0; i < filas.Count; i++) s.AppendLine(sangria + "  [" + i + "] " + Fila(filas[i]));
                 return;
             }
             if (v is Spinner sp)
             {
                 var a = sp.Adapter;
-                for (int i = 0; a != null && i < a.Count; i++)
-                    s.AppendLine(sangria + "  " + (i == sp.Seleccion ? "*" : " ") + "[" + i + "] " + TextoDe(a.GetView(i, null, sp)));
+                try
+                {
+                    for (int i = 0; a != null && i < a.Count; i++)
+                        s.AppendLine(sangria + "  " + (i == sp.Seleccion ? "*" : " ") + "[" + i + "] " + TextoDe(a.GetView(i, null, sp)));
+                }
+                catch (Exception e) { Telefono.Fallo(e); }
                 return;
             }
             if (v is ViewGroup g)
@@ -322,13 +329,16 @@ namespace Consola
             if (nombre == null && texto.Length == 0) return null;
             var s = new StringBuilder();
             s.Append(nombre ?? "-").Append(" (").Append(v.GetType().Name).Append(")");
-            if (texto.Length > 0) s.Append(" \"").Append(texto).Append('"');
+            if (texto.Length > 0) s.Append(" \"").Append(texto).Append('"').Append(ColorDe(v));
             else if (tv?.Pista != null && v is EditText) s.Append(" (pista: ").Append(tv.Pista).Append(')');
             s.Append(Estado(v));
             if (v is ImageView iv && iv.Imagen != 0) s.Append(" img=").Append(Recursos.NombreDrawable(iv.Imagen) ?? iv.Imagen.ToString());
             if (v is ListView l) s.Append(" ").Append(l.Adapter?.Count ?? 0).Append(" filas");
             return s.ToString();
         }
+
+        /// <summary>The text colour the app set, e.g. " (color Purple)".</summary>
+        static string ColorDe(View v) => (v as TextView)?.ColorTexto is Android.Graphics.Color c ? " (color " + c.Nombre() + ")" : "";
 
         static string Estado(View v)
         {
@@ -349,7 +359,7 @@ namespace Consola
                 var nombre = Nombre(v);
                 var texto = (v as TextView)?.Text ?? "";
                 if (nombre != null || texto.Length > 0)
-                    partes.Add((nombre ?? "") + (texto.Length > 0 ? (nombre != null ? "=" : "") + "\"" + texto + "\"" : "") + Estado(v));
+                    partes.Add((nombre ?? "") + (texto.Length > 0 ? (nombre != null ? "=" : "") + "\"" + texto + "\"" + ColorDe(v) : "") + Estado(v));
                 if (v is ViewGroup g) foreach (var h in g.Hijos) Recorrer(h);
             }
             Recorrer(fila);

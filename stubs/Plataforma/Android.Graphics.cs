@@ -30,6 +30,14 @@ namespace Android.Graphics
         }
 
         public override string ToString() => "#" + argb.ToString("X8");
+
+        /// <summary>For the console: the name of the constant with this value (Purple), else #RRGGBB (#AARRGGBB if not opaque).</summary>
+        internal string Nombre()
+        {
+            foreach (var p in typeof(Color).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (p.PropertyType == typeof(Color) && ((Color)p.GetValue(null)).argb == argb) return p.Name;
+            return (argb >> 24) == -1 ? "#" + (argb & 0xFFFFFF).ToString("X6") : ToString();
+        }
     }
 
     public class Matrix

@@ -20,7 +20,9 @@ namespace Android.Widget
         public float TextSize { get; set; }
 
         public void SetText(string text, BufferType type) => Text = text;
-        public void SetTextColor(Color color) { }
+        /// <summary>The text colour the app set (the console prints it).</summary>
+        internal Color? ColorTexto;
+        public void SetTextColor(Color color) => ColorTexto = color;
 
         public enum BufferType
         {

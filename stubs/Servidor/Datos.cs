@@ -12,6 +12,8 @@ namespace Servidor
     {
         /// <summary>Versión vigente de la app; GetMascarasByUsuario la devuelve.</summary>
         public string Version;
+        /// <summary>La versión registrada de los dispositivos (IMEI) que no tienen la vigente.</summary>
+        public Dictionary<string, string> VersionPorDispositivo = new Dictionary<string, string>();
         /// <summary>Texto con que el servicio rechaza un usuario o una contraseña incorrectos.</summary>
         public string TextoRechazo;
         /// <summary>Dispositivos registrados: IMEI (el Android ID), TIPO (CELULAR, TC25, TABLET) y usuario asignado.</summary>

@@ -56,7 +56,7 @@ namespace Servidor
             Mob_Mascaras d = datos.Dispositivos.FirstOrDefault(x => Igual(x.IMEI, imei));
             if (d == null) return null;
             Usuarios u = d.iduser.HasValue ? datos.Usuarios.FirstOrDefault(x => x.idUser == d.iduser.Value) : null;
-            return new MascaraMobile { Version = datos.Version, iduser = u == null ? "0" : u.idUser.ToString(), login = u == null ? "" : u.login };
+            return new MascaraMobile { Version = datos.VersionPorDispositivo.TryGetValue(d.IMEI, out var v) ? v : datos.Version, iduser = u == null ? "0" : u.idUser.ToString(), login = u == null ? "" : u.login };
         }
 
         public ListaMobileImportacion GetImportacionMobile(string login, string password, string tipo, string imei)
