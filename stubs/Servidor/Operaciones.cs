@@ -103,8 +103,26 @@ namespace Servidor
                 Mobile_Paises = datos.Paises.Where(p => Igual(p.IDPAIS, u.IdPais)).ToArray(),
                 Mobile_MotivoAnterior = datos.MotivosAnteriores.Where(x => EnLocal(x.IDCAMPAÑA, x.IDCADENA, x.IDLOCAL)).ToArray(),
                 Mobile_Observaciones = datos.Observaciones.Where(x => EnCampania(x.Campaña) && DelPais(x.idpais)).ToArray(),
-                Mobile_Tiendas = datos.Tiendas.Where(x => EnLocal(x.Campania, x.IdCadena, x.IdLocaL)).ToArray(),
+                Mobile_Tiendas = TiendasDelDia(datos.Tiendas.Where(x => EnLocal(x.Campania, x.IdCadena, x.IdLocaL)), u.idUser),
             };
+        }
+
+        /// <summary>
+        /// Los recorridos de tienda: los que el archivo trae sin fecha de alta son los del día, con
+        /// la fecha de hoy al momento de responder y, si no traen sesión, una por usuario, grupo,
+        /// tienda y día (la comparten los recorridos de esa tienda).
+        /// </summary>
+        TiendasMobile[] TiendasDelDia(IEnumerable<TiendasMobile> tiendas, int idUsuario)
+        {
+            var hoy = DateTime.Today;
+            return tiendas.Select(Copia).Select(t =>
+            {
+                if (S(t.FechaAltaRecorridoTienda) != "") return t;
+                t.FechaAltaRecorridoTienda = hoy.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture);
+                if (S(t.IdSessionTiendaGrupo) == "")
+                    t.IdSessionTiendaGrupo = idUsuario + "-" + S(t.IdGrupo) + "-" + S(t.IdTienda) + "-" + hoy.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+                return t;
+            }).ToArray();
         }
 
         /// <summary>Primer relevamiento: los movimientos del maestro que le tocan al usuario.</summary>
