@@ -1094,7 +1094,7 @@ namespace consumomasivo_masivo_2019
 						{
 							// Categories are deleted by the campaign, chain and store saved when
 							// the download was started, not by muestra.
-							var resEliminarReg = await fgral.EliminarRegistrosCategoriasAsync(campania, cadena, local);
+							var resEliminarReg = await fgral.EliminarClaseCategoria(campania, cadena, local);
 							if(resEliminarReg == "OK")
 							{
 								var mob_relevamientoCat2 = e.Result.Mobile_Categorias.ToList();
