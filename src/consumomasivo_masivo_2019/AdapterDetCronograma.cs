@@ -72,7 +72,7 @@ namespace consumomasivo_masivo_2019
 				tipo = Tipo;
 				perfil = Perfil;
 				var Cronograma = fgral.Get_Detalle_Cronograma(idUser);
-				if(Cronograma != null) //Si el usuario tiene algo en este caso Cronograma algo asignado
+				if(Cronograma != null && Cronograma.Count > 0) //Si el usuario tiene algo en este caso Cronograma algo asignado
 				{
 					// The campaign of the first schedule entry decides the assigned functions for
 					// the whole list. This assumes a non-null schedule has at least one entry.
@@ -801,7 +801,7 @@ namespace consumomasivo_masivo_2019
 
                             // Each image is sent in its own call. All calls are started without
                             // waiting, so completions can arrive in any order.
-                            ws_exportacion.PutExportacionImagenesMobileAsync(json);
+                            ws_exportacion.PutExportacionImagenesMobileAsync(json, img);
                         }
                     }
                     else

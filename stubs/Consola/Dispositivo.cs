@@ -268,7 +268,7 @@ namespace Consola
                 s.AppendLine("=== " + act.GetType().Name + " · \"" + act.Titulo + "\" ===");
                 if (pila.Count > 1) s.AppendLine("Pila: " + string.Join(" > ", pila.Select(a => a.GetType().Name)));
                 if (act.Contenido != null) Vistas(s, act.Contenido, "  ");
-                var opciones = (act.MenuOpciones?.Items ?? new List<ElementoMenu>()).Where(i => i.Visible).Select(i => i.Titulo).ToList();
+                var opciones = (act.MenuOpciones?.Items ?? new List<ElementoMenu>()).Where(i => i.Visible).Select(i => i.Titulo + (i.Icono != 0 ? " img=" + (Recursos.NombreDrawable(i.Icono) ?? i.Icono.ToString()) : "")).ToList();
                 if (act.ActionBar.HomeComoArriba) opciones.Insert(0, "Home");
                 if (opciones.Count > 0) s.AppendLine("Menú de opciones: " + string.Join(" | ", opciones));
             }

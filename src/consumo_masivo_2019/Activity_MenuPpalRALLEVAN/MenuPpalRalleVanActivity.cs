@@ -1590,7 +1590,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
                             string json_datosimagen = JsonConvert.SerializeObject(list, Formatting.Indented);
                             ws_exportacion.Timeout = 1800000;
-                            ws_exportacion.PutExportacionImagenesMobileAsync(json_datosimagen);
+                            ws_exportacion.PutExportacionImagenesMobileAsync(json_datosimagen, imagen);
                         }
                     }
                     else 
