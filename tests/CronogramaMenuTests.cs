@@ -109,14 +109,14 @@ namespace consumo_masivo_2019.Tests
         }
 
         [Fact]
-        public void TraerEncuestasYCategorias_PreguntanYConsultanAlServicio()
+        public void TraerEncuestasYCategorias_LasVuelvenACargar()
         {
             using (var t = Abrir(Telefono.Celular))
             {
                 Assert.Contains("txtMuestra2 (TextView) \"Está seguro de bajar las encuestas?\"", t.Ejecutar(MenuFila0, "menu TRAER ENCUESTAS"));
-                Assert.Contains("--- Diálogo: \"Información\"", t.Ejecutar("button OK"));
+                Assert.Contains("Se han importado todas las Encuestas correctamente.", t.Ejecutar("button OK"));
                 Assert.Contains("txtMuestra2 (TextView) \"Está seguro de bajar las categorías ?\"", t.Ejecutar("button Cerrar", MenuFila0, "menu TRAER CATEGORIAS"));
-                Assert.DoesNotContain("no cuenta con categorias", t.Ejecutar("button OK"));
+                Assert.Contains("Se han importado todas las categorías correctamente.", t.Ejecutar("button OK"));
             }
         }
 

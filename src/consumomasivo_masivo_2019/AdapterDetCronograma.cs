@@ -1148,7 +1148,7 @@ namespace consumomasivo_masivo_2019
 							{
 								// Existing bitacora/survey rows for the sample are deleted first.
 								// A failed delete stops the load.
-								var resEliminarReg = await fgral.EliminarRegistrosBitacoraAsync(muestra);
+								var resEliminarReg = await fgral.EliminarClaseImportacion(muestra);
 								if(resEliminarReg == "OK")
 								{
 									var mob_EncuestaCabecera = e.Result.Mobile_Cabecera.ToList();
@@ -1176,7 +1176,7 @@ namespace consumomasivo_masivo_2019
 							//Encuesta
 							else if(bitacoraEncuesta == fgral.ItemEncuesta())
 							{
-								var resEliminarReg = await fgral.EliminarRegistrosBitacoraAsync(muestra);
+								var resEliminarReg = await fgral.EliminarClaseImportacion(muestra);
 								if(resEliminarReg == "OK")
 								{
 									var mob_EncuestaCabecera = e.Result.Mobile_Cabecera.ToList();
