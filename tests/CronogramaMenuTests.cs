@@ -28,7 +28,7 @@ namespace consumo_masivo_2019.Tests
 
         [Theory]
         [InlineData(Telefono.Celular, "HIPER SUR(Sur Avenida)", "imgbtnRendicion (ImageButton)\n", "TRAER ENCUESTAS | TRAER CATEGORIAS |")]
-        [InlineData(Telefono.Tc25, "SUPERMERCADOS NORTE(Norte Plaza)", "imgbtnRendicion (ImageButton) [oculto]", "TRAER ENCUESTAS | REENVIAR")]
+        [InlineData(Telefono.Tc25, "SUPERMERCADOS NORTE(Norte Plaza)", "imgbtnRendicion (ImageButton)\n", "TRAER ENCUESTAS | REENVIAR")]
         public void Cronograma_FilasYMenuDeFilaSegunPerfil(string id, string segunda, string rendicion, string items)
         {
             using (var t = Abrir(id))

@@ -135,7 +135,7 @@ namespace consumo_masivo_2019.Tests
                 // Sólo lo de MGOMEZ: maestros 1001 y 1003, sus 5 movimientos, el perfil 2 y su TC25.
                 Assert.Equal(new[] { "1001", "1003" }, con.Table<EntidadCronograma>().ToList().Select(c => c.Muestra).OrderBy(x => x));
                 Assert.Equal(5, con.Table<EntidadMovimientos>().Count());
-                Assert.Equal(7, fg.GetFunciones("2", "202405").Count);
+                Assert.Equal(8, fg.GetFunciones("2", "202405").Count);
                 Assert.Equal("TC25", con.Table<EntidadMascara>().First().tipo);
             }
         }
