@@ -187,7 +187,7 @@ namespace consumomasivo_masivo_2019
 				//obtengo el objeto de la posición
 				var cronograma = GetCronograma(position);
 				//obtengo el objeto de usuario
-				var usr = fgral.GetUsuario(Convert.ToInt32(usuario));
+				var usr = fgral.Get_Usuario(Convert.ToInt32(usuario));
 				// The schedule is re-read from the database at click time, so the menu permissions
 				// use the current campaign, not the one cached in items.
 				var cr = fgral.GetCronogramaPorMuestra(cronograma.Muestra);
@@ -245,7 +245,7 @@ namespace consumomasivo_masivo_2019
 					{
 						// The country code is sent as text. A null Pais becomes an empty string
 						// through Convert.ToString.
-						decimal? pais = fgral.GetUsuario(Convert.ToInt32(usuario)).Pais;
+						decimal? pais = fgral.Get_Usuario(Convert.ToInt32(usuario)).Pais;
 
 						// Declara la vista del formulario
 						View v = context.LayoutInflater.Inflate(Resource.Layout.ComplementAlertResponsable, null);
@@ -306,7 +306,7 @@ namespace consumomasivo_masivo_2019
 					}
 					if (arg1.Item.TitleFormatted.ToString().Trim().ToUpper() == fgral.ItemTRAERENCUESTAS().ToString())
 					{
-						string pais = fgral.GetUsuario(Convert.ToInt32(usuario)).Pais.ToString();
+						string pais = fgral.Get_Usuario(Convert.ToInt32(usuario)).Pais.ToString();
 
 						// Declara la vista del formulario
 						View v = context.LayoutInflater.Inflate(Resource.Layout.ComplementAlertResponsable, null);
@@ -361,7 +361,7 @@ namespace consumomasivo_masivo_2019
 					}
 					if (arg1.Item.TitleFormatted.ToString().Trim().ToUpper() == fgral.ItemTRAERCATEGORIAS().ToString())
 					{
-						string pais = fgral.GetUsuario(Convert.ToInt32(usuario)).Pais.ToString();
+						string pais = fgral.Get_Usuario(Convert.ToInt32(usuario)).Pais.ToString();
 
 						// Declara la vista del formulario
 						View v = context.LayoutInflater.Inflate(Resource.Layout.ComplementAlertResponsable, null);
@@ -454,7 +454,7 @@ namespace consumomasivo_masivo_2019
 								// is in the second-round or GS1 state.
 								if (crono.Estado == fgral.EstadoReleva2() || crono.Estado == fgral.EstadoGS1())
 								{
-									var pais = fgral.GetUsuario(Convert.ToInt32(usuario)).Pais;
+									var pais = fgral.Get_Usuario(Convert.ToInt32(usuario)).Pais;
 
 									ImportService ws = new ImportService();
 									progress = new ProgressDialog(context);
@@ -722,7 +722,7 @@ namespace consumomasivo_masivo_2019
                     // One random session id is shared by every image of this export. Together with
                     // cantidadImagenes it lets the receiver group the images of one upload.
                     var idSession = (fgral.NumAleatorio()).ToString();
-                    var idUsuario = (fgral.GetUsuario(Convert.ToInt32(usuario))).idUser.ToString().Trim();
+                    var idUsuario = (fgral.Get_Usuario(Convert.ToInt32(usuario))).idUser.ToString().Trim();
 
                     // A profile with only the first-round function closes the first round and
                     // moves the schedule to GS1.

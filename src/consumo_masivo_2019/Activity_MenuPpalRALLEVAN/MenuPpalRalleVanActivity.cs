@@ -420,7 +420,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                 // asked to log in again.
                 if (iduser != string.Empty)
                 {
-                    decimal? pais = fgral.GetUsuario(Convert.ToInt32(iduser)).Pais;
+                    decimal? pais = fgral.Get_Usuario(Convert.ToInt32(iduser)).Pais;
                     EntidadFuncionesAsignadas fun = fgral.GetFuncionesXPerfilFuncion(fgral.MenuReleva2().ToString());
                     ImportService.ImportService servicioImportacion = new ImportService.ImportService();
                     if (fun != null)
@@ -1522,7 +1522,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                     // One session id is shared by every image of this export, so the server can
                     // group them.
                     string numAleatorio = fgral.NumAleatorio().ToString();
-                    string usuario = fgral.GetUsuario(Convert.ToInt32(iduser)).idUser.ToString().Trim();
+                    string usuario = fgral.Get_Usuario(Convert.ToInt32(iduser)).idUser.ToString().Trim();
 
                     // This is a profile that has the first-count function but no second-count
                     // function. Its visit goes straight to GS1 with the first count closed.

@@ -27,7 +27,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
             ListaMobileExportacion Exportacion = new ListaMobileExportacion();
             CronogramaMobile Cronogramamobile = new CronogramaMobile();
-            Exportacion.idUsuario = GetUsuario(iduser).idUser.ToString().Trim();
+            Exportacion.idUsuario = Get_Usuario(iduser).idUser.ToString().Trim();
             Exportacion.muestra = muestra;
             Exportacion.cantidadEncuestas = cantidadEncuestas;
             var CronogramaxMuestra = GetCronogramaPorMuestra(muestra);

@@ -31,11 +31,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
         }
 
         /// <summary>
-        /// Same as Get_Usuario, under the name the callers use.
-        /// </summary>
-        public EntidadUsuario GetUsuario(int idUser) => Get_Usuario(idUser);
-
-        /// <summary>
         /// Counts the sample's movements in one reading state. A non-empty sector filters by
         /// substring and takes priority over codempre (exact), as in GetMovimientoPorOrdenAscendente.
         /// itemListadoSurtido is not used: every caller passes "" and the state comes from estado.
