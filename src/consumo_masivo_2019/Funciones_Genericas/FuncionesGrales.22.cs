@@ -126,25 +126,11 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string AceptaNoEncuentro(string gtin, string muestra, string releva)
         {
-            try
+            return RegistrarLectura(muestra, gtin, entidadMov =>
             {
-                using (SQLiteConnection db = contexto.CreateSyncDB())
-                {
-                    EntidadMovimientos entidadMov = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == muestra && z.CodigoEan == gtin).FirstOrDefault();
-                    if (entidadMov == null)
-                        return "No existe el Gtin en el maestro.";
-                    ClearValores(entidadMov);
-                    entidadMov.EstadoLectura = NoEncuentro();
-                    entidadMov.Quiebre = QuiebreNo();
-                    entidadMov.LecturaHora = DateTime.Now.ToString("HH':'mm");
-                    db.Update(entidadMov);
-                    return "OK";
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex.Message.ToString();
-            }
+                entidadMov.EstadoLectura = NoEncuentro();
+                entidadMov.Quiebre = QuiebreNo();
+            });
         }
 
         /// <summary>
@@ -159,19 +145,11 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     return "Debe ingresar el nuevo código.";
                 if (nuevo.Trim() == gtinActual.Trim())
                     return "El nuevo código es igual al actual.";
-                using (SQLiteConnection db = contexto.CreateSyncDB())
+                return RegistrarLectura(muestra, gtinActual, entidadMov =>
                 {
-                    EntidadMovimientos entidadMov = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == muestra && z.CodigoEan == gtinActual).FirstOrDefault();
-                    if (entidadMov == null)
-                        return "No existe el Gtin en el maestro.";
-                    ClearValores(entidadMov);
                     entidadMov.CambioCodigo = nuevo.Trim();
-                    entidadMov.EstadoLectura = entidadMov.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
-                    entidadMov.Quiebre = entidadMov.EstadoLectura == Cuasifaltante() ? QuiebreCuasifaltante() : QuiebreNo();
-                    entidadMov.LecturaHora = DateTime.Now.ToString("HH':'mm");
-                    db.Update(entidadMov);
-                    return "OK";
-                }
+                    MarcarLeido(entidadMov);
+                });
             }
             catch (Exception ex)
             {
@@ -194,20 +172,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 bool pideCantidad = VerificarCantidadMotivo(idSubmotivo);
                 if (pideCantidad && string.IsNullOrWhiteSpace(cantidad))
                     return "Debe ingresar una cantidad.";
-                using (SQLiteConnection db = contexto.CreateSyncDB())
+                return RegistrarLectura(muestra, gtin, entidadMov =>
                 {
-                    EntidadMovimientos entidadMov = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == muestra && z.CodigoEan == gtin).FirstOrDefault();
-                    if (entidadMov == null)
-                        return "No existe el Gtin en el maestro.";
-                    ClearValores(entidadMov);
                     entidadMov.IdSubmotivo = idSubmotivo;
                     entidadMov.Stock = pideCantidad ? cantidad.Trim() : string.Empty;
                     entidadMov.EstadoLectura = Faltante();
                     entidadMov.Quiebre = QuiebreSi();
-                    entidadMov.LecturaHora = DateTime.Now.ToString("HH':'mm");
-                    db.Update(entidadMov);
-                    return "OK";
-                }
+                });
             }
             catch (Exception ex)
             {
@@ -221,6 +192,20 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string AceptarProductoIlegible(string muestra, string gtin)
         {
+            return RegistrarLectura(muestra, gtin, entidadMov =>
+            {
+                entidadMov.Estado = EstadoIlegible();
+                MarcarLeido(entidadMov);
+            });
+        }
+
+        /// <summary>
+        /// Finds the sample's movement by barcode, clears its previous outcome (ClearValores), lets
+        /// marcar set the new one, stamps the reading time and saves it. Returns "OK", the message
+        /// for an unknown barcode, or the error text.
+        /// </summary>
+        private string RegistrarLectura(string muestra, string gtin, Action<EntidadMovimientos> marcar)
+        {
             try
             {
                 using (SQLiteConnection db = contexto.CreateSyncDB())
@@ -229,9 +214,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     if (entidadMov == null)
                         return "No existe el Gtin en el maestro.";
                     ClearValores(entidadMov);
-                    entidadMov.Estado = EstadoIlegible();
-                    entidadMov.EstadoLectura = entidadMov.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
-                    entidadMov.Quiebre = entidadMov.EstadoLectura == Cuasifaltante() ? QuiebreCuasifaltante() : QuiebreNo();
+                    marcar(entidadMov);
                     entidadMov.LecturaHora = DateTime.Now.ToString("HH':'mm");
                     db.Update(entidadMov);
                     return "OK";
@@ -241,6 +224,15 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 return ex.Message.ToString();
             }
+        }
+
+        /// <summary>
+        /// Marks the movement read, keeping a near-shortage reading, with the matching break flag.
+        /// </summary>
+        private void MarcarLeido(EntidadMovimientos entidadMov)
+        {
+            entidadMov.EstadoLectura = entidadMov.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
+            entidadMov.Quiebre = entidadMov.EstadoLectura == Cuasifaltante() ? QuiebreCuasifaltante() : QuiebreNo();
         }
 
         /// <summary>
