@@ -270,6 +270,15 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string AceptarFinalizarCargaBitacora(string muestra)
         {
+            return FinalizarPasoCronograma(muestra, cronograma => cronograma.EstadoBitacora = EstadoBitacoraFinalizado());
+        }
+
+        /// <summary>
+        /// Sets one step's state on the sample's first schedule row, as AceptarFinalizarCargaEncuesta
+        /// does for the survey. Returns "OK", a message when there is no row, or the error text.
+        /// </summary>
+        private string FinalizarPasoCronograma(string muestra, Action<EntidadCronograma> finalizar)
+        {
             try
             {
                 using (SQLiteConnection db = contexto.CreateSyncDB())
@@ -277,7 +286,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     EntidadCronograma cronograma = db.Table<EntidadCronograma>().Where(z => z.Muestra == muestra).FirstOrDefault();
                     if (cronograma == null)
                         return "No se encontró el cronograma para la muestra.";
-                    cronograma.EstadoBitacora = EstadoBitacoraFinalizado();
+                    finalizar(cronograma);
                     db.Update(cronograma);
                     return "OK";
                 }

@@ -59,26 +59,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string AceptarFinalizarInformeRelevamiento(string muestra)
         {
-            try
-            {
-                using (SQLiteConnection db = contexto.CreateSyncDB())
-                {
-                    // If several schedule rows share the sample, only the first one found is
-                    // updated.
-                    EntidadCronograma cronograma = db.Table<EntidadCronograma>().Where(z => z.Muestra == muestra).FirstOrDefault();
-                    if (cronograma == null)
-                    {
-                        return "No se encontró el cronograma para la muestra.";
-                    }
-                    cronograma.EstadoInformeRelevamiento = EstadoInformeRelevamientoFinalizado();
-                    db.Update(cronograma);
-                    return "OK";
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex.Message.ToString();
-            }
+            return FinalizarPasoCronograma(muestra, cronograma => cronograma.EstadoInformeRelevamiento = EstadoInformeRelevamientoFinalizado());
         }
     }
 }
