@@ -94,8 +94,8 @@ namespace consumo_masivo_2019.ImportService {
         public string FECHA_INICIO { get; set; }
     }
     
-    // Miembros con que los cargadores VALNEZA leen estos tipos.
-    public partial class Mob_Cuasifaltante {
+    // Miembros con que los cargadores VALNEZA leen estos cinco tipos.
+    public abstract class Mob_ParametroValneza {
         public decimal Id { get; set; }
         public string Descripcion { get; set; }
         public string Campania { get; set; }
@@ -106,47 +106,13 @@ namespace consumo_masivo_2019.ImportService {
         public int IdGrupo { get; set; }
     }
     
-    public partial class Mob_Precio {
-        public decimal Id { get; set; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public decimal Peso { get; set; }
-        public decimal Orden { get; set; }
-        public int IdCadena { get; set; }
-        public int IdLocal { get; set; }
-        public int IdGrupo { get; set; }
-    }
+    public partial class Mob_Cuasifaltante : Mob_ParametroValneza { }
     
-    public partial class Mob_Frente {
-        public decimal Id { get; set; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public decimal Peso { get; set; }
-        public decimal Orden { get; set; }
-        public int IdCadena { get; set; }
-        public int IdLocal { get; set; }
-        public int IdGrupo { get; set; }
-    }
+    public partial class Mob_Precio : Mob_ParametroValneza { }
     
-    public partial class Mob_Vencimiento {
-        public decimal Id { get; set; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public decimal Peso { get; set; }
-        public decimal Orden { get; set; }
-        public int IdCadena { get; set; }
-        public int IdLocal { get; set; }
-        public int IdGrupo { get; set; }
-    }
+    public partial class Mob_Frente : Mob_ParametroValneza { }
     
-    public partial class Mob_Lote {
-        public decimal Id { get; set; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public decimal Peso { get; set; }
-        public decimal Orden { get; set; }
-        public int IdCadena { get; set; }
-        public int IdLocal { get; set; }
-        public int IdGrupo { get; set; }
-    }
+    public partial class Mob_Vencimiento : Mob_ParametroValneza { }
+    
+    public partial class Mob_Lote : Mob_ParametroValneza { }
 }
