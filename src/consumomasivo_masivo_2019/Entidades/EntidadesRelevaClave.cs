@@ -5,11 +5,8 @@ namespace consumomasivo_masivo_2019.Entidades
 {
     // Columnas del relevamiento por clave (SITC) que leen y escriben FuncionesGrales.2 y los cargadores VALNEZA.
 
-    public partial class EntidadCuasifaltante
+    public abstract class EntidadParametroClave
     {
-        [Ignore] public int Id { get => ID; set => ID = value; }
-        [Ignore] public int IdCadena { get => Convert.ToInt32(IDCADENA); set => IDCADENA = value.ToString(); }
-        [Ignore] public int IdLocal { get => IDLOCAL; set => IDLOCAL = value; }
         public string Descripcion { get; set; }
         public string Campania { get; set; }
         public int Peso { get; set; }
@@ -23,30 +20,24 @@ namespace consumomasivo_masivo_2019.Entidades
         public string Fecha { get; set; }
         public string Movimiento { get; set; }
         public string Sincronizo { get; set; }
+    }
+
+    public partial class EntidadCuasifaltante : EntidadParametroClave
+    {
+        [Ignore] public int Id { get => ID; set => ID = value; }
+        [Ignore] public int IdCadena { get => Convert.ToInt32(IDCADENA); set => IDCADENA = value.ToString(); }
+        [Ignore] public int IdLocal { get => IDLOCAL; set => IDLOCAL = value; }
         public string MedidaRelevada { get; set; }
         public string EstadoRelevaCuasifaltanteCategoria { get; set; }
         public string CodRelevaCuasifaltanteCategoria { get; set; }
         public string CantidadLectura { get; set; }
     }
 
-    public partial class EntidadPrecio
+    public partial class EntidadPrecio : EntidadParametroClave
     {
         [Ignore] public int Id { get => ID; set => ID = value; }
         [Ignore] public int IdCadena { get => Convert.ToInt32(IDCADENA); set => IDCADENA = value.ToString(); }
         [Ignore] public int IdLocal { get => IDLOCAL; set => IDLOCAL = value; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public int Peso { get; set; }
-        public int Orden { get; set; }
-        public int IdGrupo { get; set; }
-        public int IdClave { get; set; }
-        public string Muestra { get; set; }
-        public int Vuelta { get; set; }
-        public int CodClave { get; set; }
-        public string Duracion { get; set; }
-        public string Fecha { get; set; }
-        public string Movimiento { get; set; }
-        public string Sincronizo { get; set; }
         public string MedidaRelevada { get; set; }
         public string EstadoRelevaPrecio { get; set; }
         public string CodRelevaPrecio { get; set; }
@@ -55,24 +46,11 @@ namespace consumomasivo_masivo_2019.Entidades
         public int idClaveRelevada { get; set; }
     }
 
-    public partial class EntidadFrenteProducto
+    public partial class EntidadFrenteProducto : EntidadParametroClave
     {
         [Ignore] public int Id { get => ID; set => ID = value; }
         [Ignore] public int IdCadena { get => Convert.ToInt32(IDCADENA); set => IDCADENA = value.ToString(); }
         [Ignore] public int IdLocal { get => IDLOCAL; set => IDLOCAL = value; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public int Peso { get; set; }
-        public int Orden { get; set; }
-        public int IdGrupo { get; set; }
-        public int IdClave { get; set; }
-        public string Muestra { get; set; }
-        public int Vuelta { get; set; }
-        public int CodClave { get; set; }
-        public string Duracion { get; set; }
-        public string Fecha { get; set; }
-        public string Movimiento { get; set; }
-        public string Sincronizo { get; set; }
         public string conteoSTock { get; set; }
         public string Estado { get; set; }
         public string encontradoenlocal { get; set; }
@@ -80,24 +58,11 @@ namespace consumomasivo_masivo_2019.Entidades
         public int reEscaneo { get; set; }
     }
 
-    public partial class EntidadVencimiento
+    public partial class EntidadVencimiento : EntidadParametroClave
     {
         [Ignore] public int Id { get => ID; set => ID = value; }
         [Ignore] public int IdCadena { get => Convert.ToInt32(IDCADENA); set => IDCADENA = value.ToString(); }
         [Ignore] public int IdLocal { get => IDLOCAL; set => IDLOCAL = value; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public int Peso { get; set; }
-        public int Orden { get; set; }
-        public int IdGrupo { get; set; }
-        public int IdClave { get; set; }
-        public string Muestra { get; set; }
-        public int Vuelta { get; set; }
-        public int CodClave { get; set; }
-        public string Duracion { get; set; }
-        public string Fecha { get; set; }
-        public string Movimiento { get; set; }
-        public string Sincronizo { get; set; }
         public string EstadoRelevaVencimiento { get; set; }
         public int CantFacings { get; set; }
         public string Lote { get; set; }
@@ -106,24 +71,11 @@ namespace consumomasivo_masivo_2019.Entidades
         public string CodRelevaVencimiento { get; set; }
     }
 
-    public partial class EntidadLote
+    public partial class EntidadLote : EntidadParametroClave
     {
         [Ignore] public int Id { get => ID; set => ID = value; }
         [Ignore] public int IdCadena { get => Convert.ToInt32(IDCADENA); set => IDCADENA = value.ToString(); }
         [Ignore] public int IdLocal { get => IDLOCAL; set => IDLOCAL = value; }
-        public string Descripcion { get; set; }
-        public string Campania { get; set; }
-        public int Peso { get; set; }
-        public int Orden { get; set; }
-        public int IdGrupo { get; set; }
-        public int IdClave { get; set; }
-        public string Muestra { get; set; }
-        public int Vuelta { get; set; }
-        public int CodClave { get; set; }
-        public string Duracion { get; set; }
-        public string Fecha { get; set; }
-        public string Movimiento { get; set; }
-        public string Sincronizo { get; set; }
         public string EstadoRelevaLote { get; set; }
         public int CantFacings { get; set; }
         public string Lote { get; set; }
