@@ -10,19 +10,22 @@ namespace consumo_masivo_2019.Tests
         readonly FuncionesGrales f = new FuncionesGrales();
 
         /// <summary>JPEREZ on sample 1001 (ACEITES, then LECHES), front per category open.</summary>
-        static Telefono Categorias()
+        static Telefono Categorias(string equipo = Telefono.Celular)
         {
-            var t = new Telefono();
+            var t = new Telefono(equipo);
             t.Ingresar("1234");
             t.Ejecutar("row Cronogramas_Listado 0", "tap btnFrente_Categoria");
             return t;
         }
 
-        [Fact]
-        public void Categoria_ContarAvanzandoYVolviendo_Finaliza()
+        [Theory]
+        [InlineData(Telefono.Celular, "RelevaCategoriaActivity")]
+        [InlineData(Telefono.Tc25Jperez, "RelevaCategoriaActivity_TC25")]
+        public void Categoria_ContarAvanzandoYVolviendo_Finaliza(string equipo, string pantalla)
         {
-            using (var t = Categorias())
+            using (var t = Categorias(equipo))
             {
+                Assert.Contains("=== " + pantalla + " ", t.Pantalla);
                 var p = t.Ejecutar("tap btnHaciaAtras", "type txtcantidadFrente 5", "tap btnOk");
                 Assert.Contains("txtCat2 (TextView) \"LECHES\"", p);
                 p = t.Ejecutar("tap btnHaciaAtras");
@@ -139,6 +142,16 @@ namespace consumo_masivo_2019.Tests
                 var subida = f.GetListaMobileExportacion("1002", 12, "0").Mobile_Movimientos.ToDictionary(m => m.IDRENGLON);
                 Assert.Equal(("7790001000999", "1500", "1"), (subida["5"].NUEVOCODIGO, subida["5"].PRECIO, subida["5"].LECTURA));
                 Assert.Equal(("4", "1", "N", ""), (subida["6"].FRENTE, subida["6"].LECTURA, subida["6"].QUIEBRE, subida["6"].ID_SUBMOTIVO));
+            }
+            // A quasi-missing product (FIDEOS under its minimum) with a code change stays in that list after another change.
+            using (var t = new Telefono())
+            {
+                t.Ingresar("1234");
+                t.Ejecutar("row Cronogramas_Listado 1", "tap btnReleva", "tap btnScanner", "scan " + Aceite, "tap btnScanner", "scan " + Fideos,
+                    "type txtcantidadCuasi 1", "tap txtcantidadVencimiento", "date 2031-03-02", "button OK", "menu Home", "tap btnListado", "tap btnHaciaAdelante",
+                    "tap btnOpcionesListado", "menu Modificar código", "type txtCambioCodigo 7790009990001", "button OK", "tap btnFiltroCambioCodigo");
+                Assert.Equal(f.Cuasifaltante(), f.GetMovimientoxMuestraGtin("1002", Fideos).EstadoLectura);
+                Ve(t.Ejecutar("tap btnOpcionesListado", "menu Modificar precio", "type txtcantidadPrecio 655.50", "button OK"), Fideos, "CAMBIO CODIGO 7790009990001", "1");
             }
         }
 

@@ -64,8 +64,9 @@ namespace consumo_masivo_2019.Tests
         {
             using (var t = Abrir(Telefono.Celular, 0, "btnReleva"))
             {
-                // Only unread products are walked: with the first one unread, both arrows stay on it.
-                Assert.Contains("\"7790001000011\"", t.Ejecutar("tap btnHaciaAdelante", "tap btnHaciaAtras"));
+                // The arrows walk the unread products: forward to the next one, back to the previous one.
+                Assert.Contains("txtProducto (TextView) \"7790001000028\"", t.Ejecutar("tap btnHaciaAdelante"));
+                Assert.Contains("txtProducto (TextView) \"7790001000011\"", t.Ejecutar("tap btnHaciaAtras"));
                 Assert.Contains("El maestro no se puede cerrar, han quedado registros sin leer.", t.Ejecutar("tap btnSectores", "menu FINALIZAR MAESTRO"));
                 Assert.Contains("Navegador: https://www.google.com/search?", t.Ejecutar("tap btngoogle"));
                 Assert.Contains("=== Relevamiento1Activity", t.Ejecutar("back"));

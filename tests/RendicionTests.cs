@@ -78,7 +78,9 @@ namespace consumo_masivo_2019.Tests
                 Assert.NotEmpty(imagen.Archivo);
                 var obs = F.GetObservacionRendicionGasto(Sesion);
                 Assert.Equal(new[] { "Taxi al local", "20" }, new[] { obs.Observacion, obs.ImporteVarios });
-                Assert.Contains("txtimportevarios (EditText) \"20\"", t.Ejecutar("tap btn_mnu_opciones_rendiciongastos", "menu AGREGAR OBSERVACIÓN"));
+                p = t.Ejecutar("tap btn_mnu_opciones_rendiciongastos", "menu AGREGAR OBSERVACIÓN");
+                Assert.Contains("txtobs (EditText) \"Taxi al local\"", p);
+                Assert.Contains("txtimportevarios (EditText) \"20\"", p);
             }
         }
 
@@ -106,6 +108,7 @@ namespace consumo_masivo_2019.Tests
             using (var t = Abrir(equipo))
             {
                 Ticket(t, "99");
+                Ticket(t, "320");
                 string sesion = Sesion;
                 var p = t.Ejecutar("type txtkmrecorrido 25", "tap btnGuardarRendicion");
                 Assert.Contains("Está seguro de enviar la Rendición de Gastos a GS1?", p);
@@ -119,9 +122,14 @@ namespace consumo_masivo_2019.Tests
                 var cabecera = File.ReadAllText(Path.Combine(Enviados(t, usuario), archivos.Single(a => a.StartsWith("rendicion_" + sesion))));
                 Assert.Contains("\"KMRECORRIDOS\": \"25\"", cabecera);
                 Assert.Contains("\"RECORRIDOS\": \"SUPERMERCADOS NORTE - Norte Centro\"", cabecera);
-                var ticket = F.GetImagenesRendicionGastoRALLEVAN(sesion).Single().NombreFile;
-                Assert.Contains("\"Importe\": \"99\"", File.ReadAllText(Path.Combine(Enviados(t, usuario), sesion + "_" + ticket + ".json")));
-                Assert.True(new FileInfo(Path.Combine(Enviados(t, usuario), sesion + "_" + ticket)).Length > 0);
+                // Every ticket arrives, each with its own amount and image.
+                var tickets = F.GetImagenesRendicionGastoRALLEVAN(sesion);
+                Assert.Equal(new[] { "99", "320" }, tickets.Select(i => i.Importe));
+                foreach (var ticket in tickets)
+                {
+                    Assert.Contains("\"Importe\": \"" + ticket.Importe + "\"", File.ReadAllText(Path.Combine(Enviados(t, usuario), sesion + "_" + ticket.NombreFile + ".json")));
+                    Assert.True(new FileInfo(Path.Combine(Enviados(t, usuario), sesion + "_" + ticket.NombreFile)).Length > 0);
+                }
             }
         }
 

@@ -14,11 +14,12 @@ namespace consumo_masivo_2019.Tests
     /// The program as it runs from the start command: the service stand-in on a free port of
     /// 127.0.0.1 (CONSUMO_WS_URL points at it), an empty database, and the device console on the
     /// app with MainActivity first. The device id picks the stand-in's user and device type:
-    /// JPEREZ/1234 on a CELULAR (a1b2c3d4e5f60001), MGOMEZ/5678 on a TC25 (a1b2c3d4e5f60002).
+    /// JPEREZ/1234 on a CELULAR (a1b2c3d4e5f60001), MGOMEZ/5678 on a TC25 (a1b2c3d4e5f60002),
+    /// JPEREZ/1234 on a TC25 (a1b2c3d4e5f60005).
     /// </summary>
     public sealed class Telefono : IDisposable
     {
-        public const string Celular = "a1b2c3d4e5f60001", Tc25 = "a1b2c3d4e5f60002";
+        public const string Celular = "a1b2c3d4e5f60001", Tc25 = "a1b2c3d4e5f60002", Tc25Jperez = "a1b2c3d4e5f60005";
         readonly ServidorSoap servidor;
         readonly Dispositivo dispositivo;
         public readonly string Almacen = Path.Combine(Path.GetTempPath(), "consumo_pruebas_" + Guid.NewGuid().ToString("N"));

@@ -75,7 +75,7 @@ namespace consumomasivo_masivo_2019
 				if(Cronograma != null && Cronograma.Count > 0) //Si el usuario tiene algo en este caso Cronograma algo asignado
 				{
 					// The campaign of the first schedule entry decides the assigned functions for
-					// the whole list. This assumes a non-null schedule has at least one entry.
+					// the whole list.
 					var Camp = Cronograma[0].Campania.ToString();
 					// Menu descriptions are compared upper-cased and trimmed, so the function name
 					// must match ItemRENDICIONGASTOS in that form.

@@ -473,7 +473,7 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                             };
 
                             string jsonImagen = JsonConvert.SerializeObject(ListaimgFoto, Newtonsoft.Json.Formatting.Indented);
-                            ws_exportacion.PutExportacionImagenRendicionGastosMobileAsync(jsonImagen);
+                            ws_exportacion.PutExportacionImagenRendicionGastosMobileAsync(jsonImagen, dataimagen);
                         }
                     }
                     else {

@@ -35,8 +35,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
         /// <summary>
         /// Returns the sample item whose Orden is one above vOrden, within the list chosen by
-        /// itemListadoSurtido and the optional filters. If there is no such item, it returns the
-        /// item with the highest positive Orden. Contador on the returned item is set to the number
+        /// itemListadoSurtido and the optional filters; in the unread list (empty
+        /// itemListadoSurtido), the item with the highest Orden at or below vOrden, that is the
+        /// one before the current order that the back arrow passes minus one. If there is no such
+        /// item, it returns the item with the highest positive Orden. Contador on the returned item is set to the number
         /// of items that matched, not to the item's position. It returns null when nothing matches,
         /// when every match has Orden of zero or less, or when itemListadoSurtido is not one of the
         /// known list keys. vOrden must be numeric text: Convert.ToInt32 returns 0 for null, so the
@@ -57,8 +59,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 // never written to the table here.
                 using (var dba = contexto.CreateSyncDB())
                 {
-                    // The queries below do not read this value. Each one recomputes vOrden + 1
-                    // inside its own lambda.
+                    // The unread queries take the items below this bound. The other lists
+                    // recompute vOrden + 1 inside their own lambdas.
                     int siguientemenosuno = Convert.ToInt32(vOrden) + 1;
 
                     // An empty list key means the unread list. In this branch busqueda is never
@@ -72,17 +74,16 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         if (sector == string.Empty && codempre == string.Empty)
                         {
                             // The list is materialised in descending Orden order, so
-                            // FirstOrDefault in the fallback picks the highest Orden. For example,
-                            // with Orden values 7, 4 and 2 and vOrden "4", Orden 5 is missing, so
-                            // the item with Orden 7 is returned and Contador is "3".
+                            // FirstOrDefault picks the highest Orden below the bound. For example,
+                            // with Orden values 7, 4 and 2 and vOrden "4", the item with Orden 4 is
+                            // returned and Contador is "3"; with vOrden "1" none lies below, so the
+                            // fallback returns the item with Orden 7.
                             var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderByDescending(z => z.Orden).ToList();
-                            // This is an exact match on the next Orden, so gaps are not skipped.
-                            // With Orden values 3 and 6 and vOrden "3", Orden 4 is missing, so the
-                            // search falls back to the highest Orden rather than moving on to 6.
-                            // In the default unchecked context, vOrden equal to int.MaxValue wraps
-                            // to int.MinValue here, and the search then also falls through to the
-                            // fallback.
-                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden==Convert.ToInt32(vOrden)+1).FirstOrDefault();
+                            // Gaps are skipped: with Orden values 3 and 6 and vOrden "5", Orden
+                            // 3 is returned. In the default unchecked context, vOrden equal to
+                            // int.MaxValue wraps to int.MinValue here, and the search then falls
+                            // through to the fallback.
+                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
                                 eEntidadMovimientos.Contador = lstIdMovimientos.Count().ToString();
@@ -107,7 +108,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                             // longer sector names that contain it. CodEmpre, by contrast, is
                             // compared for exact equality.
                             var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector)).OrderByDescending(z => z.Orden).ToList();
-                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault(); ;
+                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < siguientemenosuno).FirstOrDefault(); ;
                             if (eEntidadMovimientos != null)
                             {
                                 eEntidadMovimientos.Contador = lstIdMovimientos.Count().ToString();
@@ -124,7 +125,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         else if (codempre != string.Empty)
                         {
                             var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra  && z.EstadoLectura == noleido && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
-                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault(); 
+                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < siguientemenosuno).FirstOrDefault(); 
 
                             if (eEntidadMovimientos != null)
                             {
@@ -144,17 +145,18 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     }
                     else if(itemListadoSurtido==ItemCambioCodigo())
                     {
-                        // The code-change list uses the read state combined with a non-empty
-                        // CambioCodigo. The read list below keeps only the items that have no
+                        // The code-change list uses the read or quasi-missing state combined
+                        // with a non-empty CambioCodigo. The read list below keeps only the items that have no
                         // CambioCodigo. Without filters, the two lists therefore never share an
                         // item.
                         string cCodigo = Leido();
+                        string cCuasifaltante = Cuasifaltante();
                         if (sector == string.Empty && codempre == string.Empty)
                         {
                             if (busqueda == string.Empty) {
                                 // CambioCodigo is tested for both null and empty, because either
                                 // value means the item has no code change.
-                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && z.CambioCodigo != null && z.CambioCodigo!=string.Empty).OrderByDescending(z => z.Orden).ToList();
+                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && z.CambioCodigo != null && z.CambioCodigo!=string.Empty).OrderByDescending(z => z.Orden).ToList();
                                 eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                                 if (eEntidadMovimientos != null)
                                 {
@@ -175,7 +177,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                                 // busqueda is a substring match on Descripcion. This query is
                                 // reached only when busqueda is non-empty, so the plain query
                                 // above is the only one used for an empty search.
-                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && z.CambioCodigo != null && z.CambioCodigo != string.Empty && z.Descripcion.Contains(busqueda)).OrderByDescending(z => z.Orden).ToList();
+                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && z.CambioCodigo != null && z.CambioCodigo != string.Empty && z.Descripcion.Contains(busqueda)).OrderByDescending(z => z.Orden).ToList();
                                 eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                                 if (eEntidadMovimientos != null)
                                 {
@@ -198,7 +200,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         {
                             // The sector filter and the codempre filter each replace the
                             // description search; they are never combined with it.
-                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && z.CambioCodigo != null && z.CambioCodigo != string.Empty && z.Sector.Contains(sector)).OrderByDescending(z => z.Orden).ToList();
+                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && z.CambioCodigo != null && z.CambioCodigo != string.Empty && z.Sector.Contains(sector)).OrderByDescending(z => z.Orden).ToList();
                             eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
@@ -217,7 +219,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         else if (codempre != string.Empty)
                         {
 
-                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && z.CambioCodigo != null && z.CambioCodigo != string.Empty && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
+                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && z.CambioCodigo != null && z.CambioCodigo != string.Empty && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
                             eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {

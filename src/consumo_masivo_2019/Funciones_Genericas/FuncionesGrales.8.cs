@@ -16,7 +16,10 @@ namespace consumo_masivo_2019.Funciones_Genericas {
         /// <summary>
         /// Returns the first product record, by ascending Orden, of sample vMuestra that matches
         /// the status chosen in itemListadoSurtido, with Contador set to the number of records that
-        /// matched the filters. A null return means either that nothing matched or that an
+        /// matched the filters. In the unread list (empty itemListadoSurtido) the records whose
+        /// Orden is at least vOrden are searched first, so the forward arrow, which passes the
+        /// current order plus one, moves on to the next unread record; when none lies that way,
+        /// the whole list is searched. A null return means either that nothing matched or that an
         /// exception was thrown, because the catch at the end swallows every error. vOrden must
         /// parse as an integer: Convert.ToInt32 throws on any other text, and that throw also ends
         /// in null.
@@ -483,17 +486,19 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                         }
                     }
                     // An empty item value selects records not yet read. busqueda is not applied on
-                    // this path; only sector or codempre narrow it.
+                    // this path; only sector or codempre narrow it. Each query's rows after
+                    // siguientemenosuno are searched first, then the whole list as before.
                     if (itemListadoSurtido == string.Empty) {
                         var noleido = NoLeido();
                         if (sector == string.Empty && codempre == string.Empty) {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                var siguientes = res.Any(z => z.Orden > siguientemenosuno) ? res.Where(z => z.Orden > siguientemenosuno).ToList() : res;
+                                var test = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
                                 if (test != null) {
                                     test.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    test = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
                                     if (test != null) {
                                         test.Contador = res.Count().ToString();
                                     }
@@ -508,11 +513,12 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             // is found.
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                var siguientes = res.Any(z => z.Orden > siguientemenosuno) ? res.Where(z => z.Orden > siguientemenosuno).ToList() : res;
+                                var test = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
                                 if (test != null) {
                                     test.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    test = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
                                     if (test != null) {
                                         test.Contador = res.Count().ToString();
                                     }
@@ -525,7 +531,7 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 sector = string.Empty;
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    var test = res.Where(z => z.Orden > siguientemenosuno).FirstOrDefault() ?? res.Where(z => z.Orden > 0).FirstOrDefault();
                                     if (test != null) {
                                         test.Contador = res.Count().ToString();
                                     }
@@ -535,11 +541,12 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                         } else if (codempre != string.Empty) {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.CodEmpre == codempre).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                var siguientes = res.Any(z => z.Orden > siguientemenosuno) ? res.Where(z => z.Orden > siguientemenosuno).ToList() : res;
+                                var test = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
                                 if (test != null) {
                                     test.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    test = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
                                     if (test != null) {
                                         test.Contador = res.Count().ToString();
                                     }
@@ -551,7 +558,7 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 codempre = string.Empty;
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    var test = res.Where(z => z.Orden > siguientemenosuno).FirstOrDefault() ?? res.Where(z => z.Orden > 0).FirstOrDefault();
                                     if (test != null) {
                                         test.Contador = res.Count().ToString();
                                     }
