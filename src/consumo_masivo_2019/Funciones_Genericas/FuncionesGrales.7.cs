@@ -858,9 +858,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
         /// <summary>
         /// Copies server movements into local EntidadMovimientos rows for one audit pass. It
-        /// returns "OK" on success, a user-facing message when the list is empty, and "Error" on
-        /// any exception. Rows are inserted one at a time with no enclosing transaction, so an
-        /// exception partway through leaves the rows inserted so far in the table.
+        /// returns "OK" on success, a user-facing message when the list is empty, and the
+        /// exception's message on any exception. Rows are inserted in one transaction, so an
+        /// exception partway through leaves none of them in the table.
         /// </summary>
         public string CargarMovimientosRALLEVAN(List<Movimientos> movimientos, string relevamiento)
         {
@@ -875,12 +875,14 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         // SQLite-net creates the table if it is missing, so this also works on a
                         // fresh install before the first load.
                         conn.CreateTable<EntidadMovimientos>();
+                        // Closing the connection without the commit rolls the inserts back.
+                        conn.BeginTransaction();
 
                         foreach (var mov in movimientos)
                         {
                             // Trim() on IDCADENA, NUMLOCAL and CODIGO_EAN throws if the server
                             // sends null. That throw is caught below and the whole call reports
-                            // "Error".
+                            // its message.
                             var mo = new EntidadMovimientos
                             {
                                 IdRenglon = mov.IDRENGLON,
@@ -939,10 +941,11 @@ namespace consumo_masivo_2019.Funciones_Genericas
                             // "0", and Releva records which pass loaded it. Only relevamiento
                             // equal to PrimerRelevamiento() ("1") takes ID_USER and ORDEN. Any
                             // other value, including "2", takes the _2RELEV fields. A non-numeric
-                            // order value makes Convert.ToInt32 throw, which ends up as "Error".
+                            // order value makes Convert.ToInt32 throw, which ends up in the message.
                             conn.Insert(mo);
 
                         }
+                        conn.Commit();
                         return "OK";
                     }
                 }
@@ -953,7 +956,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return "Error";
+                return ex.Message.ToString();
             }
         }
 
