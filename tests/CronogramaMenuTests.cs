@@ -215,7 +215,10 @@ namespace consumo_masivo_2019.Tests
                 Assert.Contains("Generación del Segundo Relevamiento finalizada exitosamente.", t.Ejecutar("button OK"));
                 Assert.Equal(F.EstadoAsignacionMotivosFinalizado(), F.GetCronogramaPorMuestra("1001").EstadoAsignacionMotivosAutomaticos);
                 Assert.True(File.Exists(Path.Combine(t.Almacen, "servidor", "1001", "division.json")));
-                Assert.Contains("=== Relevamiento1Activity_tc25 ", t.Ejecutar("button Cerrar", "tap btnReleva2"));
+                p = t.Ejecutar("button Cerrar", "tap btnReleva2");
+                Assert.Contains("=== Relevamiento1Activity_tc25 ", p);
+                // The profile lacks the second-survey missing function: no not-found button either.
+                Assert.Contains("iBtn_noencontrado (ImageButton) [oculto]", p);
                 var c = F.GetCronogramaPorMuestra("1001");
                 Assert.Equal((F.EstadoReleva2(), "I"), (c.Estado, c.EstadoSegundoRelevamiento));
             }

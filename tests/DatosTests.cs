@@ -86,6 +86,14 @@ namespace consumo_masivo_2019.Tests
         public DatosTests() => BaseDatos.Vaciar();
 
         async Task Cargar(Importacion imp = null) => await (imp ?? new Importacion()).Cargar(f);
+
+        /// <summary>The import with the second survey too (as both stand-in profiles have it), and the functions given.</summary>
+        static Importacion ConSegundoRelevamiento(params string[] funciones)
+        {
+            var imp = new Importacion();
+            imp.Funciones.AddRange(funciones.Prepend("2RELEVA").Select((d, i) => new Mob_Funcionalidades { ID = 10 + i, DESCRIPCION = d }));
+            return imp;
+        }
         EntidadMovimientos Mov(string gtin) => f.GetMovimientoxMuestraGtin("M1", gtin);
 
         /// <summary>One reading as Relevamiento1Activity records it (spinner text "ID - DETALLE" for a missing product).</summary>
@@ -108,6 +116,8 @@ namespace consumo_masivo_2019.Tests
         {
             await Cargar();
             Assert.Equal(idUser, f.Get_Login_Usuario(usuario, clave, f.OSA())?.idUser);
+            using (var con = new SQLiteConnection(BaseDatos.Ruta, true))
+                Assert.Empty(con.QueryScalars<string>("SELECT Pass FROM EntidadUsuario WHERE Pass = 'CLAVE' UNION SELECT Pass FROM EntidadCadenaProveedor WHERE Pass = 'x'"));
         }
 
         [Fact]
@@ -213,13 +223,14 @@ namespace consumo_masivo_2019.Tests
         [Fact]
         public async Task ControlYCierre_ListaDeSubida()
         {
-            await Cargar();
+            await Cargar(ConSegundoRelevamiento());
             Registrar("leido", "111");
             Registrar("faltante", "222");
             f.AceptarFinalizarMaestro("M1");
             var v = f.ValidarInformacionSubir("M1", f.PerfilProveedor());
             Assert.All(new[] { v.Categoria, v.Imagenes, v.MovimientosCuasifaltantes, v.MovimientosFaltantes, v.MovimientosFrentes, v.MovimientosNoEncontrados,
                 v.MovimientosNoLeidos, v.MovimientosPrecios, v.MovimientosLotes, v.MovimientosVencimientos, v.Encuesta }, x => Assert.Equal("OK", x));
+            Assert.Equal("OK", f.DevolverMensaje(v));
             var lista = f.GetListaMobileExportacion("M1", 7, "0");
             Assert.Equal(("7", "M1", "2"), (lista.idUsuario, lista.Mobile_Cronograma.Muestra, lista.Mobile_Cronograma.Estado));
             Assert.Equal(new[] { "1 1 N ", "2 0 S 10" }, lista.Mobile_Movimientos.Select(m => $"{m.IDRENGLON} {m.LECTURA} {m.QUIEBRE} {m.ID_SUBMOTIVO}"));
@@ -231,10 +242,61 @@ namespace consumo_masivo_2019.Tests
         [InlineData("noEncontrado", "Hay Gtines NO ENCONTRADOS.")]
         public async Task ControlYCierre_Bloquea(string accion, string mensaje)
         {
-            await Cargar();
+            await Cargar(ConSegundoRelevamiento());
             Registrar("leido", "222");
             if (accion != null) Registrar(accion, "111");
             Assert.Contains(mensaje, f.DevolverMensaje(f.ValidarInformacionSubir("M1", f.PerfilProveedor())).Split('\n'));
+        }
+
+        [Fact]
+        public async Task ControlYCierre_SegundoCerradoPideElMotivoDeLosFaltantes()
+        {
+            await Cargar(ConSegundoRelevamiento("FUNCIONFALTANTE2RELEVA"));
+            Registrar("leido", "111");
+            Registrar("faltante", "222");
+            using (var con = new SQLiteConnection(BaseDatos.Ruta, true))
+                con.Execute("UPDATE EntidadMovimientos SET IdSubmotivo = '' WHERE CodigoEan = '222'");
+            f.SetEstadoRelevamiento(f.EstadoRelevaFinalizado(), "M1", f.PrimerRelevamiento());
+            f.SetEstadoRelevamiento(f.EstadoRelevaCerrado(), "M1", f.SegundoRelevamiento());
+            Assert.Equal("Hay Gtines FALTANTES sin su motivo.", f.ValidarInformacionSubir("M1", f.PerfilProveedor()).MovimientosFaltantes);
+        }
+
+        [Fact]
+        public async Task ActualizarCronograma_GuardaLoRecibido()
+        {
+            await Cargar();
+            var crono = f.GetCronogramaPorMuestra("M1");
+            crono.EstadoEncuesta = "F";
+            Assert.Equal("OK", f.ActualizarCronograma(crono));
+            Assert.Equal("F", f.GetCronogramaPorMuestra("M1").EstadoEncuesta);
+        }
+
+        [Fact]
+        public async Task Listas_SinElOrdenOElSectorBuscadoDanOtroDeLaLista()
+        {
+            var imp = new Importacion();
+            imp.Lotes.Add(new Mob_Lote { CODIGOEAN = "222", IDCAMPAÑA = 20, IDCADENA = 5, IDLOCAL = 9 });
+            imp.Cuasifaltantes.Add(new Mob_Cuasifaltante { CODIGOEAN = "111", IDCAMPAÑA = 20, IDCADENA = 5, IDLOCAL = 9, CANTMINIMA = 3 });
+            await Cargar(imp);
+            Assert.Equal("1", await f.getFormvalidcuasi(Mov("111")));
+            Assert.Equal("111", f.GetMovimientoPorOrdenAscendente("M1", "1", 0, f.ItemPrecioFrenteCantidad(), "", "", "")?.CodigoEan);
+            Registrar("faltante", "111");
+            Registrar("faltante", "222");
+            Assert.Equal("222", f.GetMovimientoPorOrdenDescendente("M1", "5", f.ItemFaltantes(), "", "", "E1")?.CodigoEan);
+        }
+
+        [Fact]
+        public async Task Imagen_YaDelTamanioSeGuarda()
+        {
+            await Cargar();
+            byte[] foto;
+            using (var bmp = new System.Drawing.Bitmap(800, 600))
+            using (var ms = new System.IO.MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                foto = ms.ToArray();
+            }
+            Assert.Equal("OK", f.GuardarImagenRALLEVAN("M1", f.TipoGtin(), "", "111", "a.jpg", "20", foto));
         }
 
         [Fact]

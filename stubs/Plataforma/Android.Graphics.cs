@@ -88,8 +88,10 @@ namespace Android.Graphics
             return new Bitmap(copia);
         }
 
+        /// <summary>As on Android, the source itself when the size is already the asked one.</summary>
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
+            if (dstWidth == src.Width && dstHeight == src.Height) return src;
             var destino = new SD.Bitmap(Math.Max(1, dstWidth), Math.Max(1, dstHeight));
             using (var g = SD.Graphics.FromImage(destino))
             {

@@ -158,8 +158,7 @@ namespace consumo_masivo_2019.Activity_ListadoSurtido
                 filtro = item;
                 busqueda = txtBusqueda.Text.Trim();
                 EntidadMovimientos mov = fgral.GetMovimientoPorOrdenAscendente(muestra, "1", 0, filtro, busqueda, string.Empty, string.Empty);
-                // The ascending lookup answers null when its preferred row (blank sector) is
-                // missing from the parameters list, or when a Sector is null; the list may still
+                // The ascending lookup answers null when a Sector is null; the list may still
                 // have movements, so the first one is then looked up by order.
                 if (mov == null)
                 {

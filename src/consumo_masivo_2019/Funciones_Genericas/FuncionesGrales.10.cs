@@ -304,14 +304,20 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         }
                         else if (codempre != string.Empty)
                         {
-
-                            // Unlike the other branches, this one has no highest-Orden fallback.
-                            // It returns null whenever the exact next Orden is absent.
                             var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
                             eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
                                 eEntidadMovimientos.Contador = lstIdMovimientos.Count().ToString();
+                            }
+                            else
+                            {
+                                eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden > 0).FirstOrDefault();
+
+                                if (eEntidadMovimientos != null)
+                                {
+                                    eEntidadMovimientos.Contador = lstIdMovimientos.Count().ToString();
+                                }
                             }
                         }
                         return eEntidadMovimientos;

@@ -30,9 +30,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 EntidadCronograma cronograma = GetCronogramaPorMuestra(muestra);
                 #region Inicializo el EntidadLstValidacion
                 // Clearing every field first matters on the exception path. A check that never ran
-                // keeps "", which DevolverMensaje treats as not "OK".
+                // keeps "", which DevolverMensaje treats as not "OK". No bitácora check runs here,
+                // so Bitacora passes.
                 lstValidacion.Error = "";
-                lstValidacion.Bitacora = "";
+                lstValidacion.Bitacora = "OK";
                 lstValidacion.Categoria = "";
                 lstValidacion.Imagenes = "";
                 lstValidacion.MovimientosCuasifaltantes = "";
@@ -96,8 +97,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 #endregion
                 #region Faltantes
                 // The first-survey block sets MovimientosFaltantes, and the second-survey block
-                // below can overwrite it. When both menus are enabled, the second block decides
-                // the result.
+                // below can overwrite it once the first survey is finished or closed (or when the
+                // first block did not run). Until then the first block's result stands.
                 if (GetFuncionesXPerfilFuncion(MenuReleva1()).Descripcion == MenuReleva1())
                 {
                     if (GetFuncionesXPerfilFuncion(FuncionFaltante1Releva()).Descripcion == FuncionFaltante1Releva())
@@ -115,13 +116,12 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     else
                         lstValidacion.MovimientosFaltantes = GetMovimientosXEstado(muestra, Faltante()).ToList().Count() > 0 ? "No puede tener FALTANTES en el 1 relevamiento" : "OK";
                 }
-                // If the second-survey menu or its missing-item function is disabled, the result
-                // is forced to "OK". This discards whatever the first-survey block found.
-                if (GetFuncionesXPerfilFuncion(MenuReleva2()).Descripcion == MenuReleva2())
+                // If the second-survey missing-item function is disabled, the result is "OK".
+                if (GetFuncionesXPerfilFuncion(MenuReleva2()).Descripcion == MenuReleva2() && (lstValidacion.MovimientosFaltantes == string.Empty || cronograma.EstadoPrimerRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado()))
                 {
                     if (GetFuncionesXPerfilFuncion(FuncionFaltante2Releva()).Descripcion == FuncionFaltante2Releva())
                     {
-                        if (cronograma.EstadoSegundoRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
+                        if (cronograma.EstadoSegundoRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoSegundoRelevamiento == EstadoRelevaCerrado())
                         {
                             lstValidacion.MovimientosFaltantes = GetMovimientosXEstado(muestra, Faltante()).ToList().Where(z => z.IdSubmotivo == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines FALTANTES sin su motivo.";
                         }
@@ -262,8 +262,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     respuesta = respuesta + lstValidacion.Categoria + "\n";
                 }
-                // Bitacora is initialised to "" and not set elsewhere in ValidarInformacionSubir,
-                // so it is never "OK" here.
                 if (lstValidacion.Bitacora != "OK")
                 {
                     respuesta = respuesta + lstValidacion.Bitacora + "\n";

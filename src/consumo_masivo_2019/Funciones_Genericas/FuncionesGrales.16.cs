@@ -54,7 +54,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             // surveys have progressed.
             if ((GetFuncionesXPerfilFuncion(MenuReleva1()).Descripcion == MenuReleva1()) && (GetFuncionesXPerfilFuncion(MenuReleva2()).Descripcion == MenuReleva2()))
             {
-                if (CronogramaxMuestra.EstadoPrimerRelevamiento == EstadoRelevaFinalizado() || CronogramaxMuestra.EstadoPrimerRelevamiento == EstadoRelevaCerrado()
+                if ((CronogramaxMuestra.EstadoPrimerRelevamiento == EstadoRelevaFinalizado() || CronogramaxMuestra.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
                     && CronogramaxMuestra.EstadoSegundoRelevamiento == EstadoRelevaIniciado())
                 {
                     Cronogramamobile.IdCadena = CronogramaxMuestra.IdCadena;
@@ -348,8 +348,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
             // The casts truncate fractional sizes toward zero.
             Bitmap resizedImage = Bitmap.CreateScaledBitmap(originalImage, (int)ImgWidth, (int)ImgHeigh, true);
             // The original is released as soon as the scaled copy exists, which keeps two
-            // full-size bitmaps from staying in memory.
-            originalImage.Recycle();
+            // full-size bitmaps from staying in memory. At the same size the scaled bitmap is the
+            // original itself, which is still to be compressed.
+            if (resizedImage != originalImage) originalImage.Recycle();
             using (MemoryStream ms = new MemoryStream())
             {
                 // PNG is lossless, so the quality value has no effect on the output.

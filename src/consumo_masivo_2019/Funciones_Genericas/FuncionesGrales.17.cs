@@ -47,8 +47,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
 
             // In the second round, the "not found" button is not checked against its own
-            // permission. Both that button and the "missing" button follow the second-round
-            // "missing" permission.
+            // permission. Both that button and the "missing" button are hidden without the
+            // second-round "missing" permission.
             if (Actividad == SegundoRelevamiento())
             {
                 if (perxCategoria.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
@@ -57,7 +57,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() > 0)
+                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btnen.Visibility = Android.Views.ViewStates.Gone;
                     spne.Visibility = Android.Views.ViewStates.Gone;
@@ -298,7 +298,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // single row.
                     var crono_first = connection.Table<EntidadCronograma>().Where(z => z.Muestra == crono.Muestra).FirstOrDefault();
 
-                    connection.Update(crono_first);
+                    crono.Id = crono_first.Id;
+                    connection.Update(crono);
 
                     return "OK";
                 }

@@ -155,7 +155,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
             try
             {
                 SQLiteAsyncConnection asynConnection = contexto.CreateAsyncDB();
-                var result = await asynConnection.Table<EntidadCuasifaltante>().Where(z => z.CODIGOEAN == item.CodigoEan && z.IDCADENA == item.IdCadena && z.IDLOCAL == Convert.ToInt32(item.NumLocal)).CountAsync();
+                int local = Convert.ToInt32(item.NumLocal);
+                var result = await asynConnection.Table<EntidadCuasifaltante>().Where(z => z.CODIGOEAN == item.CodigoEan && z.IDCADENA == item.IdCadena && z.IDLOCAL == local).CountAsync();
                 return Convert.ToString(result);
             }
             catch (Exception e)

@@ -96,7 +96,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     if (ExisteTabla("EntidadUsuario"))
                     {
-                        entidad = dc.Table<EntidadUsuario>().FirstOrDefault(x => x.Login == user && x.Pass == pass);
+                        entidad = dc.Table<EntidadUsuario>().Where(x => x.Login == user).ToList().FirstOrDefault(x => HashClave(pass, x.Pass) == x.Pass);
                         if (entidad != null)
                         {
                             List<EntidadAplicacion> aplicaciones = dc.Table<EntidadAplicacion>().Where(z => z.Tipo == "E").ToList();

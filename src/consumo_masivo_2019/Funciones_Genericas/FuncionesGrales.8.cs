@@ -454,15 +454,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                         if (busqueda == string.Empty) {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                // Unlike the other branches, there is no Orden > 0 fallback here.
-                                // If no record's trimmed Sector equals sector exactly, the result
-                                // is null even when the list has rows. With an empty sector, only
-                                // rows with a blank Sector can be returned.
+                                // As in the other branches, a row whose trimmed Sector equals
+                                // sector is preferred, else the first with Orden > 0.
                                 var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
                                 if (test != null) {
                                     test.Contador = res.Count().ToString();
                                 } else {
-                                    return null;
+                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (test != null) {
+                                        test.Contador = res.Count().ToString();
+                                    }
                                 }
                                 return test;
                             } else {
@@ -470,14 +471,17 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             }
                         } else {
                             // This is the same issue test combined with the description search,
-                            // and it uses the same exact-sector requirement on the result.
+                            // with the same preference and fallback on the result.
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote) && z.Descripcion.Contains(busqueda)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
                                 var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
                                 if (test != null) {
                                     test.Contador = res.Count().ToString();
                                 } else {
-                                    return null;
+                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (test != null) {
+                                        test.Contador = res.Count().ToString();
+                                    }
                                 }
                                 return test;
                             } else {

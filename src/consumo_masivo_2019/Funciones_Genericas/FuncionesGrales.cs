@@ -36,7 +36,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     idUser = usuario.idUser,
                     Login = usuario.login.Trim().ToUpper(),
-                    Pass = usuario.pass.Trim().ToUpper(),
+                    Pass = HashClave(usuario.pass.Trim().ToUpper()),
                     Perfil = usuario.perfil,
                     IdGrupo = usuario.IdGrupo,
                     Nombre = usuario.nombre,
@@ -60,6 +60,22 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
 
         }
+		#endregion
+
+		#region HashClave
+		/// <summary>
+		/// No password is kept in plain text on the device: it keeps "salt$hash", the salt and the
+		/// PBKDF2 hash of the password in Base64. Given the stored text, the same password gives the
+		/// same text again, which is how the local sign-in compares it. No password stays null.
+		/// </summary>
+		public string HashClave(string clave, string guardada = null)
+		{
+			if (clave == null) return null;
+			byte[] sal = guardada != null ? Convert.FromBase64String(guardada.Split('$')[0]) : new byte[16];
+			if (guardada == null) using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create()) rng.GetBytes(sal);
+			using (var kdf = new System.Security.Cryptography.Rfc2898DeriveBytes(clave, sal, 10000))
+				return Convert.ToBase64String(sal) + "$" + Convert.ToBase64String(kdf.GetBytes(32));
+		}
 		#endregion
 
 		#region CargarAplicaciones
@@ -653,7 +669,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     {
                         idUser = u.idUser,
                         Login = u.login,
-                        Pass = u.pass,
+                        Pass = HashClave(u.pass),
                         Perfil = u.perfil,
                         IdGrupo = u.IdGrupo,
                         Nombre = u.nombre,
