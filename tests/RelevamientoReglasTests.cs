@@ -95,6 +95,33 @@ namespace consumo_masivo_2019.Tests
             }
         }
 
+        [Theory]
+        [InlineData(Telefono.Celular, "tap btnSectores", "tap btnHaciaAdelante", "7790001000059")]
+        [InlineData(Telefono.Tc25, "tap iBtn_Opciones", "tap iBtn_forward", "7790001000073")]
+        public void FiltroProveedorCancelado_NoFiltra(string equipo, string opciones, string adelante, string siguiente)
+        {
+            using (var t = Abrir(equipo, 1, "btnReleva"))
+                Assert.Contains("\"" + siguiente + "\"", t.Ejecutar(opciones, "menu FILTRAR POR PROVEEDORES", "button Cancelar", adelante));
+        }
+
+        /// <summary>All read while the menu was open: the survey says so, and a scan there saves the pending data.</summary>
+        [Theory]
+        [InlineData(Telefono.Celular, "7790001000011", "100", "tap btnScanner;scan 7790001000011;type txtcantidadCuasi 2;type txtcantidadPrecio 100")]
+        [InlineData(Telefono.Tc25, "7790001000042", "L9", "scan 7790001000042;type txtCantidadLote L9")]
+        public void SinProductosPorLeer_AvisaYElEscaneoGuardaLoPendiente(string equipo, string gtin, string valor, string comandos)
+        {
+            using (var t = new Telefono(equipo))
+            {
+                t.Ingresar(equipo == Telefono.Celular ? "1234" : "5678");
+                t.Ejecutar("row Cronogramas_Listado 0");
+                foreach (var m in F.GetMovimientoxMuestra("1001")) F.AceptaNoEncuentro(m.CodigoEan, "1001", F.PrimerRelevamiento());
+                Assert.Contains("No hay mas productos que hayan quedado para leer en la muestra 1001", t.Ejecutar("tap btnReleva"));
+                t.Ejecutar(("button Cerrar;" + comandos + ";button OK").Split(';'));
+                var mov = F.GetMovimientoxMuestraGtin("1001", gtin);
+                Assert.Contains(valor, new[] { mov.Precio, mov.Lote });
+            }
+        }
+
         [Fact]
         public void FotoTc25_SinMotivoNoGuardaNiSale_YElPerfil2NoTieneLosBotones()
         {

@@ -56,6 +56,7 @@ namespace consumo_masivo_2019.Tests
             {
                 Assert.Contains("=== Scanner_Activity", t.Ejecutar("tap btnScanner"));
                 Assert.Contains("Toast: No existe el Gtin en el maestro.", t.Ejecutar("scan 123"));
+                Assert.Contains("txtProducto (TextView) \"7790001000011\"", t.Ejecutar("tap btnScanner", "scan ABC123"));
                 t.Ejecutar("tap btnScanner");
                 Assert.Contains("Toast: NO ENCONTRADO", t.Ejecutar("back"));
             }

@@ -128,7 +128,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, "1", contador, string.Empty, string.Empty,string.Empty,string.Empty);
                 ecronograma = fGrales.GetCronogramaPorMuestra(muestra);
 
-                fGrales.PermisologiaBotones(ecronograma,  perfil, btnCambioCodigo ,spbtncambiocodigo,  btnFaltante, spbtnfaltante, btnNoEncontrado, spbtnnoencontrado, null, eMovimiento.Releva);
+                fGrales.PermisologiaBotones(ecronograma,  perfil, btnCambioCodigo ,spbtncambiocodigo,  btnFaltante, spbtnfaltante, btnNoEncontrado, spbtnnoencontrado, null, eMovimiento?.Releva);
 
                 btnOk.Visibility = ViewStates.Gone;
                 btnCancelar.Visibility = ViewStates.Gone;
@@ -458,12 +458,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                      {
                                          Spinner spinner1 = sender1 as Spinner;
                                          objProveedor = spinner1.GetItemAtPosition(e1.Position);
-                                         // The supplier code is the text before the first '-' of
-                                         // the chosen entry, trimmed, e.g. "123 - Name" gives
-                                         // "123". Android fires ItemSelected for the initial
-                                         // selection too, so codempre takes the first entry even
-                                         // when the user never touches the spinner.
-                                         codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                      };
                                      alert.SetPositiveButton("OK", (senderAlert, args) =>
                                      {
@@ -471,6 +465,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                          // The two filters are never combined here, and the sector
                                          // OK button clears the supplier in turn.
                                          sector = string.Empty;
+                                         // The supplier code is the text before the first '-' of
+                                         // the chosen entry, trimmed, e.g. "123 - Name" gives
+                                         // "123". It is taken only here, so Cancel keeps the
+                                         // previous filter.
+                                         codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                          eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, string.Empty, codempre);
                                          SetearValores(eMovimiento);
                                      });
@@ -980,12 +979,13 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         /// <summary>
         /// Only the list fields and the navigation and action buttons are affected. The scanner and
-        /// search buttons stay enabled. "x" marks the counter as empty.
+        /// search buttons stay enabled. "x" marks the counter as empty, and the order "0" keeps the
+        /// order field a number for the scan handlers, matching no product.
         /// </summary>
         public void DeshabilitarBotonesRelevamiento()
         {
             txtCadena.SetText(String.Empty, TextView.BufferType.Editable);
-            txtOrden.SetText(String.Empty, TextView.BufferType.Editable);
+            txtOrden.SetText("0", TextView.BufferType.Editable);
             txtproducto.SetText(String.Empty, TextView.BufferType.Editable);
             txtDescripcion.SetText(String.Empty, TextView.BufferType.Editable);
             txtLeido.SetText(String.Empty, TextView.BufferType.Editable);
@@ -1657,8 +1657,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 var ScannedResult = data.GetStringExtra("ScannedResult");
                 // The scanned text goes through a double and back, so leading zeros are dropped:
                 // "00123" becomes "123". Every later lookup by gtin in this method uses that
-                // normalized form, not the raw scan.
-                gtin = System.Convert.ToDouble(ScannedResult).ToString();
+                // normalized form, not the raw scan. Text that is no number is kept as scanned
+                // and fails the numeric check below.
+                gtin = double.TryParse(ScannedResult, out double numero) ? numero.ToString() : ScannedResult;
                 if (fGrales.IsNumeric(gtin))
                 {
                     // While the code-change row is on screen, a scan only fills the new-code

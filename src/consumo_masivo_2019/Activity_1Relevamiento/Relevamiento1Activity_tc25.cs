@@ -135,13 +135,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 spbtncambiocodigo = FindViewById<Space>(Resource.Id.spbtncambiocodigo);
                 btnSectores = FindViewById<ImageButton>(Resource.Id.iBtn_Opciones);
 
-                // The first product is taken from order "1" with the filters empty. Releva is read
-                // on the next line before the null check below, so a sample with no movements
-                // throws into the catch.
+                // The first product is taken from order "1" with the filters empty. With no
+                // movement left, Releva is null and the branch below tells the user.
                 eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, "1",contador,string.Empty,string.Empty,sector,codempre);
                 ecronograma = fGrales.GetCronogramaPorMuestra(muestra);
 
-                fGrales.PermisologiaBotones(ecronograma, perfil, btnCambioCodigo,spbtncambiocodigo, btnFaltante,spbtnfaltante, btnNoEncontrado,spbtnnoencontrado,null, eMovimiento.Releva);
+                fGrales.PermisologiaBotones(ecronograma, perfil, btnCambioCodigo,spbtncambiocodigo, btnFaltante,spbtnfaltante, btnNoEncontrado,spbtnnoencontrado,null, eMovimiento?.Releva);
 
                 btnOk.Visibility = ViewStates.Gone;
                 btnCancelar.Visibility = ViewStates.Gone;
@@ -491,11 +490,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                        {
                                            Spinner spinner1 = sender1 as Spinner;
                                            objProveedor = spinner1.GetItemAtPosition(e1.Position);
-
-                                           // Spinner items are read as "code - name", and only the
-                                           // text before the first '-' is kept. For example, "123
-                                           // - Foo" gives "123".
-                                           codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                        });
 
                                        builder.SetPositiveButton("OK", (senderAlert, args) =>
@@ -503,6 +497,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                            // Choosing a supplier clears the sector filter, so the
                                            // two filters are never combined from this menu.
                                            sector = string.Empty;
+                                           // Spinner items are read as "code - name", and only the
+                                           // text before the first '-' is kept. For example, "123
+                                           // - Foo" gives "123". It is taken only on OK, so
+                                           // Cancel keeps the previous filter.
+                                           codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                            eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, string.Empty, codempre);
 
                                            SetearValores(eMovimiento);
@@ -1073,11 +1072,13 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         public void DeshabilitarBotonesRelevamiento()
         {
             txtCadena.SetText(string.Empty, TextView.BufferType.Editable);
-            txtOrden.SetText(string.Empty, TextView.BufferType.Editable);
+            txtOrden.SetText("0", TextView.BufferType.Editable);
             txtproducto.SetText(string.Empty, TextView.BufferType.Editable);
             txtDescripcion.SetText(string.Empty, TextView.BufferType.Editable);
             txtLeido.SetText(string.Empty, TextView.BufferType.Editable);
             // "x" marks the counter as empty while every navigation and status button is disabled.
+            // The order "0" keeps the order field a number for the scan handlers, matching no
+            // product.
             txtContadorHasta.SetText("x", TextView.BufferType.Editable);
             btnCambioCodigo.Enabled = false;
             btnFaltante.Enabled = false;
@@ -1969,8 +1970,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                 else
                                 {
                                     // The next product is looked up from the order currently on
-                                    // screen, so txtOrden must hold a number. An empty field
-                                    // throws and ends in the format error message.
+                                    // screen, so txtOrden must hold a number.
                                     int ordenSiguiente = Convert.ToInt32(txtOrden.Text) + 1;
                                     int ordenActual = Convert.ToInt32(txtOrden.Text);
 
