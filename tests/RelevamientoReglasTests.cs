@@ -49,7 +49,7 @@ namespace consumo_masivo_2019.Tests
                 Assert.Contains("\"7790001000059\"", t.Ejecutar("tap btnOk"));
                 Assert.Equal("7790008888888", F.GetMovimientoxMuestraGtin("1002", "7790001000011").CambioCodigo);
                 // 059 has quasi-missing and expiry pending: blank or zero is refused, then the row shows.
-                t.Ejecutar("tap btnCambioCodigo", "back");
+                t.Ejecutar("tap btnCambioCodigo");
                 Assert.Contains("Toast: Debe ingresar las cantidades solicitadas.", t.Ejecutar("button OK"));
                 p = t.Ejecutar("type txtcantidadCuasi 0", "tap txtcantidadVencimiento", "date 2031-03-02", "button OK");
                 Assert.Contains("Toast: Debe ingresar las cantidades solicitadas.", p);

@@ -31,10 +31,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
     public class Relevamiento1Activity : Activity, ActivityCompat.IOnRequestPermissionsResultCallback
     {
         /// <summary>
-        /// Static, so it is shared by every instance of this activity. OnDateSet writes into
-        /// whichever expiry field was bound last.
+        /// OnDateSet writes into whichever expiry field was bound last.
         /// </summary>
-        static EditText cantidadVencimiento;
+        EditText cantidadVencimiento;
         public object objProveedor;
         public string sector = string.Empty;
         public string codempre = string.Empty;
@@ -199,11 +198,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             txtCambioCodigo.Visibility = ViewStates.Visible;
                             btnOk.Visibility = ViewStates.Visible;
                             btnCancelar.Visibility = ViewStates.Visible;
+                            // The scanner opens only with the row shown, so its result fills the
+                            // new-code field.
+                            Intent intent = new Intent(this, typeof(Scanner_Activity));
+                            StartActivityForResult(intent, 100);
                         }
-                        // The scanner opens in both branches. Its result fills the new-code field
-                        // only while that row is visible.
-                        Intent intent = new Intent(this, typeof(Scanner_Activity));
-                        StartActivityForResult(intent, 100);
 
 
 
@@ -597,9 +596,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             {
 
                 string s = txtproducto.Text;
-                // The product code is put into the search URL as typed. With no app able to open
-                // it, StartActivity throws and the error dialog shows.
-                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + s + "&oq=" + s + "gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
+                // The product code is encoded into the search URL. With no app able to open it,
+                // StartActivity throws and the error dialog shows.
+                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(s) + "&oq=" + System.Uri.EscapeDataString(s) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
                 var uri = Android.Net.Uri.Parse(url);
                 var intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
@@ -742,9 +741,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
                 dialog.Show();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                AvisoError(ex.Message.ToString());
             }
             finally
             {

@@ -58,7 +58,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         string faltante = string.Empty;
         string cuasifaltante = string.Empty;
         TextView titulo;
-        static EditText cantidadVencimiento;
+        EditText cantidadVencimiento;
         EditText cantidadCuasifaltante, cantidadPrecio, cantidadFrente, cantidadLote, cantidad;
         TextView motivoAnterior;
         object motivo;
@@ -650,8 +650,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             {
                 string textSearch = txtproducto.Text;
 
-                String url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + textSearch +
-                             "&oq=" + textSearch + "gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
+                String url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(textSearch) +
+                             "&oq=" + System.Uri.EscapeDataString(textSearch) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
 
                 Android.Net.Uri uri = Android.Net.Uri.Parse(url);
 
@@ -803,8 +803,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 return;
 
             } //try
-            catch (Exception)
+            catch (Exception ex)
             {
+                AvisoError(ex.Message.ToString());
                 return;
             }
             finally
@@ -1239,8 +1240,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             cantidadPrecio = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadPrecio);
             cantidadFrente = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadFrente);
             cantidadLote = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadLote);
-            // This field is static, so OnDateSet writes into the expiry field of the popup opened
-            // most recently.
+            // OnDateSet writes into the expiry field of the popup opened most recently.
             cantidadVencimiento = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadVencimiento);
             spCuasifaltante = _Custom.FindViewById<Space>(Resource.Id.SpCantidadCuasifaltante);
             spFrente = _Custom.FindViewById<Space>(Resource.Id.SpFrente);
@@ -1258,7 +1258,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 // DatePickerDialog counts months from zero while DateTime counts from one, hence
                 // Month - 1.
                 DatePickerDialog datePickerDialog = new DatePickerDialog(this, OnDateSet, dt.Year, dt.Month - 1, dt.Day);
-                datePickerDialog.DatePicker.MinDate = dt.Millisecond;
+                datePickerDialog.DatePicker.MinDate = new DateTimeOffset(dt).ToUnixTimeMilliseconds();
                 datePickerDialog.Show();
             };
 
@@ -1889,6 +1889,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 catch (ScannerException e1)
                 {
                     status = e1.Message;
+                    RunOnUiThread(() => AvisoError(status));
                 }
             }
         }
