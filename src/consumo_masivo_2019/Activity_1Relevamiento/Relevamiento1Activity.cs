@@ -31,10 +31,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
     public class Relevamiento1Activity : Activity, ActivityCompat.IOnRequestPermissionsResultCallback
     {
         /// <summary>
-        /// Static, so it is shared by every instance of this activity. OnDateSet writes into
-        /// whichever expiry field was bound last.
+        /// OnDateSet writes into whichever expiry field was bound last.
         /// </summary>
-        static EditText cantidadVencimiento;
+        EditText cantidadVencimiento;
         public object objProveedor;
         public string sector = string.Empty;
         public string codempre = string.Empty;
@@ -128,7 +127,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, "1", contador, string.Empty, string.Empty,string.Empty,string.Empty);
                 ecronograma = fGrales.GetCronogramaPorMuestra(muestra);
 
-                fGrales.PermisologiaBotones(ecronograma,  perfil, btnCambioCodigo ,spbtncambiocodigo,  btnFaltante, spbtnfaltante, btnNoEncontrado, spbtnnoencontrado, null, eMovimiento.Releva);
+                fGrales.PermisologiaBotones(ecronograma,  perfil, btnCambioCodigo ,spbtncambiocodigo,  btnFaltante, spbtnfaltante, btnNoEncontrado, spbtnnoencontrado, null, eMovimiento?.Releva);
 
                 btnOk.Visibility = ViewStates.Gone;
                 btnCancelar.Visibility = ViewStates.Gone;
@@ -199,11 +198,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             txtCambioCodigo.Visibility = ViewStates.Visible;
                             btnOk.Visibility = ViewStates.Visible;
                             btnCancelar.Visibility = ViewStates.Visible;
+                            // The scanner opens only with the row shown, so its result fills the
+                            // new-code field.
+                            Intent intent = new Intent(this, typeof(Scanner_Activity));
+                            StartActivityForResult(intent, 100);
                         }
-                        // The scanner opens in both branches. Its result fills the new-code field
-                        // only while that row is visible.
-                        Intent intent = new Intent(this, typeof(Scanner_Activity));
-                        StartActivityForResult(intent, 100);
 
 
 
@@ -458,12 +457,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                      {
                                          Spinner spinner1 = sender1 as Spinner;
                                          objProveedor = spinner1.GetItemAtPosition(e1.Position);
-                                         // The supplier code is the text before the first '-' of
-                                         // the chosen entry, trimmed, e.g. "123 - Name" gives
-                                         // "123". Android fires ItemSelected for the initial
-                                         // selection too, so codempre takes the first entry even
-                                         // when the user never touches the spinner.
-                                         codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                      };
                                      alert.SetPositiveButton("OK", (senderAlert, args) =>
                                      {
@@ -471,6 +464,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                          // The two filters are never combined here, and the sector
                                          // OK button clears the supplier in turn.
                                          sector = string.Empty;
+                                         // The supplier code is the text before the first '-' of
+                                         // the chosen entry, trimmed, e.g. "123 - Name" gives
+                                         // "123". It is taken only here, so Cancel keeps the
+                                         // previous filter.
+                                         codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                          eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, string.Empty, codempre);
                                          SetearValores(eMovimiento);
                                      });
@@ -598,9 +596,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             {
 
                 string s = txtproducto.Text;
-                // The product code is put into the search URL as typed. With no app able to open
-                // it, StartActivity throws and the error dialog shows.
-                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + s + "&oq=" + s + "gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
+                // The product code is encoded into the search URL. With no app able to open it,
+                // StartActivity throws and the error dialog shows.
+                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(s) + "&oq=" + System.Uri.EscapeDataString(s) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
                 var uri = Android.Net.Uri.Parse(url);
                 var intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
@@ -743,9 +741,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
                 dialog.Show();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                AvisoError(ex.Message.ToString());
             }
             finally
             {
@@ -980,12 +978,13 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         /// <summary>
         /// Only the list fields and the navigation and action buttons are affected. The scanner and
-        /// search buttons stay enabled. "x" marks the counter as empty.
+        /// search buttons stay enabled. "x" marks the counter as empty, and the order "0" keeps the
+        /// order field a number for the scan handlers, matching no product.
         /// </summary>
         public void DeshabilitarBotonesRelevamiento()
         {
             txtCadena.SetText(String.Empty, TextView.BufferType.Editable);
-            txtOrden.SetText(String.Empty, TextView.BufferType.Editable);
+            txtOrden.SetText("0", TextView.BufferType.Editable);
             txtproducto.SetText(String.Empty, TextView.BufferType.Editable);
             txtDescripcion.SetText(String.Empty, TextView.BufferType.Editable);
             txtLeido.SetText(String.Empty, TextView.BufferType.Editable);
@@ -1657,8 +1656,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 var ScannedResult = data.GetStringExtra("ScannedResult");
                 // The scanned text goes through a double and back, so leading zeros are dropped:
                 // "00123" becomes "123". Every later lookup by gtin in this method uses that
-                // normalized form, not the raw scan.
-                gtin = System.Convert.ToDouble(ScannedResult).ToString();
+                // normalized form, not the raw scan. Text that is no number is kept as scanned
+                // and fails the numeric check below.
+                gtin = double.TryParse(ScannedResult, out double numero) ? numero.ToString() : ScannedResult;
                 if (fGrales.IsNumeric(gtin))
                 {
                     // While the code-change row is on screen, a scan only fills the new-code

@@ -58,7 +58,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         string faltante = string.Empty;
         string cuasifaltante = string.Empty;
         TextView titulo;
-        static EditText cantidadVencimiento;
+        EditText cantidadVencimiento;
         EditText cantidadCuasifaltante, cantidadPrecio, cantidadFrente, cantidadLote, cantidad;
         TextView motivoAnterior;
         object motivo;
@@ -135,13 +135,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 spbtncambiocodigo = FindViewById<Space>(Resource.Id.spbtncambiocodigo);
                 btnSectores = FindViewById<ImageButton>(Resource.Id.iBtn_Opciones);
 
-                // The first product is taken from order "1" with the filters empty. Releva is read
-                // on the next line before the null check below, so a sample with no movements
-                // throws into the catch.
+                // The first product is taken from order "1" with the filters empty. With no
+                // movement left, Releva is null and the branch below tells the user.
                 eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, "1",contador,string.Empty,string.Empty,sector,codempre);
                 ecronograma = fGrales.GetCronogramaPorMuestra(muestra);
 
-                fGrales.PermisologiaBotones(ecronograma, perfil, btnCambioCodigo,spbtncambiocodigo, btnFaltante,spbtnfaltante, btnNoEncontrado,spbtnnoencontrado,null, eMovimiento.Releva);
+                fGrales.PermisologiaBotones(ecronograma, perfil, btnCambioCodigo,spbtncambiocodigo, btnFaltante,spbtnfaltante, btnNoEncontrado,spbtnnoencontrado,null, eMovimiento?.Releva);
 
                 btnOk.Visibility = ViewStates.Gone;
                 btnCancelar.Visibility = ViewStates.Gone;
@@ -491,11 +490,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                        {
                                            Spinner spinner1 = sender1 as Spinner;
                                            objProveedor = spinner1.GetItemAtPosition(e1.Position);
-
-                                           // Spinner items are read as "code - name", and only the
-                                           // text before the first '-' is kept. For example, "123
-                                           // - Foo" gives "123".
-                                           codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                        });
 
                                        builder.SetPositiveButton("OK", (senderAlert, args) =>
@@ -503,6 +497,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                            // Choosing a supplier clears the sector filter, so the
                                            // two filters are never combined from this menu.
                                            sector = string.Empty;
+                                           // Spinner items are read as "code - name", and only the
+                                           // text before the first '-' is kept. For example, "123
+                                           // - Foo" gives "123". It is taken only on OK, so
+                                           // Cancel keeps the previous filter.
+                                           codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                            eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, string.Empty, codempre);
 
                                            SetearValores(eMovimiento);
@@ -651,8 +650,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             {
                 string textSearch = txtproducto.Text;
 
-                String url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + textSearch +
-                             "&oq=" + textSearch + "gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
+                String url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(textSearch) +
+                             "&oq=" + System.Uri.EscapeDataString(textSearch) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
 
                 Android.Net.Uri uri = Android.Net.Uri.Parse(url);
 
@@ -804,8 +803,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 return;
 
             } //try
-            catch (Exception)
+            catch (Exception ex)
             {
+                AvisoError(ex.Message.ToString());
                 return;
             }
             finally
@@ -1073,11 +1073,13 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         public void DeshabilitarBotonesRelevamiento()
         {
             txtCadena.SetText(string.Empty, TextView.BufferType.Editable);
-            txtOrden.SetText(string.Empty, TextView.BufferType.Editable);
+            txtOrden.SetText("0", TextView.BufferType.Editable);
             txtproducto.SetText(string.Empty, TextView.BufferType.Editable);
             txtDescripcion.SetText(string.Empty, TextView.BufferType.Editable);
             txtLeido.SetText(string.Empty, TextView.BufferType.Editable);
             // "x" marks the counter as empty while every navigation and status button is disabled.
+            // The order "0" keeps the order field a number for the scan handlers, matching no
+            // product.
             txtContadorHasta.SetText("x", TextView.BufferType.Editable);
             btnCambioCodigo.Enabled = false;
             btnFaltante.Enabled = false;
@@ -1238,8 +1240,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             cantidadPrecio = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadPrecio);
             cantidadFrente = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadFrente);
             cantidadLote = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadLote);
-            // This field is static, so OnDateSet writes into the expiry field of the popup opened
-            // most recently.
+            // OnDateSet writes into the expiry field of the popup opened most recently.
             cantidadVencimiento = _Custom.FindViewById<EditText>(Resource.Id.txtCantidadVencimiento);
             spCuasifaltante = _Custom.FindViewById<Space>(Resource.Id.SpCantidadCuasifaltante);
             spFrente = _Custom.FindViewById<Space>(Resource.Id.SpFrente);
@@ -1257,7 +1258,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 // DatePickerDialog counts months from zero while DateTime counts from one, hence
                 // Month - 1.
                 DatePickerDialog datePickerDialog = new DatePickerDialog(this, OnDateSet, dt.Year, dt.Month - 1, dt.Day);
-                datePickerDialog.DatePicker.MinDate = dt.Millisecond;
+                datePickerDialog.DatePicker.MinDate = new DateTimeOffset(dt).ToUnixTimeMilliseconds();
                 datePickerDialog.Show();
             };
 
@@ -1888,6 +1889,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 catch (ScannerException e1)
                 {
                     status = e1.Message;
+                    RunOnUiThread(() => AvisoError(status));
                 }
             }
         }
@@ -1969,8 +1971,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                 else
                                 {
                                     // The next product is looked up from the order currently on
-                                    // screen, so txtOrden must hold a number. An empty field
-                                    // throws and ends in the format error message.
+                                    // screen, so txtOrden must hold a number.
                                     int ordenSiguiente = Convert.ToInt32(txtOrden.Text) + 1;
                                     int ordenActual = Convert.ToInt32(txtOrden.Text);
 
