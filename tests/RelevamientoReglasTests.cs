@@ -1,6 +1,8 @@
 using System.Linq;
 using Android.Content;
 using consumo_masivo_2019.Activity_CapturaFoto;
+using consumomasivo_masivo_2019.Entidades;
+using SQLite;
 using Xunit;
 using static consumo_masivo_2019.Tests.RelevamientoTests;
 
@@ -107,6 +109,37 @@ namespace consumo_masivo_2019.Tests
                 Assert.Contains("Mensaje: Debe seleccionar al menos un motivo.", t.Ejecutar("tap imgbtnguardar"));
                 Assert.Contains("=== CapturaFoltoActivity_TC25", t.Ejecutar("button Cerrar", "back"));
                 Assert.True(string.IsNullOrEmpty(F.GetImagenes("1001").Single().Observacion));
+            }
+        }
+
+        [Theory]
+        [InlineData(Telefono.Celular, "tap btnSectores", "imageButton1", "btnguardar")]
+        [InlineData(Telefono.Tc25, "tap iBtn_Opciones", "btnCamara", "imgbtnguardar")]
+        public void Foto_LosMotivosDeOtraFotoOUnGuardadoFallidoNoDejanSalir(string equipo, string opciones, string camara, string guardar)
+        {
+            using (var t = Abrir(equipo, 0, "btnReleva"))
+            {
+                t.Ejecutar(opciones, "menu SACAR FOTOS DE PRODUCTOS", "tap " + camara, "check 1", "tap " + guardar, "tap " + camara);
+                Assert.Contains("Toast: Debe seleccionar al menos un motivo.", t.Ejecutar("menu Home"));
+                using (var con = new SQLiteConnection(BaseDatos.Ruta)) con.DeleteAll<EntidadImagenes>();
+                Assert.Contains("No se especifico el nombre del archivo.", t.Ejecutar("check 1", "tap " + guardar));
+                Assert.Contains("Toast: Debe seleccionar al menos un motivo.", t.Ejecutar("button Cerrar", "menu Home"));
+            }
+        }
+
+        [Theory]
+        [InlineData(Telefono.Celular, "1234", "imageButton1")]
+        [InlineData(Telefono.Tc25, "5678", "btnCamara")]
+        public void FotoIlegible_SiLaImagenNoSeGuardaNoDejaSalir(string equipo, string clave, string camara)
+        {
+            using (var t = new Telefono(equipo))
+            {
+                t.Ingresar(clave);
+                using (var con = new SQLiteConnection(BaseDatos.Ruta)) con.DropTable<EntidadImagenes>();
+                var pantalla = equipo == Telefono.Celular ? typeof(CapturaFotoActivity) : typeof(CapturaFoltoActivity_TC25);
+                t.Actividad.StartActivity(new Intent(t.Actividad, pantalla).PutExtra("iduser", "12").PutExtra("clase", F.TipoiLegible()));
+                Assert.Contains("no such table", t.Ejecutar("back", "tap " + camara));
+                Assert.Contains("Toast: Se requiere tomar una fotografía.", t.Ejecutar("button Cerrar", "menu Home"));
             }
         }
 

@@ -229,6 +229,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
                         if (respuesta != "OK")
                         {
+                            observacion = String.Empty;
                             AvisoError(respuesta);
                         }
                         else
@@ -272,10 +273,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
             {
                 CreateDirectoryForPictures();
                 // The name has one-second resolution. Two captures within the same second reuse
-                // the name and overwrite the earlier file. The extension is .png, but the content
-                // written later is JPEG.
-                nombreFile = String.Format("IMG_{0:yyyyMMdd_HHmmss}.png", System.DateTime.Now);
-                CapturaFoltoActivity_TC25.App._file = new Java.IO.File(CapturaFoltoActivity_TC25.App._dir, nombreFile);
+                // the name and overwrite the earlier file.
+                CapturaFoltoActivity_TC25.App._file = new Java.IO.File(CapturaFoltoActivity_TC25.App._dir, String.Format("IMG_{0:yyyyMMdd_HHmmss}.png", System.DateTime.Now));
                 Intent intent = new Intent(MediaStore.ActionImageCapture);
 
                 //Creamos el Uri
@@ -517,10 +516,11 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 base.OnActivityResult(requestCode, resultCode, data);
 
                 // Only a successful capture continues. If the camera is cancelled, the screen is
-                // left as it was and `nombreFile` keeps the new name, even though no photo was
-                // stored.
+                // left as it was and `nombreFile` keeps the name of the previous photo.
                 if (requestCode == RequestStoragePermissionId && resultCode == Result.Ok)
                 {
+                    nombreFile = System.IO.Path.GetFileName(CapturaFoltoActivity_TC25.App._file.Path);
+
                     // Make it available in the gallery 
                     Intent mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
                     // Asks the media scanner to index the new file so it shows up in the gallery.
@@ -539,12 +539,10 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                     {
                         _imageView.SetImageBitmap(CapturaFoltoActivity_TC25.App.bitmap);
 
-                        nombreArchivo.Text = nombreFile;
-
                         // Save the file 
                         using (FileStream outs = new FileStream(CapturaFoltoActivity_TC25.App._file.AbsolutePath, FileMode.Create, FileAccess.Write))
                         {
-                            CapturaFoltoActivity_TC25.App.bitmap.Compress(Bitmap.CompressFormat.Jpeg, 90, outs);
+                            CapturaFoltoActivity_TC25.App.bitmap.Compress(Bitmap.CompressFormat.Png, 90, outs);
                         }
 
                         // Bytes are read from disk after the rewrite, not taken from the bitmap in
@@ -565,6 +563,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                         // was not stored.
                         if (respuesta == "OK")
                         {
+                            nombreArchivo.Text = nombreFile;
+                            observacion = String.Empty;
                             HabilitarBotones();
                             _imageView.SetImageBitmap(CapturaFoltoActivity_TC25.App.bitmap);
                             // Drops the static reference so the bitmap can be collected. The
@@ -662,8 +662,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 }
                 else
                 {
-                    // `observacion` is only set by GrabarMotivos. Checking boxes without saving
-                    // still counts as no reasons.
+                    // `observacion` holds the reasons saved for the current photo. Checking boxes
+                    // without saving still counts as no reasons.
                     if (observacion == String.Empty && nombreArchivo.Text != String.Empty)
                     {
                         Toast.MakeText(this, "Debe seleccionar al menos un motivo.", ToastLength.Short).Show();

@@ -217,6 +217,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
                         if (respuesta != "OK")
                         {
+                            observacion = string.Empty;
                             AvisoError(respuesta);
                         }
                         else
@@ -279,9 +280,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 // The folder is recomputed before every capture because the shared App._dir
                 // depends on whether this screen is in expense mode.
                 CreateDirectoryForPictures();
-                nombreFile = string.Format("IMG_{0:yyyyMMdd_HHmmss}.png", DateTime.Now);
-
-                App._file = new Java.IO.File(App._dir, nombreFile);
+                App._file = new Java.IO.File(App._dir, string.Format("IMG_{0:yyyyMMdd_HHmmss}.png", DateTime.Now));
 
                 Intent intent = new Intent(MediaStore.ActionImageCapture);
 
@@ -543,6 +542,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 {
                     if (resultCode == Result.Ok)
                     {
+                        nombreFile = System.IO.Path.GetFileName(App._file.Path);
+
                         // Asks the media scanner to index the new file so it can show up in
                         // gallery apps.
                         Intent mediaScanIntent = new Intent("android.intent.action.MEDIA_SCANNER_SCAN_FILE");
@@ -560,13 +561,12 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                         if (App.bitmap != null)
                         {
                             _imageView.SetImageBitmap(App.bitmap);
-                            nombreArchivo.Text = nombreFile;
 
                             // Guardar foto editada
                             using (System.IO.FileStream outStream = new System.IO.FileStream(
                              App._file.AbsolutePath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite))
                             {
-                                App.bitmap.Compress(Bitmap.CompressFormat.Jpeg, 90, outStream);
+                                App.bitmap.Compress(Bitmap.CompressFormat.Png, 90, outStream);
                             }
 
                             Byte[] bitmapData;
@@ -588,6 +588,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                             // not keep the last photo alive.
                             if (respuesta == "OK")
                             {
+                                nombreArchivo.Text = nombreFile;
+                                observacion = string.Empty;
                                 HabilitarBotones();
                                 _imageView.SetImageBitmap(App.bitmap);
                                 App.bitmap = null; //resetear el bitmap
