@@ -129,6 +129,10 @@ namespace consumo_masivo_2019.Tests
                 RelevarTodo("1001");
                 F.GuardarImagenRALLEVAN("1001", "GTIN", "", "7790001000035", "a.jpg", "202405", Jpeg());
                 F.GuardarImagenRALLEVAN("1001", "GTIN", "", "7790001000042", "b.jpg", "202405", Jpeg());
+                // While the service cannot store the images, the upload ends in an error.
+                string ocupado = Ocupar(t, "1001/imagenes");
+                Assert.Contains("Mensaje: No se pudieron enviar todas las imágenes a GS1: ", t.Ejecutar("button Cerrar", MenuFila0, "menu REENVIAR INFORMACIÓN A GS1", "button OK"));
+                File.Delete(ocupado);
                 Assert.Contains("Se ha Exportado satisfactoriamente la información a GS1.", t.Ejecutar("button Cerrar", MenuFila0, "menu REENVIAR INFORMACIÓN A GS1", "button OK"));
                 Assert.Equal(2, Directory.GetFiles(Path.Combine(t.Almacen, "servidor", "1001", "imagenes"), "*.json").Length);
                 Assert.Contains("lblMaestro=\"1001\"  lblFechaReleva=\"2024-05-10\"  lblEstado=\"ENVIADO A GS1\"", t.Ejecutar("button Cerrar"));
@@ -190,6 +194,33 @@ namespace consumo_masivo_2019.Tests
                 Assert.Contains("Se ha Exportado satisfactoriamente la información a GS1.", t.Ejecutar("button Cerrar", "tap btnControl_cierre", "button OK"));
                 Assert.Single(Directory.GetFiles(Path.Combine(t.Almacen, "servidor", "1001"), "exportacion_*.json"));
                 Assert.Contains("lblEstado=\"ENVIADO A GS1\"", t.Ejecutar("button Cerrar"));
+            }
+        }
+
+        /// <summary>Makes the service fail to store under a folder of its store: a file takes the folder's name.</summary>
+        static string Ocupar(Telefono t, string carpeta)
+        {
+            string archivo = Path.Combine(t.Almacen, "servidor", carpeta);
+            Directory.CreateDirectory(Path.GetDirectoryName(archivo));
+            File.WriteAllText(archivo, "");
+            return archivo;
+        }
+
+        /// <summary>A closing whose data or image the service does not store is an error; a retry uploads once.</summary>
+        [Theory]
+        [InlineData("1001", "An exception occurred during the operation")]
+        [InlineData("1001/imagenes", "No se pudieron enviar todas las imágenes a GS1: ")]
+        public void ControlYCierre_FallidoAvisaElError_YReintentarSubeUnaVez(string carpeta, string error)
+        {
+            using (var t = Abrir(Telefono.Tc25))
+            {
+                RelevarTodo("1001");
+                F.GuardarImagenRALLEVAN("1001", "GTIN", "", "7790001000035", "a.jpg", "202405", Jpeg());
+                string ocupado = Ocupar(t, carpeta);
+                Assert.Contains("Mensaje: " + error, t.Ejecutar(Fila0, "tap btnControl_cierre", "button OK"));
+                File.Delete(ocupado);
+                var p = t.Ejecutar("button Cerrar", "tap btnControl_cierre", "button OK");
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(p, "Se ha Exportado satisfactoriamente"));
             }
         }
 

@@ -131,6 +131,23 @@ namespace consumo_masivo_2019.Tests
         }
 
         [Fact]
+        public void IngresoSinCronogramas_LoRechazaYConservaLosDatosDelDispositivo()
+        {
+            using (var t = new Telefono())
+            {
+                t.Ingresar("1234");
+                // A service that signs in another user who has no schedule.
+                using (t.OtroServidor("{ Usuarios: [{ idUser: 50, login: 'OTRO', pass: '1' }], Aplicaciones: [{ ID: 1, DESCRIPCION: 'ZALVITIA' }], UsuarioAplicaciones: [{ IdUsuario: 50, IdAplicacion: 1 }] }"))
+                {
+                    var p = t.Ejecutar("menu Home", "type txtusuario OTRO", "type txtpass 1", "tap btnlogin");
+                    Assert.Contains("Mensaje: No hay cronogramas disponibles para el usuario logueado, avise a sistemas.", p);
+                    Assert.Equal(12, f.Get_Login_Usuario("JPEREZ", "1234", "ZALVITIA").idUser);
+                    Assert.NotNull(f.GetCronogramaPorMuestra("1001"));
+                }
+            }
+        }
+
+        [Fact]
         public void BotonIdentificador_MuestraElIdDelDispositivo()
         {
             using (var t = new Telefono(Telefono.Tc25))

@@ -1,15 +1,10 @@
-extern alias servidor;
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using consumo_masivo_2019.Entidades;
 using consumo_masivo_2019.Funciones_Genericas;
-using consumo_masivo_2019.ImportService;
 using SQLite;
 using Xunit;
-using ServidorSoap = servidor::Servidor.ServidorSoap;
 
 namespace consumo_masivo_2019.Tests
 {
@@ -159,7 +154,9 @@ namespace consumo_masivo_2019.Tests
                 t.Ingresar("1234");
                 using (var con = new SQLiteConnection(BaseDatos.Ruta)) con.DeleteAll<EntidadRelacionTiendaGrupo>();
                 Assert.Contains("No hay tiendas asignadas.", t.Ejecutar("tap imgbtnRendicion"));
-                Assert.Contains("No se ecnontro la tienda.", t.Ejecutar("button Cerrar", "type txtkmrecorrido 5", "tap btnGuardarRendicion", "button OK"));
+                var p = t.Ejecutar("button Cerrar", "type txtkmrecorrido 5", "tap btnGuardarRendicion", "button OK");
+                Assert.Contains("No se ecnontro la tienda.", p);
+                Assert.DoesNotContain("--- Progreso", p);
             }
         }
 
@@ -191,21 +188,28 @@ namespace consumo_masivo_2019.Tests
         }
 
         [Fact]
+        public void Un_ticket_que_el_servicio_no_guarda_se_avisa_como_error()
+        {
+            using (var t = Abrir(Telefono.Celular))
+            {
+                Ticket(t, "99");
+                // The service cannot store the ticket: a folder already has its name.
+                Directory.CreateDirectory(Path.Combine(Enviados(t, "12"), Sesion + "_" + F.GetImagenesRendicionGastoRALLEVAN(Sesion).Single().NombreFile + ".json"));
+                var p = t.Ejecutar("type txtkmrecorrido 25", "tap btnGuardarRendicion", "button OK");
+                Assert.Contains("Mensaje: No se pudieron enviar todas las imágenes de la Rendición de Gastos a GS1: ", p);
+                Assert.DoesNotContain("satisfactoriamente", p);
+            }
+        }
+
+        [Fact]
         public void El_texto_de_error_del_servicio_se_muestra_y_la_rendicion_queda_pendiente()
         {
             using (var t = new Telefono())
             {
                 t.Ingresar("1234");
                 // A service that does not know the user answers with its error text.
-                var escucha = new TcpListener(IPAddress.Loopback, 0);
-                escucha.Start();
-                int puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
-                escucha.Stop();
-                File.WriteAllText(Path.Combine(t.Almacen, "vacio.json"), "{}");
-                using (var otro = new ServidorSoap(puerto, Path.Combine(t.Almacen, "vacio.json"), Path.Combine(t.Almacen, "otro")))
+                using (t.OtroServidor("{}"))
                 {
-                    otro.Iniciar();
-                    Environment.SetEnvironmentVariable(ConfiguracionServicios.VariableDireccion, "http://127.0.0.1:" + puerto + "/");
                     var p = t.Ejecutar("tap imgbtnRendicion", "type txtkmrecorrido 3", "tap btnGuardarRendicion", "button OK");
                     Assert.Contains("Error: el usuario 12 no existe.", p);
                     Assert.Equal("PENDIENTE", F.GetEstadoRendicionGastoRALLEVAN("1", Hoy));

@@ -31,16 +31,32 @@ namespace consumo_masivo_2019.Tests
 
         public Telefono(string androidId = Celular)
         {
-            var escucha = new TcpListener(IPAddress.Loopback, 0);
-            escucha.Start();
-            int puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
-            escucha.Stop();
+            int puerto = PuertoLibre();
             servidor = new ServidorSoap(puerto, Path.Combine(Path.GetDirectoryName(typeof(ServidorSoap).Assembly.Location), "datos.json"), Path.Combine(Almacen, "servidor"));
             servidor.Iniciar();
             Environment.SetEnvironmentVariable(ConfiguracionServicios.VariableDireccion, "http://127.0.0.1:" + puerto + "/");
             BaseDatos.Vaciar();
             dispositivo = new Dispositivo(androidId, Path.Combine(Almacen, "telefono"));
             Pantalla = dispositivo.Iniciar();
+        }
+
+        static int PuertoLibre()
+        {
+            var escucha = new TcpListener(IPAddress.Loopback, 0);
+            escucha.Start();
+            int puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
+            escucha.Stop();
+            return puerto;
+        }
+
+        /// <summary>Another service stand-in, serving the given data on a free port; the screens opened from now on call it.</summary>
+        public ServidorSoap OtroServidor(string datos)
+        {
+            File.WriteAllText(Path.Combine(Almacen, "otro.json"), datos);
+            var otro = new ServidorSoap(PuertoLibre(), Path.Combine(Almacen, "otro.json"), Path.Combine(Almacen, "otro"));
+            otro.Iniciar();
+            Environment.SetEnvironmentVariable(ConfiguracionServicios.VariableDireccion, "http://127.0.0.1:" + otro.Puerto + "/");
+            return otro;
         }
 
         /// <summary>Runs console commands in order; returns the last screen.</summary>

@@ -124,8 +124,9 @@ namespace consumo_masivo_2019
                     }
                     else
                     {
-                        // This value is not trimmed, unlike the one used to load the note, so with
-                        // leading spaces the note could be saved under a different key.
+                        // This value is not trimmed here, unlike the one used to load the note;
+                        // GuardarObservacionGralProveedor trims it, so the note is saved under the
+                        // key it is loaded with.
                         nuevoProveedor = proveedor.ToString().Split('-')[0];
                         fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
                         AvisoOkVolver("La Observación se ha guardado exitosamente.");

@@ -50,6 +50,7 @@ namespace consumomasivo_masivo_2019
 		public string cantidadEncuestas = "0";
 		private int imagenesEnviadas;
 		private int totalImagenes;
+		private string errorImagenes = string.Empty;
 		public List<EntidadLstDetCronograma> items = new List<EntidadLstDetCronograma>();
 		private FuncionesGrales fgral = new FuncionesGrales();
 		private ExportService ws_exportacion = new ExportService();
@@ -180,12 +181,15 @@ namespace consumomasivo_masivo_2019
 			imageItem.FocusableInTouchMode = false;
 			imageItem.Clickable = true;
 			
-			// The lambda captures position, so each menu acts on the row it was opened from.
-			imageItem.Click += (object s, EventArgs arg) =>
+			// The menu is hooked once, when the row view is created. A recycled view keeps that
+			// handler, and its Tag holds the row the view shows now, so each menu acts on the row
+			// it was opened from.
+			imageItem.Tag = position;
+			if (convertView == null) imageItem.Click += (object s, EventArgs arg) =>
 			{
 
 				//obtengo el objeto de la posición
-				var cronograma = GetCronograma(position);
+				var cronograma = GetCronograma((int)imageItem.Tag);
 				//obtengo el objeto de usuario
 				var usr = fgral.Get_Usuario(Convert.ToInt32(usuario));
 				// The schedule is re-read from the database at click time, so the menu permissions
@@ -768,6 +772,7 @@ namespace consumomasivo_masivo_2019
                     // imagenesEnviadas == 3.
                     totalImagenes = Imagenes.Count;
                     imagenesEnviadas = 0;
+                    errorImagenes = string.Empty;
                     if (totalImagenes > 0)
                     {
                         // Subscribed before any image is sent, so no completion event is missed.
@@ -852,13 +857,16 @@ namespace consumomasivo_masivo_2019
         /// </summary>
         private void ws_exportacion_PutExportacionMobileImageCompleted(object sender, PutExportacionImagenesMobileCompletedEventArgs e)
         {
-            // Every completion counts, whatever its result. The final message appears once the
-            // number of replies reaches the number sent.
+            // Every completion counts, whatever its result; the error of a failed call is kept.
+            // The final message, or that error, appears once the number of replies reaches the
+            // number sent.
             imagenesEnviadas++;
+            if (e.Error != null) errorImagenes = e.Error.Message;
             if(imagenesEnviadas >= totalImagenes)
             {
                 progress.Dismiss();
-                AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la información a GS1.");
+                if (errorImagenes != string.Empty) AvisoError("No se pudieron enviar todas las imágenes a GS1: " + errorImagenes);
+                else AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la información a GS1.");
 
                 //Desregistra función
                 ws_exportacion.PutExportacionImagenesMobileCompleted -= ws_exportacion_PutExportacionMobileImageCompleted;

@@ -30,6 +30,7 @@ namespace Android.Views
         public bool Focusable { get; set; } = true;
         public bool FocusableInTouchMode { get; set; }
         public bool Clickable { get; set; } = true;
+        public Java.Lang.Object Tag { get; set; }
 
         /// <summary>Laid-out size: every view has one, as after a layout pass on a phone.</summary>
         public int Width => 480;

@@ -10,6 +10,7 @@ namespace Java.Lang
         internal Object(object valor) { this.valor = valor; }
 
         public static implicit operator Object(int value) => new Object(value);
+        public static explicit operator int(Object value) => (int)value.valor;
 
         public override string ToString() => valor?.ToString() ?? base.ToString();
     }

@@ -160,8 +160,11 @@ namespace consumo_masivo_2019.Activity_Login
                         //Webservice
                         switch (tipo)
                         {
-                            // For the TL type nothing is sent and no screen is opened.
+                            // For the TL type, or a type not listed, nothing is sent and no
+                            // screen is opened, so the spinner is closed here.
                             case "TL":
+                            default:
+                                progress.Dismiss();
                                 break;
                             case "OSA":
                                 ws.GetImportacionMobileAsync(txtusername.Text.Trim(), txtPassword.Text.Trim(), tipo, Imei);
@@ -274,10 +277,10 @@ namespace consumo_masivo_2019.Activity_Login
         
 
         /// <summary>
-        /// Runs when GetImportacionMobileAsync completes. Every local table is cleared first and
-        /// then reloaded from the response, so the device holds only what this response carried. If
-        /// a later load throws, the tables loaded before it stay, the rest stay empty, and the
-        /// catch shows the message.
+        /// Runs when GetImportacionMobileAsync completes. Once the response is known to carry
+        /// schedules and movements, every local table is cleared and then reloaded from it, so the
+        /// device holds only what this response carried. If a later load throws, the tables loaded
+        /// before it stay, the rest stay empty, and the catch shows the message.
         /// </summary>
         private async void SERVICE_GetImportacionMobileCompleted(object sender, ImportService.GetImportacionMobileCompletedEventArgs e)
         {
@@ -287,67 +290,69 @@ namespace consumo_masivo_2019.Activity_Login
                 {
                     if (e.Result.Mobile_logueado == "OK")
                     {
-                        // Loading continues only when BorrarTablasRALLEVAN returns exactly "OK". Any
-                        // other value leaves the data as it was and shows the error below.
-                        if (fnGrales.BorrarTablasRALLEVAN() == "OK")
-                        {
-                            //Usuarios
-                            var usuario = e.Result.Mobile_Usuarios;
-                            //Aplicaciones de OSA,ZALVITIA,TL
-                            var aplicacion = e.Result.Mobile_Aplicacion;
-                            //Aplicaciones x Usuario
-                            var uaplicacion = e.Result.Mobile_UsuarioAplicacion;
-                            //Cronogramas
-                            var cronograma = e.Result.Mobile_Cronograma.ToList();
-                            //Estados para ZALVITIA OSA
-                            var estados = e.Result.Mobile_Estados.ToList();
-                            //Movimientos para el cronograma asignado al usuario
-                            var movimientos = e.Result.Mobile_Movimientos.ToList();
-                            //Tareas x Perfil asignadas al usuario en el cronograma
-                            var funcionesAsignadas = e.Result.Mobile_Parametrizacion.ToList();
-                            //Frentes asociados a productos
-                            var frentesProductos = e.Result.Mobile_Frente_Producto.ToList();
-                            //Frentes asociados a categorias
-                            var frentesCategoria = e.Result.Mobile_Frente_Categoria.ToList();
-                            //Precios asociados a productos
-                            var precios = e.Result.Mobile_Precio.ToList();
-                            //Encuestas asociadas a productos y categorias
-                            var encuestasCabecera = e.Result.Mobile_Encuesta_Cabecera.ToList();
-                            //Encuestas Detallas
-                            var encuestaDetalle = e.Result.Mobile_Encuesta_Detalle.ToList();
-                            //Motivos
-                            var motivos = e.Result.Mobile_Motivos.ToList();
-                            //Cuasifaltantes x Producto
-                            var cuasifaltantes = e.Result.Mobile_Cuasifaltantes.ToList();
-                            //Cadena Proveedor
-                            var cadenaProveedor = e.Result.Mobile_CadenaProveedor.ToList();
-                            //Vencimientos
-                            var vencimientos = e.Result.Mobile_Vencimientos.ToList();
-                            //Lotes
-                            var lotes = e.Result.Mobile_Lotes.ToList();
-                            //Mascaras
-                            var mascaras = e.Result.Mobile_Mascara;
-                            //Locales
-                            var locales = e.Result.Mobile_Locales;
+                        //Usuarios
+                        var usuario = e.Result.Mobile_Usuarios;
+                        //Aplicaciones de OSA,ZALVITIA,TL
+                        var aplicacion = e.Result.Mobile_Aplicacion;
+                        //Aplicaciones x Usuario
+                        var uaplicacion = e.Result.Mobile_UsuarioAplicacion;
+                        //Cronogramas
+                        var cronograma = e.Result.Mobile_Cronograma.ToList();
+                        //Estados para ZALVITIA OSA
+                        var estados = e.Result.Mobile_Estados.ToList();
+                        //Movimientos para el cronograma asignado al usuario
+                        var movimientos = e.Result.Mobile_Movimientos.ToList();
+                        //Tareas x Perfil asignadas al usuario en el cronograma
+                        var funcionesAsignadas = e.Result.Mobile_Parametrizacion.ToList();
+                        //Frentes asociados a productos
+                        var frentesProductos = e.Result.Mobile_Frente_Producto.ToList();
+                        //Frentes asociados a categorias
+                        var frentesCategoria = e.Result.Mobile_Frente_Categoria.ToList();
+                        //Precios asociados a productos
+                        var precios = e.Result.Mobile_Precio.ToList();
+                        //Encuestas asociadas a productos y categorias
+                        var encuestasCabecera = e.Result.Mobile_Encuesta_Cabecera.ToList();
+                        //Encuestas Detallas
+                        var encuestaDetalle = e.Result.Mobile_Encuesta_Detalle.ToList();
+                        //Motivos
+                        var motivos = e.Result.Mobile_Motivos.ToList();
+                        //Cuasifaltantes x Producto
+                        var cuasifaltantes = e.Result.Mobile_Cuasifaltantes.ToList();
+                        //Cadena Proveedor
+                        var cadenaProveedor = e.Result.Mobile_CadenaProveedor.ToList();
+                        //Vencimientos
+                        var vencimientos = e.Result.Mobile_Vencimientos.ToList();
+                        //Lotes
+                        var lotes = e.Result.Mobile_Lotes.ToList();
+                        //Mascaras
+                        var mascaras = e.Result.Mobile_Mascara;
+                        //Locales
+                        var locales = e.Result.Mobile_Locales;
                             
-                            //Paises
-                            var paises = e.Result.Mobile_Paises;
+                        //Paises
+                        var paises = e.Result.Mobile_Paises;
 
-                            //Motivo Anterior
-                            var motivoAnterior = e.Result.Mobile_MotivoAnterior;
+                        //Motivo Anterior
+                        var motivoAnterior = e.Result.Mobile_MotivoAnterior;
 
-                            //Observaciones
-                            var observaciones = e.Result.Mobile_Observaciones;
+                        //Observaciones
+                        var observaciones = e.Result.Mobile_Observaciones;
 
-                            //Tiendas Retail
-                            var tiendas = e.Result.Mobile_Tiendas.ToList();
+                        //Tiendas Retail
+                        var tiendas = e.Result.Mobile_Tiendas.ToList();
 
-                            // Sign-in only goes ahead when the user has at least one schedule and
-                            // at least one movement. The Count check also guards
-                            // cronograma[0].Campania below from an index error on an empty list.
-                            if (cronograma.Count > 0)
+                        // Sign-in only goes ahead when the user has at least one schedule and
+                        // at least one movement. The Count check also guards
+                        // cronograma[0].Campania below from an index error on an empty list.
+                        if (cronograma.Count > 0)
+                        {
+                            if (movimientos.Count > 0)
                             {
-                                if (movimientos.Count > 0)
+                                // The local tables are cleared only now that the answer holds
+                                // schedules and movements. Loading goes on only when
+                                // BorrarTablasRALLEVAN returns exactly "OK"; any other value leaves
+                                // the data as it was and shows the error below.
+                                if (fnGrales.BorrarTablasRALLEVAN() == "OK")
                                 {
                                     await fnGrales.CargarUsuariosRALLEVANAsync(usuario);
                                     await fnGrales.CargarAplicacionesRALLEVANAsync(aplicacion);
@@ -403,7 +408,7 @@ namespace consumo_masivo_2019.Activity_Login
                                 {
                                     AlertDialog.Builder alert = new AlertDialog.Builder(this);
                                     alert.SetTitle("Error");
-                                    alert.SetMessage("No hay movimientos disponibles para el usuario logueado, avise a sistemas.");
+                                    alert.SetMessage("No se pudieron eliminar las tablas, vuelva a intentarlo y si el problema persiste avise a Sistemas.");
                                     alert.SetNegativeButton("Cerrar", (senderAlert, args) =>
                                     {
                                         return;
@@ -417,7 +422,7 @@ namespace consumo_masivo_2019.Activity_Login
                             {
                                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                                 alert.SetTitle("Error");
-                                alert.SetMessage("No hay cronogramas disponibles para el usuario logueado, avise a sistemas.");
+                                alert.SetMessage("No hay movimientos disponibles para el usuario logueado, avise a sistemas.");
                                 alert.SetNegativeButton("Cerrar", (senderAlert, args) =>
                                 {
                                     return;
@@ -431,7 +436,7 @@ namespace consumo_masivo_2019.Activity_Login
                         {
                             AlertDialog.Builder alert = new AlertDialog.Builder(this);
                             alert.SetTitle("Error");
-                            alert.SetMessage("No se pudieron eliminar las tablas, vuelva a intentarlo y si el problema persiste avise a Sistemas.");
+                            alert.SetMessage("No hay cronogramas disponibles para el usuario logueado, avise a sistemas.");
                             alert.SetNegativeButton("Cerrar", (senderAlert, args) =>
                             {
                                 return;

@@ -1030,6 +1030,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
                     ws_importacion.Timeout = 1800000;
                     ws_importacion.GetInformeRelevamientoAsync(pcronograma.Muestra, pcronograma.Campania);
+                    ws_importacion.GetInformeRelevamientoCompleted -= ws_importacion_GetInformeRelevamientoCompleted;
                     ws_importacion.GetInformeRelevamientoCompleted += ws_importacion_GetInformeRelevamientoCompleted;
                 }
                 catch (Exception ex)
@@ -1156,7 +1157,8 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
         {
             try
             {
-                Ws_Respuesta = e.Result.Mensaje;
+                // A null result goes on to the "no information" notice below.
+                Ws_Respuesta = e.Result == null ? "OK" : e.Result.Mensaje;
 
                 if (Ws_Respuesta == "OK")
                 {
@@ -1439,6 +1441,9 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
                             ws_exportacion.Timeout = 1800000;
                             ws_exportacion.PutExportacionMobileAsync(json_datos);
+                            // Removing the handler before adding it keeps one subscription when
+                            // closing is retried after an error; each reply then runs it once.
+                            ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
                             ws_exportacion.PutExportacionMobileCompleted += ws_exportacion_PutExportacionMobileCompleted;
                         }
                         else
@@ -1474,6 +1479,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
                                 ws_exportacion.Timeout = 1800000;
                                 ws_exportacion.PutExportacionMobileAsync(json_datos);
+                                ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
                                 ws_exportacion.PutExportacionMobileCompleted += ws_exportacion_PutExportacionMobileCompleted;
                             }
                             else
@@ -1560,6 +1566,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                     // handler compares them to decide when the export is done.
                     totalImagenes = imagenes.Count;
                     imagenesEnviadas = 0;
+                    errorImagenes = string.Empty;
 
                     if (totalImagenes > 0)
                     {
@@ -1629,19 +1636,22 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
         private int imagenesEnviadas;
         private int totalImagenes;
+        private string errorImagenes = string.Empty;
 
         private void ws_exportacion_PutExportacionMobileImageCompleted(object sender, PutExportacionImagenesMobileCompletedEventArgs e)
         {
-            // Every completion counts, whether the upload succeeded or failed. The result of the
-            // individual image is not checked.
+            // Every completion counts, whether the upload succeeded or failed. The error of a
+            // failed call is kept.
             imagenesEnviadas++;
+            if (e.Error != null) errorImagenes = e.Error.Message;
 
-            // When the last completion arrives, the spinner closes, the finish notice is shown and
-            // the handler is removed.
+            // When the last completion arrives, the spinner closes, the finish notice (or the kept
+            // error) is shown and the handler is removed.
             if (imagenesEnviadas >= totalImagenes) 
             {
                 progress.Dismiss();
-                AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la información a GS1.");
+                if (errorImagenes != string.Empty) AvisoError("No se pudieron enviar todas las imágenes a GS1: " + errorImagenes);
+                else AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la información a GS1.");
                 ws_exportacion.PutExportacionImagenesMobileCompleted -= ws_exportacion_PutExportacionMobileImageCompleted;
             }                
         }

@@ -44,6 +44,7 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
         string Ws_Respuesta = string.Empty;
         Android.App.ProgressDialog progress = null;
         private int _cantidadImagenes = 0, imagenesEnviadasRendicion = 0, totalImagenesRendicion = 0;
+        private string errorImagenesRendicion = string.Empty;
 
         /// <summary>
         /// The photo screen that "AGREGAR TICKET" starts; the TC25 variant overrides it.
@@ -318,8 +319,8 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                       progress.Show();
                       EntidadRelacionTiendaGrupo getrendiciongasto = fnGrales.GetRendicionGastoRALLEVAN(idsessionrelaciontiendagrupo);
 
-                      // If no stored report matches the session, the progress dialog opened above
-                      // stays on screen.
+                      // If no stored report matches the session, nothing is sent and the progress
+                      // dialog opened above is closed before the error.
                       if(getrendiciongasto != null){
                           Mob_RendicionGasto header = new Mob_RendicionGasto()
                           {
@@ -344,7 +345,7 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                           ws_exportacion.PutExportacionRendicionGastosMobileCompleted -= ws_exportacion_PutExportacionRendicionGastosMobileCompleted;
                           ws_exportacion.PutExportacionRendicionGastosMobileCompleted += ws_exportacion_PutExportacionRendicionGastosMobileCompleted;
                       }
-                      else { AvisoError("No se ecnontro la tienda."); }
+                      else { progress.Dismiss(); AvisoError("No se ecnontro la tienda."); }
                   }
                   catch (Exception ex)
                   {
@@ -451,6 +452,7 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                         // completion handler compares against the current batch only.
                         totalImagenesRendicion = lstimagenes.Count;
                         imagenesEnviadasRendicion = 0;
+                        errorImagenesRendicion = string.Empty;
                         // This handler is attached for each batch with images and detached only
                         // when the last reply arrives.
                         ws_exportacion.PutExportacionImagenRendicionGastosMobileCompleted += ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted;
@@ -509,15 +511,19 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
         private void ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted(object sender, PutExportacionImagenRendicionGastosMobileCompletedEventArgs e)
         {
             imagenesEnviadasRendicion++;
+            // The error of a failed call is kept, so the batch ends with it instead of the
+            // success notice.
+            if (e.Error != null) errorImagenesRendicion = e.Error.Message;
 
             // Each image reply counts here whether it succeeded or not, and the dialog closes only
             // once the replies reach the total for this batch. For example, with 3 images the
-            // third reply shows the final notice. The handler is then unsubscribed so the next
-            // export starts with no leftover subscription.
+            // third reply shows the final notice, or the error if an image was not sent. The
+            // handler is then unsubscribed so the next export starts with no leftover subscription.
             if (imagenesEnviadasRendicion >= totalImagenesRendicion)
             {
                 progress.Dismiss();
-                AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la Rendición de Gastos a GS1.");
+                if (errorImagenesRendicion != string.Empty) AvisoError("No se pudieron enviar todas las imágenes de la Rendición de Gastos a GS1: " + errorImagenesRendicion);
+                else AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la Rendición de Gastos a GS1.");
                 ws_exportacion.PutExportacionImagenRendicionGastosMobileCompleted -= ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted;
             }
         }
