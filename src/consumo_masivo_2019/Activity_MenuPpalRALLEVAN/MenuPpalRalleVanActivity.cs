@@ -1641,9 +1641,9 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
         private void ws_exportacion_PutExportacionMobileImageCompleted(object sender, PutExportacionImagenesMobileCompletedEventArgs e)
         {
             // Every completion counts, whether the upload succeeded or failed. The error of a
-            // failed call is kept.
+            // failed call, or a reply other than OK, is kept.
             imagenesEnviadas++;
-            if (e.Error != null) errorImagenes = e.Error.Message;
+            if (e.Error != null) errorImagenes = e.Error.Message; else if (e.Result != "OK") errorImagenes = e.Result;
 
             // When the last completion arrives, the spinner closes, the finish notice (or the kept
             // error) is shown and the handler is removed.

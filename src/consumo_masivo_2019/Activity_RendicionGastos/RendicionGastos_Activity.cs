@@ -511,9 +511,9 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
         private void ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted(object sender, PutExportacionImagenRendicionGastosMobileCompletedEventArgs e)
         {
             imagenesEnviadasRendicion++;
-            // The error of a failed call is kept, so the batch ends with it instead of the
-            // success notice.
-            if (e.Error != null) errorImagenesRendicion = e.Error.Message;
+            // The error of a failed call, or a reply other than OK, is kept, so the batch ends
+            // with it instead of the success notice.
+            if (e.Error != null) errorImagenesRendicion = e.Error.Message; else if (e.Result != "OK") errorImagenesRendicion = e.Result;
 
             // Each image reply counts here whether it succeeded or not, and the dialog closes only
             // once the replies reach the total for this batch. For example, with 3 images the

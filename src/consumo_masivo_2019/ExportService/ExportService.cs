@@ -233,6 +233,14 @@ namespace consumo_masivo_2019.ExportService {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
     }
     
     /// <remarks/>
@@ -246,6 +254,14 @@ namespace consumo_masivo_2019.ExportService {
         internal PutExportacionImagenesMobileCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
         }
     }
     
