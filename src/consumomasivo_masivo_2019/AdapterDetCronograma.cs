@@ -858,9 +858,8 @@ namespace consumomasivo_masivo_2019
         private void ws_exportacion_PutExportacionMobileImageCompleted(object sender, PutExportacionImagenesMobileCompletedEventArgs e)
         {
             // Every completion counts, whatever its result; the error of a failed call, or a reply
-            // other than OK, is kept.
-            // The final message, or that error, appears once the number of replies reaches the
-            // number sent.
+            // other than OK, is kept. The final message, or that error, appears once the number of
+            // replies reaches the number sent.
             imagenesEnviadas++;
             if (e.Error != null) errorImagenes = e.Error.Message; else if (e.Result != "OK") errorImagenes = e.Result;
             if(imagenesEnviadas >= totalImagenes)
