@@ -278,7 +278,7 @@ namespace consumo_masivo_2019.Tests
             imp.Lotes.Add(new Mob_Lote { CODIGOEAN = "222", IDCAMPAÑA = 20, IDCADENA = 5, IDLOCAL = 9 });
             imp.Cuasifaltantes.Add(new Mob_Cuasifaltante { CODIGOEAN = "111", IDCAMPAÑA = 20, IDCADENA = 5, IDLOCAL = 9, CANTMINIMA = 3 });
             await Cargar(imp);
-            Assert.Equal("1", await f.getFormvalidcuasi(Mov("111")));
+            Assert.Equal("1", await f.GetCantidadCuasifaltanteAsync(Mov("111")));
             Assert.Equal("111", f.GetMovimientoPorOrdenAscendente("M1", "1", 0, f.ItemPrecioFrenteCantidad(), "", "", "")?.CodigoEan);
             Registrar("faltante", "111");
             Registrar("faltante", "222");

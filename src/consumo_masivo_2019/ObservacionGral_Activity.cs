@@ -71,7 +71,7 @@ namespace consumo_masivo_2019
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int idImagen = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idImagen = fnGrales.Get_LogoPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.activity_actions, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);

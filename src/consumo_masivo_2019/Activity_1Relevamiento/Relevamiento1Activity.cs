@@ -553,9 +553,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            // Despite its name, Get_DescripcionPais is used here as a drawable id for the logo. A
-            // null iduser converts to 0.
-            int icono = fGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            // Get_LogoPais gives the drawable id of the country logo. A null iduser converts to 0.
+            int icono = fGrales.Get_LogoPais(Convert.ToInt32(iduser));
             MenuInflater.Inflate(Resource.Menu.mainmenu, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(icono);
             return base.OnCreateOptionsMenu(menu);

@@ -613,7 +613,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         {
 
             // iduser must be numeric, or Convert.ToInt32 throws while the menu is built.
-            int idbandera = fGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idbandera = fGrales.Get_LogoPais(Convert.ToInt32(iduser));
             MenuInflater.Inflate(consumo_masivo_2019.Resource.Menu.Menu_Ppal, menu);
             menu.FindItem(consumo_masivo_2019.Resource.Id.idmenubandera).SetIcon(idbandera);
             return base.OnCreateOptionsMenu(menu);

@@ -153,7 +153,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
         {
             // The user id must be numeric. Convert.ToInt32 gives 0 for null and throws on text
             // that is not a number.
-            int result = fgral.Get_DescripcionPais(Convert.ToInt32(usuario));
+            int result = fgral.Get_LogoPais(Convert.ToInt32(usuario));
 
             MenuInflater.Inflate(consumo_masivo_2019.Resource.Menu.menuCapturarIForm, menu);
             menu.FindItem(Resource.Id.action_mypais).SetIcon(result);

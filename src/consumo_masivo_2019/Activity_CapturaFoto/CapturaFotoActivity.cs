@@ -142,7 +142,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             // The user extra has to be numeric text; Convert.ToInt32 throws otherwise.
-            int flag = fgral.Get_DescripcionPais(Convert.ToInt32 (usuario));
+            int flag = fgral.Get_LogoPais(Convert.ToInt32 (usuario));
 
             MenuInflater.Inflate(Resource.Menu.menuPais, menu);  //aqui se carga en el AcionBar el menu que posee la imagen (Bandera) correspondiente
             menu.FindItem(Resource.Id.pais).SetIcon(flag);

@@ -117,7 +117,7 @@ namespace consumo_masivo_2019.Activity_Encuesta
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int idImagen = fgral.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idImagen = fgral.Get_LogoPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.activity_actions, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);
@@ -159,7 +159,7 @@ namespace consumo_masivo_2019.Activity_Encuesta
             {
                 EntidadEncuestaDetalle detalle = pregunta.LstDetalle[i];
                 opciones.Add(detalle.Descripcion);
-                if (fgral.ObtenerIdRespuestaEncuesta(muestra, encuesta, detalle.Id.ToString(), pregunta.IdEncuesta.ToString()))
+                if (fgral.ExisteRespuestaEncuesta(muestra, encuesta, detalle.Id.ToString(), pregunta.IdEncuesta.ToString()))
                 {
                     seleccion = i + 1;
                 }
@@ -178,7 +178,7 @@ namespace consumo_masivo_2019.Activity_Encuesta
         {
             foreach (EntidadEncuestaDetalle detalle in pregunta.LstDetalle)
             {
-                if (fgral.ObtenerIdRespuestaEncuesta(muestra, encuesta, detalle.Id.ToString(), pregunta.IdEncuesta.ToString()))
+                if (fgral.ExisteRespuestaEncuesta(muestra, encuesta, detalle.Id.ToString(), pregunta.IdEncuesta.ToString()))
                 {
                     return true;
                 }

@@ -105,7 +105,7 @@ namespace consumo_masivo_2019.Activity_InformeRelevamineto
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int idImagen = fgral.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idImagen = fgral.Get_LogoPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.menu_informe_relevamiento, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);

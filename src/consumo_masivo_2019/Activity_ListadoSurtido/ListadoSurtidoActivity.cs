@@ -122,7 +122,7 @@ namespace consumo_masivo_2019.Activity_ListadoSurtido
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int idImagen = fgral.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idImagen = fgral.Get_LogoPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.activity_actions, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);

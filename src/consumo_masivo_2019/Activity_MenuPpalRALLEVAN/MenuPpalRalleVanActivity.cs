@@ -325,7 +325,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             // The returned int is used directly as the drawable resource id of the flag icon.
-            int pais = fgral.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int pais = fgral.Get_LogoPais(Convert.ToInt32(iduser));
             MenuInflater.Inflate(Resource.Menu.menu_bandera, menu);
             var item = menu.FindItem(Resource.Id.banderaImg);
             item.SetIcon(pais);

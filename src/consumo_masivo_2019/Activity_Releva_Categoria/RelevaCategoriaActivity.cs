@@ -92,7 +92,7 @@ namespace consumo_masivo_2019.Activity_Releva_Categoria
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int idImagen = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idImagen = fnGrales.Get_LogoPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.activity_actions, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);
@@ -159,7 +159,7 @@ namespace consumo_masivo_2019.Activity_Releva_Categoria
             try
             {
                 int orden = categoria.Orden - 1;
-                SetearValores(fnGrales.GetCategoriasPorOrdenDesendente(ecronograma, orden.ToString(), string.Empty));
+                SetearValores(fnGrales.GetCategoriasPorOrdenDescendente(ecronograma, orden.ToString(), string.Empty));
             }
             catch (Exception ex)
             {

@@ -237,7 +237,7 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
         {
             // iduser must parse as an integer, or Convert.ToInt32 throws while the menu is being
             // built.
-            int banderaid = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int banderaid = fnGrales.Get_LogoPais(Convert.ToInt32(iduser));
             MenuInflater.Inflate(Resource.Menu.activity_main_actions, menu);
             menu.FindItem(Resource.Id.imgFlag).SetIcon(banderaid);
             return base.OnCreateOptionsMenu(menu);

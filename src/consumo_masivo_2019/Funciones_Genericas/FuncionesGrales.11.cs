@@ -20,7 +20,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// Returns the first category in descending order that GetCategoria yields for the order
         /// after vOrden, or null when there is none.
         /// </summary>
-        public EntidadRelevaCat2 GetCategoriasPorOrdenDesendente(EntidadCronograma cronograma, string vOrden, string busqueda)
+        public EntidadRelevaCat2 GetCategoriasPorOrdenDescendente(EntidadCronograma cronograma, string vOrden, string busqueda)
         {
             try
             {

@@ -150,7 +150,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// text. No match gives "0", while any failure, including a non-numeric NumLocal, gives an
         /// empty string, so callers can tell the two apart.
         /// </summary>
-        public async Task<string> getFormvalidcuasi(EntidadMovimientos item)
+        public async Task<string> GetCantidadCuasifaltanteAsync(EntidadMovimientos item)
         {
             try
             {

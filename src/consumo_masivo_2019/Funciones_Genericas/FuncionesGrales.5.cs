@@ -75,7 +75,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// <summary>
         /// Verifica si la encuesta llenada anteriormente
         /// </summary>
-        public bool ObtenerIdRespuestaBitacora(string muestra, string objProveedor, string idDetalle, string idEncuesta)
+        public bool ExisteRespuestaBitacora(string muestra, string objProveedor, string idDetalle, string idEncuesta)
         {
             // Only the part before the first '-' is compared with IdProveedor, trimmed; input
             // without a '-' uses the whole string. A null objProveedor throws here, outside the
@@ -107,7 +107,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// <summary>
         /// Verifica si la encuesta llenada anteriormente
         /// </summary>
-        public bool ObtenerIdRespuestaEncuesta(string muestra, string objEncuesta, string idDetalle, string idEncuesta)
+        public bool ExisteRespuestaEncuesta(string muestra, string objEncuesta, string idDetalle, string idEncuesta)
         {
             // Takes the text after the first '.', so "X.Y.Z" gives "Y"; input without a '.' throws
             // IndexOutOfRangeException here, outside the try, so the caller receives it instead of
@@ -130,7 +130,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                // Errors read as "no earlier answer", as in ObtenerIdRespuestaBitacora.
+                // Errors read as "no earlier answer", as in ExisteRespuestaBitacora.
                 return false;
             }
         }

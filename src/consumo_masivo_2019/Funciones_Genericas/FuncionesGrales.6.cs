@@ -10,7 +10,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 {
     public partial class FuncionesGrales
     {
-        public int GetUsuarios()
+        public int GetCantidadUsuarios()
         {
             try
             {
@@ -25,7 +25,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
         }
 
-        public int Get_DescripcionPais(int idUser)
+        public int Get_LogoPais(int idUser)
         {
             try
             {

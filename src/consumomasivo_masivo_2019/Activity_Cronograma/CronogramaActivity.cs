@@ -87,7 +87,7 @@ namespace consumomasivo_masivo_2019.Activity_Cronograma
         {
             // Convert.ToInt32 throws if iduser is null or not numeric. The returned value is used
             // directly as the logo's icon resource.
-            int idImagen = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idImagen = fnGrales.Get_LogoPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.activity_actions, menu);
             menu.FindItem(Resource.Id.action_logo).SetIcon(idImagen);
