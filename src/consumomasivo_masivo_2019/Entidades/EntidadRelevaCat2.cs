@@ -3,7 +3,7 @@ using SQLite;
 namespace consumomasivo_masivo_2019.Entidades
 {
     /// <summary>
-    /// Category survey per store, and the class name differs from its file name.
+    /// Category survey per store.
     /// </summary>
     public class EntidadRelevaCat2
     {
