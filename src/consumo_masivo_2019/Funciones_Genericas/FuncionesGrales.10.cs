@@ -61,7 +61,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // The unread queries take the items below this bound. The other lists
                     // recompute vOrden + 1 inside their own lambdas.
-                    int siguientemenosuno = Convert.ToInt32(vOrden) + 1;
+                    int ordenMasUno = Convert.ToInt32(vOrden) + 1;
 
                     // An empty list key means the unread list. In this branch busqueda is never
                     // applied, even when sector and codempre are both empty.
@@ -83,7 +83,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                             // 3 is returned. In the default unchecked context, vOrden equal to
                             // int.MaxValue wraps to int.MinValue here, and the search then falls
                             // through to the fallback.
-                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < ordenMasUno).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
                                 eEntidadMovimientos.Contador = lstIdMovimientos.Count().ToString();
@@ -108,7 +108,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                             // longer sector names that contain it. CodEmpre, by contrast, is
                             // compared for exact equality.
                             var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector)).OrderByDescending(z => z.Orden).ToList();
-                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < siguientemenosuno).FirstOrDefault(); ;
+                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < ordenMasUno).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
                                 eEntidadMovimientos.Contador = lstIdMovimientos.Count().ToString();
@@ -125,7 +125,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         else if (codempre != string.Empty)
                         {
                             var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra  && z.EstadoLectura == noleido && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
-                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < siguientemenosuno).FirstOrDefault(); 
+                            eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden < ordenMasUno).FirstOrDefault(); 
 
                             if (eEntidadMovimientos != null)
                             {
@@ -326,13 +326,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     {
                         // The not-found list follows the same filter precedence as the lists
                         // above: sector first, then codempre, then busqueda.
-                        string noEncotrado = NoEncuentro();
+                        string noEncontrado = NoEncuentro();
 
                         if (sector == string.Empty && codempre == string.Empty)
                         {
                             if (busqueda == string.Empty) {
 
-                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado).OrderByDescending(z => z.Orden).ToList();
+                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncontrado).OrderByDescending(z => z.Orden).ToList();
                                 eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                                 if (eEntidadMovimientos != null)
                                 {
@@ -350,7 +350,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                             }
                             else
                             {
-                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Descripcion.Contains(busqueda)).OrderByDescending(z => z.Orden).ToList();
+                                var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncontrado && z.Descripcion.Contains(busqueda)).OrderByDescending(z => z.Orden).ToList();
                                 eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                                 if (eEntidadMovimientos != null)
                                 {
@@ -368,7 +368,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         }
                         else if (sector != string.Empty)
                         {
-                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra  && z.EstadoLectura == noEncotrado && z.Sector.Contains(sector)).OrderByDescending(z => z.Orden).ToList();
+                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra  && z.EstadoLectura == noEncontrado && z.Sector.Contains(sector)).OrderByDescending(z => z.Orden).ToList();
                             eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
@@ -387,7 +387,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         else if (codempre != string.Empty)
                         {
 
-                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
+                            var lstIdMovimientos = dba.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncontrado && z.CodEmpre == codempre).OrderByDescending(z => z.Orden).ToList();
                             eEntidadMovimientos = lstIdMovimientos.Where(z => z.Orden == Convert.ToInt32(vOrden) + 1).FirstOrDefault();
                             if (eEntidadMovimientos != null)
                             {
@@ -460,10 +460,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     else if (itemListadoSurtido==ItemLeidos())
                     {
                         // The read list takes both the read state and the near-missing state.
-                        // noEncotrado is fetched but none of these queries use it.
                         string leidos = Leido();
                         string cuasifaltante = Cuasifaltante();
-                        string noEncotrado = NoEncuentro();
                         if (sector == string.Empty && codempre == string.Empty)
                         {
                             if (busqueda == string.Empty)

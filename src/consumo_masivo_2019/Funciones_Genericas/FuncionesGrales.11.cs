@@ -36,9 +36,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     int IdLocaL = Convert.ToInt32(cronograma.IdLocaL);
                     int IdCadena = Convert.ToInt32(cronograma.IdCadena);
 
-                    var Iniciado = EstadoRelevaxCategoriaIniciado();
-                    var Finalizado = EstadoRelevaxCategoriaFinalizado();
-
                     listCategoria = GetCategoria(cronograma, Descendente(), sig, busqueda);
 
                     foreach (EntidadRelevaCat2 e in listCategoria)
@@ -69,30 +66,30 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 {
                     var mov = conn.Table<EntidadMovimientos>();
-                    EntidadMovimientos tables;
+                    EntidadMovimientos movimiento;
                     // When several rows share sample and barcode, only the first one found is
                     // updated.
-                    tables = mov.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
+                    movimiento = mov.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
 
-                    if (tables != null)
+                    if (movimiento != null)
                     {
                         // ClearValores runs before the state is set, so the state, time and
                         // Quiebre written below are what gets saved.
-                        ClearValores(tables);
+                        ClearValores(movimiento);
                         // An item already marked Cuasifaltante keeps that state. Any other state
                         // becomes Leido.
-                        tables.EstadoLectura = tables.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
+                        movimiento.EstadoLectura = movimiento.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
                         // The time is stored as zero-padded "HH:mm" from the device clock, for
                         // example 9:05 gives "09:05". Hour and minute are read in separate calls,
                         // so a read across a minute boundary can pair values from different
                         // minutes.
-                        tables.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                        movimiento.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
 
-                        tables.Quiebre = QuiebreNo();
-                        conn.Update(tables);
+                        movimiento.Quiebre = QuiebreNo();
+                        conn.Update(movimiento);
                     }
 
-                    return tables;
+                    return movimiento;
                 }
             }
             catch
@@ -114,19 +111,19 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 { 
                     var mov = conn.Table<EntidadMovimientos>();
-                    EntidadMovimientos tables;
-                    tables = mov.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
+                    EntidadMovimientos movimiento;
+                    movimiento = mov.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
                    
-                    if (tables != null)
+                    if (movimiento != null)
                     {
-                        tables.EstadoLectura = Leido();
-                        tables.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
-                        tables.IdSubmotivo = "";
-                        tables.Stock = "";
-                        conn.Update(tables);
+                        movimiento.EstadoLectura = Leido();
+                        movimiento.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                        movimiento.IdSubmotivo = "";
+                        movimiento.Stock = "";
+                        conn.Update(movimiento);
                     }
 
-                    return tables;
+                    return movimiento;
                 }
             }
             catch
@@ -143,11 +140,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 {
                     var mov = conn.Table<EntidadMovimientos>();
-                    EntidadMovimientos tables;
 
-                    tables = mov.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
-
-                    return tables;
+                    return mov.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
                 }
             }
             catch
@@ -163,11 +157,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 {
                     var mov = conn.Table<EntidadMovimientos>();
-                    IList<EntidadMovimientos> tables;
 
-                    tables = mov.Where(z => z.IdMuestra == vMuestra).ToList();
-
-                    return tables;
+                    return mov.Where(z => z.IdMuestra == vMuestra).ToList();
                 }
             }
             catch
@@ -186,7 +177,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 {
                     var mov = conn.Table<EntidadMovimientos>();
-                    List<EntidadMovimientos> movimientos = mov.Where(z => z.IdMuestra == muestra && z.EstadoLectura == estado).ToList<EntidadMovimientos>();
+                    List<EntidadMovimientos> movimientos = mov.Where(z => z.IdMuestra == muestra && z.EstadoLectura == estado).ToList();
 
                     
 
@@ -218,7 +209,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     var segundoReleva = SegundoRelevamiento();
                     var mov = conn.Table<EntidadMovimientos>();
-                    List<EntidadMovimientos> movimientos = mov.Where(z => z.IdMuestra == muestra && z.Releva == segundoReleva).ToList<EntidadMovimientos>();
+                    List<EntidadMovimientos> movimientos = mov.Where(z => z.IdMuestra == muestra && z.Releva == segundoReleva).ToList();
 
                     if (movimientos != null)
                     {

@@ -27,13 +27,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // If several schedule rows share the sample, only the first one found is
                     // updated.
-                    EntidadCronograma TarEncuesta = db.Table<EntidadCronograma>().Where(z => z.Muestra == muestra).FirstOrDefault();
-                    if (TarEncuesta == null)
+                    EntidadCronograma cronograma = db.Table<EntidadCronograma>().Where(z => z.Muestra == muestra).FirstOrDefault();
+                    if (cronograma == null)
                     {
                         return "No se encontró el cronograma para la muestra.";
                     }
-                    TarEncuesta.EstadoEncuesta = EstadoEncuestaFinalizado();
-                    db.Update(TarEncuesta);
+                    cronograma.EstadoEncuesta = EstadoEncuestaFinalizado();
+                    db.Update(cronograma);
                     return "OK";
 
                 }
@@ -225,7 +225,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                             // are counted.
                             List<EntidadRelevaCat2> PendientesPorRelevar = GetRelevaCategoriaSinLeer(entidadCronograma).ToList();
 
-                            if (Enumerable.Count(PendientesPorRelevar) == 0)
+                            if (PendientesPorRelevar.Count() == 0)
                             {
                                 entidadCronograma.EstadoRelevaCategoria = EstadoRelevaxCategoriaFinalizado();
                                 db.Update(entidadCronograma);
@@ -316,7 +316,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             try
             {
                 String[] precioCortado = precio.Replace(".", ",").Split(',');
-                int cant = Enumerable.Count(precioCortado);
+                int cant = precioCortado.Count();
                 if (cant == 2)
                 {
                     if (precioCortado[1].Length > 2)
@@ -343,7 +343,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// Records quantity, price, facing, batch and expiry in one pass. Each empty argument
         /// leaves its field as it was.
         /// </summary>
-        public string AceptarCuasifaltantePrecioFrente(string gtin, string muestra, string cantCuasifaltante, int cantMinima, string cantPrecio, string cantFrente, string cantLote, string cantVencimiento)
+        public string AceptarCuasifaltantePrecioFrente(string gtin, string muestra, string cantCuasifaltante, int cantMinima, string precio, string frente, string lote, string vencimiento)
         {
             try
             {
@@ -387,33 +387,33 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         }
 
                         //en caso de que el precio venga vacio, no es obligatorio
-                        if (cantPrecio != string.Empty)
+                        if (precio != string.Empty)
                         {
                             // Unlike AceptarPrecio, this path normalizes the price through
                             // FormatearPrecio. A price FormatearPrecio cannot handle is stored as
                             // an empty string.
-                            entidadMov.Precio = FormatearPrecio(cantPrecio);
+                            entidadMov.Precio = FormatearPrecio(precio);
                             entidadMov.EstadoPrecio = Precio();
                             db.Update(entidadMov);
                         }
                         //en caso de que el frente de producto venga vacio, no es obligatorio
-                        if (cantFrente != string.Empty)
+                        if (frente != string.Empty)
                         {
-                            entidadMov.Frente = cantFrente;
+                            entidadMov.Frente = frente;
                             entidadMov.EstadoFrenteProducto = FrenteProducto();
                             db.Update(entidadMov);
                         }
                         //en caso de que el lote venga vacio, no es obligatorio
-                        if (cantLote != string.Empty)
+                        if (lote != string.Empty)
                         {
-                            entidadMov.Lote = cantLote;
+                            entidadMov.Lote = lote;
                             entidadMov.EstadoLote = Lote();
                             db.Update(entidadMov);
                         }
                         //en caso de que el vencimiento venga vacio, no es obligatorio
-                        if (cantVencimiento != string.Empty)
+                        if (vencimiento != string.Empty)
                         {
-                            entidadMov.Vencimiento = cantVencimiento;
+                            entidadMov.Vencimiento = vencimiento;
                             entidadMov.EstadoVencimiento = Vencimiento();
                             db.Update(entidadMov);
                         }
@@ -436,7 +436,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string GuardarImagenRALLEVAN(string muestra, string clase, string proveedor, string gtin, string archivo, string campaña, byte[] archivoByte)
         {
-            EntidadImagenes entidadImagenes = new EntidadImagenes();
             try
             {
                 using (SQLiteConnection db = contexto.CreateSyncDB())
@@ -448,8 +447,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // Images are resized to fit within 800 by 800 before insertion, and only the
                     // resized bytes are kept.
                     byte[] imagenResize = ResizeImage(archivoByte, 800, 800);
-                    var tabla = db.GetTableInfo("EntidadImagenes");
-                    entidadImagenes = new EntidadImagenes();
+                    EntidadImagenes entidadImagenes = new EntidadImagenes();
                     entidadImagenes.Muestra = muestra;
                     entidadImagenes.Tipo = clase;
                     entidadImagenes.Proveedor = proveedor;
@@ -477,7 +475,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string GuardarImagenRendicionGastoRALLEVAN(string idsessionRelacionTiendaGrupo, string archivo, byte[] archivoByte)
         {
-            EntidadImagenesRendicionGasto entidadImagenes = new EntidadImagenesRendicionGasto();
             try
             {
                 using (SQLiteConnection db = contexto.CreateSyncDB())
@@ -487,8 +484,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // dd/MM/yyyy whatever the device culture.
                     var dateTimeNow = DateTime.Today.ToString("dd'/'MM'/'yyyy");
 
-                    var tabla = db.GetTableInfo("EntidadImagenesRendicionGasto");
-                    entidadImagenes = new EntidadImagenesRendicionGasto();
+                    EntidadImagenesRendicionGasto entidadImagenes = new EntidadImagenesRendicionGasto();
                     entidadImagenes.IdSessionTiendaGrupo = idsessionRelacionTiendaGrupo;
                     entidadImagenes.NombreFile = archivo;
                     entidadImagenes.Archivo = imagenResize;
@@ -515,7 +511,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (SQLiteConnection db = contexto.CreateSyncDB())
                 {
-                    var tabla = db.GetTableInfo("EntidadImagenesRendicionGasto");
                     EntidadImagenesRendicionGasto entidadImagenRendicionGasto = db.Table<EntidadImagenesRendicionGasto>().Where(z => z.NombreFile == nombrearchivo).FirstOrDefault();
                     if (entidadImagenRendicionGasto == null)
                     {

@@ -60,9 +60,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var db = contexto.CreateSyncDB())
                 {
                     db.GetTableInfo("EntidadRelacionTiendaGrupo");
-                    EntidadRelacionTiendaGrupo rendioriendagasto = db.Table<EntidadRelacionTiendaGrupo>().Where(z => z.IdSessiontiendaGrupo == idsessionrelacion).FirstOrDefault();
-                   
-                    return rendioriendagasto;
+                    return db.Table<EntidadRelacionTiendaGrupo>().Where(z => z.IdSessiontiendaGrupo == idsessionrelacion).FirstOrDefault();
                 }
             }
 
@@ -191,20 +189,17 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string GuardarRespuestaBitacora(string idDBitacoraDetalle,string muestra, string idBitacoraCabecera,string  proveedor)
         {
-            EntidadEncuestaResultado encInsert = new EntidadEncuestaResultado();
             try
             {
               
                 using (var db = contexto.CreateSyncDB())
                 {
-                    List<EntidadEncuestaResultado> lstencues = db.Table<EntidadEncuestaResultado>().ToList();
-                      string eProveedor = string.Empty;
-                        // Keeps the text before the first '-' as the supplier code, e.g. "120 -
-                        // Supplier" gives "120". A value with no '-' is used whole after trimming.
-                        eProveedor = proveedor.Split('-')[0].Trim();
+                    // Keeps the text before the first '-' as the supplier code, e.g. "120 -
+                    // Supplier" gives "120". A value with no '-' is used whole after trimming.
+                    string eProveedor = proveedor.Split('-')[0].Trim();
 
 
-                    encInsert = db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncuesta == idBitacoraCabecera && z.IdProveedor ==eProveedor ).FirstOrDefault();
+                    EntidadEncuestaResultado resultadoExistente = db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncuesta == idBitacoraCabecera && z.IdProveedor ==eProveedor ).FirstOrDefault();
 
 
                     // Looked up before the branch, but only used on insert. If no schedule exists
@@ -212,11 +207,11 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // "OK".
                     EntidadCronograma c = GetCronogramaPorMuestra(muestra);
 
-                    if (encInsert != null)
+                    if (resultadoExistente != null)
                     {
-                        encInsert.IdEncDetalle = idDBitacoraDetalle;
+                        resultadoExistente.IdEncDetalle = idDBitacoraDetalle;
 
-                        db.Update(encInsert);
+                        db.Update(resultadoExistente);
                      
 
                     }
@@ -253,29 +248,26 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public string GuardarRespuestaEncuesta(string idDEncuestaDetalle, string muestra, string idEncuestaCabecera, string encuesta)
         {
-            EntidadEncuestaResultado encInsert = new EntidadEncuestaResultado();
             try
             {
 
                 using (var db = contexto.CreateSyncDB())
                 {
-                    List<EntidadEncuestaResultado> lstencues = db.Table<EntidadEncuestaResultado>().ToList();
-                    string eEncuesta = string.Empty;
                     // Takes the text after the first '.' as the survey number, e.g. "Encuesta.3"
                     // gives "3". A value with no '.' throws and its message is returned.
-                    eEncuesta = encuesta.Split('.')[1].Trim();
+                    string eEncuesta = encuesta.Split('.')[1].Trim();
 
-                    encInsert = db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncuesta == idEncuestaCabecera && z.NroEncuesta == eEncuesta).FirstOrDefault();
+                    EntidadEncuestaResultado resultadoExistente = db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncuesta == idEncuestaCabecera && z.NroEncuesta == eEncuesta).FirstOrDefault();
 
                     // Chain, campaign and store come from the sample's schedule only for new rows.
                     // A missing schedule makes the insert fail.
                     EntidadCronograma c = GetCronogramaPorMuestra(muestra);
 
-                    if (encInsert != null)
+                    if (resultadoExistente != null)
                     {
-                        encInsert.IdEncDetalle = idDEncuestaDetalle;
+                        resultadoExistente.IdEncDetalle = idDEncuestaDetalle;
 
-                        db.Update(encInsert);
+                        db.Update(resultadoExistente);
                       
 
                     }
@@ -391,13 +383,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // The store number is converted before the query because IDLOCAL is compared
                     // as an int. A non-numeric value throws and ends in null.
                     int local = Convert.ToInt32(movimiento.NumLocal);
-                    EntidadCuasifaltante cuasi = db.Table<EntidadCuasifaltante>().Where(z => z.CODIGOEAN == movimiento.CodigoEan && z.IDCADENA == movimiento.IdCadena && z.IDLOCAL == local).FirstOrDefault();
-
-                    if (cuasi!=null)
-                    {
-                        return cuasi;
-                    }
-                    return null;
+                    return db.Table<EntidadCuasifaltante>().Where(z => z.CODIGOEAN == movimiento.CodigoEan && z.IDCADENA == movimiento.IdCadena && z.IDLOCAL == local).FirstOrDefault();
 
                 }
             }

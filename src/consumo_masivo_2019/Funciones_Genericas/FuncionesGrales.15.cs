@@ -8,7 +8,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 {
     public partial class FuncionesGrales
     {
-        #region Precio/Ean
+        #region Validación de subida
         /// <summary>
         /// Runs every pre-upload check for one sample and returns one text per check. Each field
         /// holds "OK" or a message for the user. On an exception, Error gets the message and the
@@ -26,7 +26,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 string vFrente = FrenteProducto();
                 string vCantidad = Cuasifaltante();
                 string vLote = Lote();
-                string vvencimietno = Vencimiento();
+                string vVencimiento = Vencimiento();
                 EntidadCronograma cronograma = GetCronogramaPorMuestra(muestra);
                 #region Inicializo el EntidadLstValidacion
                 // Clearing every field first matters on the exception path. A check that never ran
@@ -83,7 +83,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     lstValidacion.MovimientosLotes = GetMovimientosXFrenteCantidadPrecio(muestra).ToList()
                         .Where(z => z.EstadoLote == vLote && z.Lote == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren LOTE.";
                     lstValidacion.MovimientosVencimientos = GetMovimientosXFrenteCantidadPrecio(muestra).ToList()
-                        .Where(z => z.EstadoVencimiento == vvencimietno && z.Vencimiento == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren VENCIMIENTO.";
+                        .Where(z => z.EstadoVencimiento == vVencimiento && z.Vencimiento == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren VENCIMIENTO.";
                 }
                 else
                 {
@@ -195,18 +195,18 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (SQLiteConnection cn = contexto.CreateSyncDB())
                 {
                     string codigo = gtin.Trim();
-                    var resultados = cn.Table<EntidadMovimientos>().Where(z => z.CodigoEan == codigo && z.IdMuestra == muestra).FirstOrDefault();
-                    if (resultados != null)
+                    var movimiento = cn.Table<EntidadMovimientos>().Where(z => z.CodigoEan == codigo && z.IdMuestra == muestra).FirstOrDefault();
+                    if (movimiento != null)
                     {
                         if (chk)
                         {
-                            resultados.checkMultiMotivo = "1";
+                            movimiento.checkMultiMotivo = "1";
                         }
                         else
                         {
-                            resultados.checkMultiMotivo = "0";
+                            movimiento.checkMultiMotivo = "0";
                         }
-                        cn.Update(resultados);
+                        cn.Update(movimiento);
                     }
                 }
             }

@@ -98,11 +98,11 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     ViewMovimiento movimiento = new ViewMovimiento();
                   
                     // Any state other than "2" is sent as "1", including null or unknown values.
-                    movimiento.ESTADO = (m.Estado == "2") ? m.Estado : "1";
+                    movimiento.ESTADO = (m.Estado == EstadoIlegible()) ? m.Estado : "1";
                     // Read maps to "1" when it belongs to the first survey and "2" otherwise.
                     // Missing maps to "0", near-missing maps to "3", and any other reading state
                     // falls back to "0".
-                    movimiento.LECTURA = (m.EstadoLectura == Leido()) ? (m.Releva == PrimerRelevamiento()) ? "1" : "2" : (m.EstadoLectura == Faltante()) ? "0" : (m.EstadoLectura == Cuasifaltante()) ? "3" : "0";
+                    movimiento.LECTURA = (m.EstadoLectura == Leido()) ? (m.Releva == PrimerRelevamiento()) ? PrimerRelevamiento() : SegundoRelevamiento() : (m.EstadoLectura == Faltante()) ? NoseRelevo() : (m.EstadoLectura == Cuasifaltante()) ? Cuasifalta() : NoseRelevo();
                     // Uses the same fallback as LECTURA: an unrecognised reading state is sent as
                     // no break.
                     movimiento.QUIEBRE = (m.EstadoLectura == Leido()) ? QuiebreNo() : (m.EstadoLectura == Faltante()) ? QuiebreSi() : (m.EstadoLectura == Cuasifaltante()) ? QuiebreCuasifaltante() : QuiebreNo();
@@ -297,10 +297,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             using (FileStream fs = new FileStream(ruta, FileMode.OpenOrCreate, FileAccess.ReadWrite))
             using (BinaryReader reader = new BinaryReader(fs))
             {
-                // This allocation is replaced by the array that ReadBytes returns.
-                byte[] buffer = new byte[fs.Length];
-                buffer = reader.ReadBytes(Convert.ToInt32(fs.Length));
-                return buffer;
+                return reader.ReadBytes(Convert.ToInt32(fs.Length));
             }
 
         }
@@ -315,23 +312,23 @@ namespace consumo_masivo_2019.Funciones_Genericas
             options.InPurgeable = true; // Tell to gc that whether it needs free memory, the Bitmap can be cleared
 
             Bitmap originalImage = BitmapFactory.DecodeByteArray(imageData, 0, imageData.Length, options);
-            float ImgHeigh;
+            float ImgHeight;
             float ImgWidth;
 
 
-            int OrigHeigh = originalImage.Height;
-            int OrigWitd = originalImage.Width;
+            int OrigHeight = originalImage.Height;
+            int OrigWidth = originalImage.Width;
 
             // Portrait images are fitted to the height. Square and landscape images are fitted to
             // the width.
-            if (OrigHeigh > OrigWitd)
+            if (OrigHeight > OrigWidth)
             {
-                ImgHeigh = height;
-                float relation_heigh;
+                ImgHeight = height;
+                float relation_height;
                 // For example, a 3000x4000 image with height 800 gives a ratio of 5, so the width
                 // becomes 600.
-                relation_heigh = OrigHeigh / height;
-                ImgWidth = OrigWitd / relation_heigh;
+                relation_height = OrigHeight / height;
+                ImgWidth = OrigWidth / relation_height;
             }
 
             else
@@ -341,12 +338,12 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 float relation_width;
                 // For example, a 4000x3000 image with width 800 gives a ratio of 5, so the height
                 // becomes 600.
-                relation_width = OrigWitd / width;
-                ImgHeigh = OrigHeigh / relation_width;
+                relation_width = OrigWidth / width;
+                ImgHeight = OrigHeight / relation_width;
 
             }
             // The casts truncate fractional sizes toward zero.
-            Bitmap resizedImage = Bitmap.CreateScaledBitmap(originalImage, (int)ImgWidth, (int)ImgHeigh, true);
+            Bitmap resizedImage = Bitmap.CreateScaledBitmap(originalImage, (int)ImgWidth, (int)ImgHeight, true);
             // The original is released as soon as the scaled copy exists, which keeps two
             // full-size bitmaps from staying in memory. At the same size the scaled bitmap is the
             // original itself, which is still to be compressed.

@@ -12,16 +12,17 @@ namespace consumo_masivo_2019.Funciones_Genericas
 {
     public partial class FuncionesGrales
     {
-        DataContext contexto = new DataContext();
         /// <summary>
         /// One DataContext per FuncionesGrales instance; each method opens and disposes its own
         /// connection from it.
         /// </summary>
+        DataContext contexto = new DataContext();
+
         public void PermisologiaBotones(EntidadCronograma crono, String perfil, ImageButton btncc, Space spcc, ImageButton btnfa, Space spfa, ImageButton btnen, Space spne, CheckBox chkmotivo, String Actividad)
         {
             // This method only ever hides controls and never makes one visible. A control hidden
             // by an earlier call stays hidden.
-            IList<EntidadFuncionesAsignadas> perxCategoria = GetFunciones(perfil, crono.Campania);
+            IList<EntidadFuncionesAsignadas> funcionesPerfil = GetFunciones(perfil, crono.Campania);
 
             // The Actividad branches are independent ifs. A value matching none of the three
             // leaves every control unchanged.
@@ -29,17 +30,17 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 // Permission names are compared after Trim and ToUpper, so Descripcion values must
                 // already be stored trimmed and upper-case to match.
-                if (perxCategoria.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btncc.Visibility = Android.Views.ViewStates.Gone;
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
-                if (perxCategoria.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btnen.Visibility = Android.Views.ViewStates.Gone;
                     spne.Visibility = Android.Views.ViewStates.Gone;
                 }
-                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante1Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionFaltante1Releva().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btnfa.Visibility = Android.Views.ViewStates.Gone;
                     spfa.Visibility = Android.Views.ViewStates.Gone;
@@ -51,19 +52,19 @@ namespace consumo_masivo_2019.Funciones_Genericas
             // second-round "missing" permission.
             if (Actividad == SegundoRelevamiento())
             {
-                if (perxCategoria.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btncc.Visibility = Android.Views.ViewStates.Gone;
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btnen.Visibility = Android.Views.ViewStates.Gone;
                     spne.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btnfa.Visibility = Android.Views.ViewStates.Gone;
                     spfa.Visibility = Android.Views.ViewStates.Gone;
@@ -75,13 +76,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
             // The list menu decides visibility from the permission and also from crono.Estado.
             if (Actividad == MenuListado())
             {
-                if (perxCategoria.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btncc.Visibility = Android.Views.ViewStates.Gone;
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().ToString()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().ToString()).Count() == 0)
                 {
                     // In the list menu, the first-round "not found" permission matters only while
                     // the schedule is in one of these early states. Without it, the button is
@@ -93,7 +94,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     }
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionNoEncontrado2Releva().ToString()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionNoEncontrado2Releva().ToString()).Count() == 0)
                 {
                     // Both the first-round and second-round checks list EstadoGS1. In that state
                     // the button is hidden if either permission is missing.
@@ -104,7 +105,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     }
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante1Releva().ToString()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionFaltante1Releva().ToString()).Count() == 0)
                 {
                     // The first-round "missing" permission follows the same state gating as the
                     // "not found" button above.
@@ -115,7 +116,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     }
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString()).Count() == 0)
                 {
                     // The second-round "missing" permission is checked only in EstadoReleva2 or
                     // EstadoGS1. In other states its absence leaves the button as it is.
@@ -126,7 +127,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     }
                 }
 
-                if (perxCategoria.Where(x => x.Descripcion == FuncionMulticheckMotivos().ToString().Trim().ToUpper()).Count() == 0)
+                if (funcionesPerfil.Where(x => x.Descripcion == FuncionMulticheckMotivos().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     // The multi-reason checkbox is set Invisible rather than Gone, so it keeps its
                     // layout space when hidden.

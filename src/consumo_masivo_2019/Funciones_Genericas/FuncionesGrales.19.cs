@@ -68,31 +68,31 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
                     // The sample is queried again after deleting, and success is judged by the
                     // rows that remain rather than by the delete calls.
-                    List<EntidadEncuestaResultado> seccionResultado = await sq_conn.Table<EntidadEncuestaResultado>()
+                    List<EntidadEncuestaResultado> resultadosRestantes = await sq_conn.Table<EntidadEncuestaResultado>()
                                                                                         .Where(z => z.Muestra == muestra)
                                                                                         .ToListAsync();
 
                     // Observations are cleared only when no result rows remain. If any result
                     // survives, the observations are kept and the retry message is returned.
-                    if (seccionResultado.Count == 0)
+                    if (resultadosRestantes.Count == 0)
                     {
-                        List<EntidadEncuestaResultadoObservacion> seccionotrasResultado = await sq_conn.Table<EntidadEncuestaResultadoObservacion>()
+                        List<EntidadEncuestaResultadoObservacion> observaciones = await sq_conn.Table<EntidadEncuestaResultadoObservacion>()
                                                                                                                             .Where(z => z.Muestra == muestra)
                                                                                                                             .ToListAsync();
                         // Observations are only looked at when results existed for the sample. A
                         // sample with observations but no results skips this step and returns
                         // "OK".
-                        if (seccionotrasResultado.Count > 0)
+                        if (observaciones.Count > 0)
                         {
-                            foreach (var fila in seccionotrasResultado)
+                            foreach (var fila in observaciones)
                             {
                                 await sq_conn.DeleteAsync(fila);
                             }
 
-                            List<EntidadEncuestaResultadoObservacion> seccionotroObservacionResultado = await sq_conn.Table<EntidadEncuestaResultadoObservacion>()
+                            List<EntidadEncuestaResultadoObservacion> observacionesRestantes = await sq_conn.Table<EntidadEncuestaResultadoObservacion>()
                                                                                                                                             .Where(z => z.Muestra == muestra)
                                                                                                                                             .ToListAsync();
-                            if (seccionotroObservacionResultado.Count > 0)
+                            if (observacionesRestantes.Count > 0)
                             {
                                 resultado = "No se pudieron eliminar las observaciones de las bitacoras asignadas para la muestra " + muestra + ", intente nuevamente traer la bitacoras.";
                             }

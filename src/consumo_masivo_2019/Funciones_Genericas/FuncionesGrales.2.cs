@@ -47,11 +47,11 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
                 // The table is checked first because the INSERT below would throw on a database
                 // that lacks it.
-                bool ExisteTabla = await ExisteTablaAsync(con,"EntidadCuasifaltante");
+                bool existeTabla = await ExisteTablaAsync(con,"EntidadCuasifaltante");
 
                 // The copy runs only when near-stockout capture is switched on and the table
                 // exists. Otherwise the category is still marked done.
-                if (Variables.tomaCuasifaltante && ExisteTabla)
+                if (Variables.tomaCuasifaltante && existeTabla)
                 {                  
                     // Copies the pre-recorded near-stockout rows for this key into
                     // EntidadCuasifaltante with the state forced to 0. Muestra is matched against
@@ -77,8 +77,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             try
             {
                 var con = contexto.CreateAsyncDB();
-                var movimientos = await con.Table<EntidadMovimientos>().ToListAsync();
-                return movimientos;
+                return await con.Table<EntidadMovimientos>().ToListAsync();
             }
             catch (Exception ex)
             {
@@ -112,23 +111,23 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
             var listaCuasifaltante = await con.QueryAsync<EntidadCuasifaltante>(@"SELECT * FROM EntidadCuasifaltante WHERE IdCadena = ? AND IdLocal = ? AND IdClave = ? AND Movimiento = ? AND Muestra = ?", _idcadena, _idlocal, _idclave, Variables.movimientoSITCPrecio, _muestra).ConfigureAwait(false);
             var cuasifaltanteItem = listaCuasifaltante.FirstOrDefault();
-            decimal precioEncontrado = 0;
+            decimal medidaEncontrada = 0;
             // A measured value is taken only when exactly one near-stockout row matches. Zero or
             // several rows leave the value at 0, and then muestra on the shared holder keeps
             // whatever it had before.
             if (listaCuasifaltante.Count == 1)
             {
-                precioEncontrado = Convert.ToDecimal(cuasifaltanteItem.MedidaRelevada);
+                medidaEncontrada = Convert.ToDecimal(cuasifaltanteItem.MedidaRelevada);
                 
                 // subcategoria > 0 restricts this to subcategory rows. The filter values are the
                 // raw Cod and IdClave fields rather than the converted integers.
-                var listRelCuasisacaneado = await con.QueryAsync<EntidadRelevaCuasifaltanteCategoria>(@"SELECT * FROM EntidadRelevaCuasifaltanteCategoria WHERE idCadena = ? And idLocal = ? And idClave = ? And muestra = ? And subcategoria > 0", movimiento.CodCadena, movimiento.CodLocal, movimiento.IdClave, movimiento.Movimiento);
+                var listRelCuasiEscaneado = await con.QueryAsync<EntidadRelevaCuasifaltanteCategoria>(@"SELECT * FROM EntidadRelevaCuasifaltanteCategoria WHERE idCadena = ? And idLocal = ? And idClave = ? And muestra = ? And subcategoria > 0", movimiento.CodCadena, movimiento.CodLocal, movimiento.IdClave, movimiento.Movimiento);
 
-                foreach (var rec in listRelCuasisacaneado)
+                foreach (var rec in listRelCuasiEscaneado)
                 {
                     // Negative codes are markers rather than measurements, so only rows holding a
                     // real value count as scanned.
-                    if (rec.MedidaRelevada != "-1" && rec.MedidaRelevada != "-3" && rec.MedidaRelevada != "-2" && rec.MedidaRelevada != "-13" && rec.MedidaRelevada != "-1" )
+                    if (rec.MedidaRelevada != "-1" && rec.MedidaRelevada != "-3" && rec.MedidaRelevada != "-2" && rec.MedidaRelevada != "-13")
                         con_RelCuasifaltanteEscaneado.cant++;
                 }
                 
@@ -137,7 +136,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
             else
             {
-                precioEncontrado = 0;
+                medidaEncontrada = 0;
             }
 
             EntidadCuasifaltante entidad = new EntidadCuasifaltante();
@@ -149,7 +148,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             entidad.CodClave = 0;
             // The decimal is formatted with the current culture, so the decimal separator follows
             // the device settings.
-            entidad.MedidaRelevada = precioEncontrado.ToString().Trim();
+            entidad.MedidaRelevada = medidaEncontrada.ToString().Trim();
             // Duracion stores the time of day taken from Variables.now, not an elapsed span.
             entidad.Duracion = Variables.now.TimeOfDay.ToString();
             // The date is stored as dd-MM-yyyy text, so any comparison or ordering on it is by
@@ -286,8 +285,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
             string _muestra = movimiento.Movimiento;
 
-            string _lote = "";
-            string estadoVencimiento = EstadoVencimiento();
 
             EntidadVencimiento entidad = new EntidadVencimiento();
             entidad.IdCadena = _idcadena;
@@ -324,8 +321,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 
             string _muestra = movimiento.Movimiento;
             
-            string _lote = "";
-            string estadoLote = EstadoLote();
 
             EntidadLote entidad = new EntidadLote();
             entidad.IdCadena = _idCadena;
@@ -376,11 +371,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
             try
             {
                 var con = contexto.CreateAsyncDB();
-                string result = "";
                 // Near-stockout rows are deleted by chain and store only, while category rows are
                 // also filtered by campaign. The returned text joins the affected row counts, for
                 // example "3 Cuasifaltantes eliminados. ".
-                result = await con.ExecuteAsync("DELETE FROM EntidadCuasifaltante Where IdCadena = ? and IdLocal = ?", cadena, local) + " Cuasifaltantes eliminados. ";
+                string result = await con.ExecuteAsync("DELETE FROM EntidadCuasifaltante Where IdCadena = ? and IdLocal = ?", cadena, local) + " Cuasifaltantes eliminados. ";
                 result += await con.ExecuteAsync("DELETE FROM EntidadRelevaCuasifaltanteCategoria Where IdCadena = ? and IdLocal = ?", cadena, local) + " Cuasifaltantes Relevados eliminados. ";
                 result += await con.ExecuteAsync("DELETE FROM EntidadRelevaCat2 Where CodCampania = ? and CodCadena = ? and CodLocal = ?", campania, cadena, local) + " Relevas de categoria eliminados. ";
 
@@ -397,11 +391,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
             try
             {
                 var con = contexto.CreateAsyncDB();
-                string result = "";
                 // Returns the number of deleted rows as text, or an empty string on error.
-                result = (await con.ExecuteAsync("DELETE FROM Bitacora Where Muestra = ?", muestra)).ToString();
-
-                return result;
+                return (await con.ExecuteAsync("DELETE FROM Bitacora Where Muestra = ?", muestra)).ToString();
             }
             catch (Exception ex)
             {
@@ -414,8 +405,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             // This is the plain sum of the date and time components, each read from DateTime.Now
             // separately. For example, 2000-01-01 00:00:00 gives 2000+1+1 = 2002. Different
             // moments can produce the same sum.
-            decimal valoracumulado = Convert.ToDecimal(DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second);
-            return valoracumulado;
+            return Convert.ToDecimal(DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second);
         }
 
 
@@ -428,8 +418,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var db = contexto.CreateSyncDB())
                 {
                     // Rows are sorted by Muestra and kept only for the given user.
-                    var lista = db.Table<EntidadCronograma>().OrderBy(x => x.Muestra).Where(z => z.idUser == _idUser).ToList();
-                    return lista;
+                    return db.Table<EntidadCronograma>().OrderBy(x => x.Muestra).Where(z => z.idUser == _idUser).ToList();
                 }
             }
             catch (Exception ex)
@@ -445,9 +434,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // fecha is matched as an exact string, so it must use the same format as
                     // FechaAltaRecorrido.
-                    var lista = db.Table<EntidadRelacionTiendaGrupo>().Where(z => z.IdTienda == tienda && z.FechaAltaRecorrido == fecha).ToList();
-
-                    return lista;
+                    return db.Table<EntidadRelacionTiendaGrupo>().Where(z => z.IdTienda == tienda && z.FechaAltaRecorrido == fecha).ToList();
                 }
             }
             catch (Exception ex)
@@ -489,8 +476,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (var db = contexto.CreateSyncDB())
                 {
-                    var tbl = db.Table<EntidadRelevaCat2>().ToList();
-                    return tbl;
+                    return db.Table<EntidadRelevaCat2>().ToList();
                 }
             }
             catch (Exception ex)
@@ -508,8 +494,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // Only the categories of the schedule's chain and store are returned, ordered
                     // by Id.
-                    var lstRelFrenteProducto = db.Table<EntidadRelevaCat2>().Where(x => x.IdCadena == cadena && x.IdLocal == local).OrderBy(l => l.Id).ToList();
-                    return lstRelFrenteProducto;
+                    return db.Table<EntidadRelevaCat2>().Where(x => x.IdCadena == cadena && x.IdLocal == local).OrderBy(l => l.Id).ToList();
 
                 }
                 catch (Exception ex)
@@ -530,8 +515,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     int cadena = Convert.ToInt32(ecronograma.IdCadena);
                     int local = Convert.ToInt32(ecronograma.IdLocaL);
-                    var lstRelFrenteProducto = db.Table<EntidadRelevaCat2>().Where(x => x.IdCadena == cadena && x.IdLocal == local && x.EstadoRelevaCategoria == estado).ToList();
-                    return lstRelFrenteProducto;
+                    return db.Table<EntidadRelevaCat2>().Where(x => x.IdCadena == cadena && x.IdLocal == local && x.EstadoRelevaCategoria == estado).ToList();
 
                 }
                 catch (Exception ex)
@@ -546,9 +530,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (var db = contexto.CreateSyncDB())
                 {
-                    var lstEcabecera = db.Table<EntidadEncuestaCabecera>().ToList();
-
-                    return lstEcabecera;
+                    return db.Table<EntidadEncuestaCabecera>().ToList();
                 }
             }
             catch (Exception ex)
@@ -562,9 +544,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (var db = contexto.CreateSyncDB())
                 {
-                    var lstobservaciones = db.Table<EntidadObservacion>().ToList();
-
-                    return lstobservaciones;
+                    return db.Table<EntidadObservacion>().ToList();
                 }
             }
             catch (Exception ex)

@@ -49,11 +49,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 int local = Convert.ToInt32(movimiento.NumLocal);
                 // With duplicate rows for the same EAN, chain and branch, only one comes back, and
                 // without an OrderBy which one is not fixed.
-                EntidadCuasifaltante result = await asynConnection.Table<EntidadCuasifaltante>().Where(z =>
+                return await asynConnection.Table<EntidadCuasifaltante>().Where(z =>
                 z.CODIGOEAN == movimiento.CodigoEan &&
                 z.IDCADENA == movimiento.IdCadena &&
                 z.IDLOCAL == local).FirstOrDefaultAsync();
-                return result;
             }
             catch (Exception)
             {
@@ -70,11 +69,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 SQLiteAsyncConnection asynConnection = contexto.CreateAsyncDB();
                 int local = Convert.ToInt32(movimiento.NumLocal);
-                EntidadFrenteProducto result = await asynConnection.Table<EntidadFrenteProducto>().Where(z =>
+                return await asynConnection.Table<EntidadFrenteProducto>().Where(z =>
                 z.CODIGOEAN == movimiento.CodigoEan &&
                 z.IDCADENA == movimiento.IdCadena &&
                 z.IDLOCAL == local).FirstOrDefaultAsync();
-                return result;
             }
             catch (Exception)
             {
@@ -91,11 +89,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 SQLiteAsyncConnection asynConnection = contexto.CreateAsyncDB();
                 int local = Convert.ToInt32(movimiento.NumLocal);
-                EntidadLote result = await asynConnection.Table<EntidadLote>().Where(z =>
+                return await asynConnection.Table<EntidadLote>().Where(z =>
                 z.CODIGOEAN == movimiento.CodigoEan &&
                 z.IDCADENA == movimiento.IdCadena &&
                 z.IDLOCAL == local).FirstOrDefaultAsync();
-                return result;
             }
             catch (Exception)
             {
@@ -112,11 +109,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 SQLiteAsyncConnection asynConnection = contexto.CreateAsyncDB();
                 int local = Convert.ToInt32(movimiento.NumLocal);
-                EntidadPrecio result = await asynConnection.Table<EntidadPrecio>().Where(z =>
+                return await asynConnection.Table<EntidadPrecio>().Where(z =>
                 z.CODIGOEAN == movimiento.CodigoEan &&
                 z.IDCADENA == movimiento.IdCadena &&
                 z.IDLOCAL == local).FirstOrDefaultAsync();
-                return result;
             }
             catch (Exception)
             {
@@ -133,11 +129,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 SQLiteAsyncConnection asynConnection = contexto.CreateAsyncDB();
                 int local = Convert.ToInt32(movimiento.NumLocal);
-                EntidadVencimiento result = await asynConnection.Table<EntidadVencimiento>().Where(z =>
+                return await asynConnection.Table<EntidadVencimiento>().Where(z =>
                 z.CODIGOEAN == movimiento.CodigoEan &&
                 z.IDCADENA == movimiento.IdCadena &&
                 z.IDLOCAL == local).FirstOrDefaultAsync();
-                return result;
             }
             catch (Exception)
             {

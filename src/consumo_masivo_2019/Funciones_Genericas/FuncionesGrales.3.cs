@@ -163,11 +163,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // FirstOrDefault returns null when no store has that IDRENGLON, the same
                     // result as a failed query.
-                    var local =
-                           (from z in dbm.Table<EntidadLocal>()
+                    return (from z in dbm.Table<EntidadLocal>()
                             where z.IDRENGLON == numlocal
                             select z).FirstOrDefault();
-                    return local;
                 }
             }
             catch (System.Exception ex)

@@ -123,10 +123,10 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
                 using (var db = contexto.CreateSyncDB())
                 {
-                    var _listproduct = (from l in db.Table<Entidades.EntidadImagenesRendicionGasto>() where l.IdSessionTiendaGrupo == idsessionTiendaGrupo select l).ToList();
-                    if (_listproduct.Count > 0)
+                    var _listImagenes = (from l in db.Table<Entidades.EntidadImagenesRendicionGasto>() where l.IdSessionTiendaGrupo == idsessionTiendaGrupo select l).ToList();
+                    if (_listImagenes.Count > 0)
                     {
-                        foreach (var item in _listproduct)
+                        foreach (var item in _listImagenes)
                         {
                             db.Delete(item);
                         }
@@ -152,14 +152,14 @@ namespace consumo_masivo_2019.Funciones_Genericas
             }
         }
 
-        public int GetCantidadImagenesRendicionGastoRALLEVAN(string idsessiongrupotiendagrupo)
+        public int GetCantidadImagenesRendicionGastoRALLEVAN(string idsessionTiendaGrupo)
         {
             try
             {
 
                 using (var db = contexto.CreateSyncDB())
                 {
-                    var _record = from l in db.Table<Entidades.EntidadImagenesRendicionGasto>() where l.IdSessionTiendaGrupo == idsessiongrupotiendagrupo select l;
+                    var _record = from l in db.Table<Entidades.EntidadImagenesRendicionGasto>() where l.IdSessionTiendaGrupo == idsessionTiendaGrupo select l;
                     return _record.Count();
                 }
 
@@ -173,7 +173,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
         }
 
-        public IList<Entidades.EntidadImagenesRendicionGasto> GetImagenesRendicionGastoRALLEVAN(string idsessiongrupotiendagrupo)
+        public IList<Entidades.EntidadImagenesRendicionGasto> GetImagenesRendicionGastoRALLEVAN(string idsessionTiendaGrupo)
         {
             try
             {
@@ -182,8 +182,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // ToList runs the query before the connection is disposed. A deferred query
                     // would run against a closed connection.
-                    var _result = (from l in db.Table<Entidades.EntidadImagenesRendicionGasto>() where l.IdSessionTiendaGrupo == idsessiongrupotiendagrupo select l).ToList();
-                    return _result;
+                    return (from l in db.Table<Entidades.EntidadImagenesRendicionGasto>() where l.IdSessionTiendaGrupo == idsessionTiendaGrupo select l).ToList();
                 }
 
 

@@ -85,8 +85,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (SQLiteConnection cn = contexto.CreateSyncDB())
                 {
-                    var Id = cn.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncDetalle == idDetalle && z.IdEncuesta == idEncuesta && z.IdProveedor == proveedor).Count();
-                    if (Id > 0)
+                    var cantidad = cn.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncDetalle == idDetalle && z.IdEncuesta == idEncuesta && z.IdProveedor == proveedor).Count();
+                    if (cantidad > 0)
                     {
                         return true;
                     }
@@ -117,8 +117,8 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (SQLiteConnection cn = contexto.CreateSyncDB())
                 {
-                    var Id = cn.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncDetalle == idDetalle && z.IdEncuesta == idEncuesta && z.NroEncuesta == encuesta).Count();
-                    if (Id > 0)
+                    var cantidad = cn.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdEncDetalle == idDetalle && z.IdEncuesta == idEncuesta && z.NroEncuesta == encuesta).Count();
+                    if (cantidad > 0)
                     {
                         return true;
                     }
@@ -168,12 +168,12 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // When no EntidadCadenaProveedor matches CodEmpre, _cadena is null and this
                     // line throws; the catch below then reports 0, the same as "no photo
                     // required".
-                    var LGetUsusarioAplicacion = cn.Table<EntidadUsusarioAplicacion>().Where(k => k.idUsuario == _cadena.idUser).ToList();
+                    var LUsuarioAplicacion = cn.Table<EntidadUsusarioAplicacion>().Where(k => k.idUsuario == _cadena.idUser).ToList();
 
                     // Keeps only type "F" applications that are also assigned to the chain's user;
                     // a user holding the same application twice yields duplicate rows, which still
                     // count as one positive answer.
-                    var ListadoAplicacion = LEntidadAplicacion.Join(LGetUsusarioAplicacion, 
+                    var ListadoAplicacion = LEntidadAplicacion.Join(LUsuarioAplicacion, 
                                             t1 => t1.idAplicacion, t2 => t2.idAplicacion, 
                                             (t1, t2) => t1).ToList();
 
@@ -264,9 +264,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // SQLite's table_info returns no rows for a missing table rather than failing,
                     // so an empty column list means the table does not exist.
-                    List<SQLite.SQLiteConnection.ColumnInfo> Estado = cn.GetTableInfo(tabla);
+                    List<SQLite.SQLiteConnection.ColumnInfo> columnas = cn.GetTableInfo(tabla);
 
-                    if (Estado.Count > 0)
+                    if (columnas.Count > 0)
                         return true;
                     else
                         return false;
@@ -290,9 +290,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // Returns "1" or "0" on success but the exception message on failure, so
                     // callers must compare with "1" rather than parse the result.
-                    List<SQLite.SQLiteConnection.ColumnInfo> Estado = cn.GetTableInfo(tabla);
+                    List<SQLite.SQLiteConnection.ColumnInfo> columnas = cn.GetTableInfo(tabla);
 
-                    if (Estado.Count > 0)
+                    if (columnas.Count > 0)
                         return "1";
                     else
                         return "0";
@@ -320,8 +320,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 // On error an empty EntidadUsuario is returned, while a missing user returns null;
                 // callers must handle both.
-                EntidadUsuario objUser = new EntidadUsuario();
-                return objUser;
+                return new EntidadUsuario();
             }
         }
     }

@@ -128,7 +128,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 }
                 catch (Exception)
                 {
-                    return null; ;
+                    return null;
                 }
 
             }
@@ -146,8 +146,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                         int idUser = Convert.ToInt32(mascara.iduser);
                         if(idUser != 0)
                         {
-                            string nameusuario = connection.Table<EntidadUsuario>().Where(z => z.idUser == idUser).FirstOrDefault().Login;                            
-                            return nameusuario;
+                            return connection.Table<EntidadUsuario>().Where(z => z.idUser == idUser).FirstOrDefault().Login;
                         }
                         else
                         {
@@ -344,8 +343,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (SQLiteConnection connection = contexto.CreateSyncDB())
                 {
-                    EntidadEstado result = connection.Table<EntidadEstado>().Where(x => x.Valor == estado && x.Borrado == "N").FirstOrDefault();
-                    return result;
+                    return connection.Table<EntidadEstado>().Where(x => x.Valor == estado && x.Borrado == "N").FirstOrDefault();
                 }
             }
             catch (Exception)
@@ -378,14 +376,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 return null;
             }
         }
-        public int GetPosicion(List<string> levels, string motivoIngresado)
+        public int GetPosicion(List<string> lstMotivos, string motivoIngresado)
         {
             try
             {
-                for (int i = 0; i < levels.Count; i++)
+                for (int i = 0; i < lstMotivos.Count; i++)
                 {
-                    string Key = levels[i].ToString().Split('-')[0].Trim();
-                    if (levels[i].ToString().Split('-')[0].Trim() == motivoIngresado)
+                    if (lstMotivos[i].ToString().Split('-')[0].Trim() == motivoIngresado)
                     {
                         return i;                        
                     }

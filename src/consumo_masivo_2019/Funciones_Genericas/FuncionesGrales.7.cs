@@ -26,7 +26,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
         /// </summary>
         public List<string> GetIdMotivoRALLEVAN(string IDUSER, string InputMotivoIngresado)
         {
-            List<string> Motivos = new List<string>();
+            List<string> lstMotivos = new List<string>();
 
             try
             {           
@@ -38,9 +38,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     motivos = conn.Table<EntidadMotivos>().Where(z => z.IDUSER == IDUSER && z.ID_SUBMOTIVO == InputMotivoIngresado).ToList();
                     foreach (var motivo in motivos)
                     {
-                        Motivos.Add(motivo.ID_SUBMOTIVO + " - " + motivo.DETALLE);
+                        lstMotivos.Add(motivo.ID_SUBMOTIVO + " - " + motivo.DETALLE);
                     }
-                    return Motivos;
+                    return lstMotivos;
                 }                
             }
             catch (Exception ex)
@@ -924,9 +924,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
                                 Imagen = mov.IMAGEN,
                                 IdUSer = relevamiento == PrimerRelevamiento() ? mov.ID_USER.ToString() : mov.ID_USER_2RELEV.ToString(),
                                 Orden = relevamiento == PrimerRelevamiento() ? Convert.ToInt32(mov.ORDEN) : Convert.ToInt32(mov.ORDEN_2RELEV),
-                                Precio = mov.PRECIO == null ? mov.PRECIO.ToString() : mov.PRECIO.ToString(),
-                                Frente = mov.FRENTE == null ? mov.FRENTE.ToString() : mov.FRENTE.ToString(),
-                                CuasifaltanteRelevado = mov.CUASIFALTANTE_RELEVADO == null ? mov.CUASIFALTANTE_RELEVADO.ToString() : mov.CUASIFALTANTE_RELEVADO.ToString(),
+                                Precio = mov.PRECIO.ToString(),
+                                Frente = mov.FRENTE.ToString(),
+                                CuasifaltanteRelevado = mov.CUASIFALTANTE_RELEVADO.ToString(),
                                 CambioCodigo = string.Empty,
                                 EstadoLectura = NoLeido(),
                                 Sector = mov.SECTOR,
@@ -971,9 +971,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 {
                     TableQuery<EntidadFuncionesAsignadas> Query = conn.Table<EntidadFuncionesAsignadas>();
-                    List<EntidadFuncionesAsignadas> lstFunciones;
-                    lstFunciones = Query.Where(z => z.Perfil == perfil && z.Campania == campania).ToList();
-                    return lstFunciones;
+                    return Query.Where(z => z.Perfil == perfil && z.Campania == campania).ToList();
                 }
             }
             catch (Exception ex)
@@ -995,17 +993,16 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 using (var conn = contexto.CreateSyncDB())
                 {
                     TableQuery<EntidadFuncionesAsignadas> Query = conn.Table<EntidadFuncionesAsignadas>();
-                    EntidadFuncionesAsignadas lstFunciones;
-                    EntidadFuncionesAsignadas entity = new EntidadFuncionesAsignadas();
+                    EntidadFuncionesAsignadas funcionAsignada;
 
-                    lstFunciones = Query.Where(z => z.Descripcion == funcion).FirstOrDefault();
-                    if (lstFunciones == null)
+                    funcionAsignada = Query.Where(z => z.Descripcion == funcion).FirstOrDefault();
+                    if (funcionAsignada == null)
                     {
-                        return entity;
+                        return new EntidadFuncionesAsignadas();
                     }
                     else
                     {
-                        return lstFunciones;
+                        return funcionAsignada;
                     }
 
                 }

@@ -48,23 +48,23 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                     // picks a record whose Sector is blank or whitespace. Sector
                                     // must not be null on any row, because Trim would throw and
                                     // the catch would turn that into null.
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
                                         // Contador holds the size of the whole filtered list, not
                                         // of the exact-sector subset. For example, with 3 matching
                                         // rows the returned record carries "3".
-                                        test.Contador = res.Count().ToString();
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
                                         // The fallback skips rows whose Orden is zero or negative.
                                         // If every row is like that and none matched the sector,
-                                        // test stays null and null is returned even though res was
+                                        // movimiento stays null and null is returned even though res was
                                         // not empty.
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     return null;
                                 }
@@ -75,16 +75,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 // the next line is preferred when one exists.
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Sector.Contains(sector)).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // No record in this status lies in the requested sector, so
                                     // the sector filter is dropped and the first record of the
@@ -94,11 +94,11 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                     sector = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             } else if (codempre != string.Empty) {
@@ -106,16 +106,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 // this path, so the next line prefers a row with a blank sector.
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.CodEmpre == codempre).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // With no match for the company code, the status is searched
                                     // again without that filter. An empty result falls through to
@@ -123,11 +123,11 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                     codempre = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             }
@@ -137,16 +137,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             // decides which row is preferred on the next line.
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Descripcion.Contains(busqueda)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -160,16 +160,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             if (sector == string.Empty && codempre == string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noencontrado).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     return null;
                                 }
@@ -179,16 +179,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 // whole status when nothing is found.
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noencontrado && z.Sector.Contains(sector)).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // The sector filter is dropped after an empty result. If the
                                     // status itself is empty, control reaches the final return
@@ -196,53 +196,53 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                     sector = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noencontrado).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             } else if (codempre != string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noencontrado && z.CodEmpre == codempre).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // The company filter is dropped after an empty result, in the
                                     // same way as the sector fallback.
                                     codempre = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noencontrado).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             }
                         } else {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noencontrado && z.Descripcion.Contains(busqueda)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -261,16 +261,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 // this list from the read one.
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != string.Empty)).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     return null;
                                 }
@@ -278,69 +278,69 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                           if (sector != string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != string.Empty) && z.Sector.Contains(sector)).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // Retried without the sector, keeping both the state condition
                                     // and the CambioCodigo condition.
                                     sector = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != string.Empty)).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             } else if (codempre != string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != string.Empty) && z.CodEmpre == codempre).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // Retried without the company code. An empty result ends in
                                     // the final return null.
                                     codempre = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != string.Empty)).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             }
                         } else {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != string.Empty) && z.Descripcion.Contains(busqueda)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -355,16 +355,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             if (sector == string.Empty && codempre == string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == string.Empty)).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     return null;
                                 }
@@ -372,69 +372,69 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                           if (sector != string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == string.Empty) && z.Sector.Contains(sector)).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // Retried without the sector, keeping the no-code-change
                                     // condition.
                                     sector = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == string.Empty)).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             } else if (codempre != string.Empty) {
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == string.Empty) && z.CodEmpre == codempre).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     } else {
-                                        test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
                                     }
-                                    return test;
+                                    return movimiento;
                                 } else {
                                     // Retried without the company code. An empty result ends in
                                     // the final return null.
                                     codempre = string.Empty;
                                     res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == string.Empty)).OrderBy(z => z.Orden).ToList();
                                     if (res.Count() > 0) {
-                                        var test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                        if (test != null) {
-                                            test.Contador = res.Count().ToString();
+                                        var movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                        if (movimiento != null) {
+                                            movimiento.Contador = res.Count().ToString();
                                         }
-                                        return test;
+                                        return movimiento;
                                     }
                                 }
                             }
                         } else {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == string.Empty) && z.Descripcion.Contains(busqueda)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -456,16 +456,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             if (res.Count() > 0) {
                                 // As in the other branches, a row whose trimmed Sector equals
                                 // sector is preferred, else the first with Orden > 0.
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -474,16 +474,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             // with the same preference and fallback on the result.
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote) && z.Descripcion.Contains(busqueda)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
-                                var test = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = res.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -498,16 +498,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
                                 var siguientes = res.Any(z => z.Orden > siguientemenosuno) ? res.Where(z => z.Orden > siguientemenosuno).ToList() : res;
-                                var test = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 return null;
                             }
@@ -518,16 +518,16 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector)).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
                                 var siguientes = res.Any(z => z.Orden > siguientemenosuno) ? res.Where(z => z.Orden > siguientemenosuno).ToList() : res;
-                                var test = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 // When there are no unread records in this sector, the first
                                 // unread record of the whole sample is returned. If none exist,
@@ -535,38 +535,38 @@ namespace consumo_masivo_2019.Funciones_Genericas {
                                 sector = string.Empty;
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Orden > siguientemenosuno).FirstOrDefault() ?? res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Orden > siguientemenosuno).FirstOrDefault() ?? res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
-                                    return test;
+                                    return movimiento;
                                 }
                             }
                         } else if (codempre != string.Empty) {
                             res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.CodEmpre == codempre).OrderBy(z => z.Orden).ToList();
                             if (res.Count() > 0) {
                                 var siguientes = res.Any(z => z.Orden > siguientemenosuno) ? res.Where(z => z.Orden > siguientemenosuno).ToList() : res;
-                                var test = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
-                                if (test != null) {
-                                    test.Contador = res.Count().ToString();
+                                var movimiento = siguientes.Where(z => z.Sector.Trim().Equals(sector)).FirstOrDefault();
+                                if (movimiento != null) {
+                                    movimiento.Contador = res.Count().ToString();
                                 } else {
-                                    test = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    movimiento = siguientes.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
                                 }
-                                return test;
+                                return movimiento;
                             } else {
                                 // The company filter is dropped in the same way as the sector
                                 // filter. An empty result reaches the final return null.
                                 codempre = string.Empty;
                                 res = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido).OrderBy(z => z.Orden).ToList();
                                 if (res.Count() > 0) {
-                                    var test = res.Where(z => z.Orden > siguientemenosuno).FirstOrDefault() ?? res.Where(z => z.Orden > 0).FirstOrDefault();
-                                    if (test != null) {
-                                        test.Contador = res.Count().ToString();
+                                    var movimiento = res.Where(z => z.Orden > siguientemenosuno).FirstOrDefault() ?? res.Where(z => z.Orden > 0).FirstOrDefault();
+                                    if (movimiento != null) {
+                                        movimiento.Contador = res.Count().ToString();
                                     }
-                                    return test;
+                                    return movimiento;
                                 }
                             }
                         }

@@ -145,15 +145,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     // pass, and an empty list gives null.
                     foreach (var item in lstCabecera)
                     {
-                        EntidadEncuestaCabeceraDetalle objeto = new EntidadEncuestaCabeceraDetalle()
+                        return new EntidadEncuestaCabeceraDetalle()
                         {
                             IdEncuesta = item.Id,
                             Orden = item.Orden,
                             Descripcion = item.Descripcion,
-                            LstDetalle = lstDetalle.Where(t1 => t1.IdEncuesta == item.Id).OrderBy(t1 => t1.Orden).Select(t1 => t1).ToList()
+                            LstDetalle = lstDetalle.Where(t1 => t1.IdEncuesta == item.Id).OrderBy(t1 => t1.Orden).ToList()
                         };
-
-                        return objeto;
                     }
 
                     return null;
@@ -199,11 +197,9 @@ namespace consumo_masivo_2019.Funciones_Genericas
             {
                 using (var dbConnection = contexto.CreateSyncDB())
                 {
-                    var aplica = tipo;
-
                     // The tipo value is used as the Aplica filter as given, with no mapping or
                     // trimming. It must match the stored value exactly.
-                    return dbConnection.Table<EntidadEncuestaCabecera>().Where(z => z.Aplica == aplica).OrderBy(z => z.Orden).FirstOrDefault();
+                    return dbConnection.Table<EntidadEncuestaCabecera>().Where(z => z.Aplica == tipo).OrderBy(z => z.Orden).FirstOrDefault();
                 }
 
 
@@ -234,15 +230,13 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
                     foreach (var item in lstCabecera)
                     {
-                        EntidadEncuestaCabeceraDetalle objeto = new EntidadEncuestaCabeceraDetalle()
+                        return new EntidadEncuestaCabeceraDetalle()
                         {
                             IdEncuesta = item.Id,
                             Orden = item.Orden,
                             Descripcion = item.Descripcion,
-                            LstDetalle = lstDetalle.Where(t1 => t1.IdEncuesta == item.Id).OrderBy(t1 => t1.Orden).Select(t1 => t1).ToList()
+                            LstDetalle = lstDetalle.Where(t1 => t1.IdEncuesta == item.Id).OrderBy(t1 => t1.Orden).ToList()
                         };
-
-                        return objeto;
                     }
 
                     return null;
@@ -265,23 +259,21 @@ namespace consumo_masivo_2019.Funciones_Genericas
                 {
                     // Orden values at or below vOrden qualify, taken in descending order. For
                     // vOrden "5", the bound is 6 and Orden 5 is returned before 4.
-                    var siguientemenosuno = Convert.ToInt32(vOrden) + 1;
+                    var ordenMasUno = Convert.ToInt32(vOrden) + 1;
                     var lstDetalle = dbConnection.Table<EntidadEncuestaDetalle>().ToList();
                     IList<EntidadEncuestaCabecera> lstCabecera;
 
-                    lstCabecera = dbConnection.Table<EntidadEncuestaCabecera>().Where(z => z.Orden < siguientemenosuno && z.Aplica == aplica).OrderByDescending(z => z.Orden).ToList();
+                    lstCabecera = dbConnection.Table<EntidadEncuestaCabecera>().Where(z => z.Orden < ordenMasUno && z.Aplica == aplica).OrderByDescending(z => z.Orden).ToList();
 
                     foreach (var item in lstCabecera)
                     {
-                        EntidadEncuestaCabeceraDetalle objeto = new EntidadEncuestaCabeceraDetalle()
+                        return new EntidadEncuestaCabeceraDetalle()
                         {
                             IdEncuesta = item.Id,
                             Orden = item.Orden,
                             Descripcion = item.Descripcion,
-                            LstDetalle = lstDetalle.Where(t1 => t1.IdEncuesta == item.Id).OrderBy(t1 => t1.Orden).Select(t1 => t1).ToList()
+                            LstDetalle = lstDetalle.Where(t1 => t1.IdEncuesta == item.Id).OrderBy(t1 => t1.Orden).ToList()
                         };
-
-                        return objeto;
                     }
 
                     return null;
@@ -310,8 +302,6 @@ namespace consumo_masivo_2019.Funciones_Genericas
                     var siguientemenosuno = Convert.ToInt32(vOrden) - 1;
                     var idLocal = Convert.ToInt32(cronograma.IdLocaL);
                     var idCadena = Convert.ToInt32(cronograma.IdCadena);
-                    var EstadoCategoriaIniciadoentidad = EstadoRelevaxCategoriaIniciado();
-                    var EstadoCategoriaFinalizado = EstadoRelevaxCategoriaFinalizado();
 
 
                     objListado = GetCategoria(cronograma,Ascendente(),siguientemenosuno,busqueda);

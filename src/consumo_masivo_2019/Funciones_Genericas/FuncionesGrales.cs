@@ -283,7 +283,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
 
                 else
                 {
-                    return string.Format("{0}", "Este usuario no tiene movimientos asignados.");
+                    return "Este usuario no tiene movimientos asignados.";
                 }
             }
             catch (Exception e)
@@ -1094,7 +1094,7 @@ namespace consumo_masivo_2019.Funciones_Genericas
             try
             {
                 var estado = await ControlActualLecturaCuasifaltanteAsync(true);
-                int max = int.Parse(item.CapturadoCuasifaltante) + 1; var pasoMaxCuasi = item.CapturadoCuasifaltante == entidadCuasifaltante.CantidadLectura ? true : false;
+                int max = int.Parse(item.CapturadoCuasifaltante) + 1; var pasoMaxCuasi = item.CapturadoCuasifaltante == entidadCuasifaltante.CantidadLectura;
 
                 item.EstadoCuasifaltante = pasoMaxCuasi ? estado : Pendiente();
                 item.CheckCuasifaltante = pasoMaxCuasi ? CheckCod() : CheckCodEs();
