@@ -4,7 +4,7 @@ using consumomasivo_masivo_2019.Entidades;
 namespace consumo_masivo_2019.Entidades
 {
     /// <summary>
-    /// Valores compartidos del relevamiento por clave (SITC) que usa FuncionesGrales.2.
+    /// Valores compartidos del relevamiento por clave (SITC) que usa FuncionesGrales.RelevaClaveYDetalles.
     /// </summary>
     public static class Procesa_XML
     {

@@ -3,7 +3,7 @@ using SQLite;
 
 namespace consumomasivo_masivo_2019.Entidades
 {
-    // Columnas del relevamiento por clave (SITC) que leen y escriben FuncionesGrales.2 y los cargadores VALNEZA.
+    // Columnas del relevamiento por clave (SITC) que leen y escriben FuncionesGrales.RelevaClaveYDetalles y los cargadores VALNEZA.
 
     public abstract class EntidadParametroClave
     {
