@@ -30,7 +30,7 @@ namespace consumomasivo_masivo_2019
         ImageButton btnSalir;
         ImageButton btnOsaRetail;
 
-        RadioButton rdbTotal;
+        RadioButton rdbOsa;
 
         TextView txtVersion;
         ImageView imgVersion;
@@ -87,10 +87,10 @@ namespace consumomasivo_masivo_2019
                 // "OSA" or "OSARETAIL") tells the modes apart.
                 btnZalvitia.Click += (d, e) =>
                 {
-                    Intent drag = new Intent(this, typeof(consumo_masivo_2019.Activity_Login.LoginActivity));
-                    drag.PutExtra("tipo", "ZALVITIA");
-                    drag.PutExtra("version", nroVersion);
-                    StartActivity(drag);
+                    Intent intentLogin = new Intent(this, typeof(consumo_masivo_2019.Activity_Login.LoginActivity));
+                    intentLogin.PutExtra("tipo", "ZALVITIA");
+                    intentLogin.PutExtra("version", nroVersion);
+                    StartActivity(intentLogin);
                 };
 
                 // Tapping the version image offers to download a new APK through the browser.
@@ -127,10 +127,10 @@ namespace consumomasivo_masivo_2019
 
                 btnOsa.Click += (d, e) =>
                 {
-                    Intent drag = new Intent(this, typeof(consumo_masivo_2019.Activity_Login.LoginActivity));
-                    drag.PutExtra("tipo", "OSA");
-                    drag.PutExtra("version", nroVersion);
-                    StartActivity(drag);
+                    Intent intentLogin = new Intent(this, typeof(consumo_masivo_2019.Activity_Login.LoginActivity));
+                    intentLogin.PutExtra("tipo", "OSA");
+                    intentLogin.PutExtra("version", nroVersion);
+                    StartActivity(intentLogin);
                 };
 
                 // Clears the local tables after confirmation, and BorrarTablasRALLEVAN returns "OK"
@@ -141,16 +141,14 @@ namespace consumomasivo_masivo_2019
                     View mView = LayoutInflater.Inflate(Resource.Layout.Dialog_LimpiarTablas, null);
                     Android.App.AlertDialog.Builder alerta = new Android.App.AlertDialog.Builder(this);
                     alerta.SetView(mView);
-                    // rdbTotal is read from the dialog, but the OK handler calls
+                    // rdbOsa is read from the dialog, but the OK handler calls
                     // BorrarTablasRALLEVAN without looking at it.
-                    rdbTotal = mView.FindViewById<RadioButton>(Resource.Id.rdbOSA);
+                    rdbOsa = mView.FindViewById<RadioButton>(Resource.Id.rdbOSA);
 
                     alerta.SetTitle("Limpiar Tablas.");
                     alerta.SetPositiveButton("OK", (senderAlert, args) =>
                     {
-                        string Respuesta = string.Empty;
-
-                        Respuesta = Fgrales.BorrarTablasRALLEVAN();
+                        string Respuesta = Fgrales.BorrarTablasRALLEVAN();
 
                         // Anything other than the exact string "OK" is treated as an error text
                         // and shown to the user as is.
@@ -181,10 +179,10 @@ namespace consumomasivo_masivo_2019
 
                 btnOsaRetail.Click += (d, e) =>
                 {
-                    Intent drag = new Intent(this, typeof(consumo_masivo_2019.Activity_Login.LoginActivity));
-                    drag.PutExtra("tipo", "OSARETAIL");
-                    drag.PutExtra("version", nroVersion);
-                    StartActivity(drag);
+                    Intent intentLogin = new Intent(this, typeof(consumo_masivo_2019.Activity_Login.LoginActivity));
+                    intentLogin.PutExtra("tipo", "OSARETAIL");
+                    intentLogin.PutExtra("version", nroVersion);
+                    StartActivity(intentLogin);
                 };
 
             }
