@@ -388,12 +388,12 @@ namespace consumomasivo_masivo_2019
 							var cronCategorias = fgral.GetCronogramaPorMuestra(cronograma.Muestra);
 							// The category total is computed for this schedule. The download runs
 							// only when it is greater than zero.
-							var sols = fgral.GetTotalesxCategoria(cronCategorias, string.Empty);
+							var totalCategorias = fgral.GetTotalesxCategoria(cronCategorias, string.Empty);
 							muestra = cronograma.Muestra;
 
 							if (cronCategorias != null)
 							{
-								if (sols > 0)
+								if (totalCategorias > 0)
 								{
 									ImportService ws = new ImportService();
 									progress = new ProgressDialog(context);
@@ -603,8 +603,7 @@ namespace consumomasivo_masivo_2019
         public void AbrirPopUpControlCierre(string muestra)
         {
 
-            EntidadLstValidacion lstValidacion = new EntidadLstValidacion();
-            string sMsjError = string.Empty;
+            EntidadLstValidacion lstValidacion;
             // Declara la vista del formulario
             View v = context.LayoutInflater.Inflate(Resource.Layout.ComplementAlertResponsableMails, null);
             // Prepara el constructor Dialógo de Alerta
@@ -645,8 +644,7 @@ namespace consumomasivo_masivo_2019
                         // the messages built by DevolverMensaje and leaves the spinner dismissed.
                         if (lstValidacion.Categoria == "OK" && lstValidacion.Imagenes == "OK" && lstValidacion.MovimientosCuasifaltantes == "OK" && lstValidacion.MovimientosFaltantes == "OK" && lstValidacion.MovimientosFrentes == "OK" && lstValidacion.MovimientosNoEncontrados == "OK" && lstValidacion.MovimientosNoLeidos == "OK" && lstValidacion.MovimientosPrecios == "OK" && lstValidacion.MovimientosLotes == "OK" && lstValidacion.MovimientosVencimientos == "OK" && lstValidacion.Encuesta == "OK")
                         {
-                            consumo_masivo_2019.Entidades.ListaMobileExportacion Lst = new consumo_masivo_2019.Entidades.ListaMobileExportacion();
-                            Lst = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(usuario), cantidadEncuestas);
+                            consumo_masivo_2019.Entidades.ListaMobileExportacion Lst = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(usuario), cantidadEncuestas);
                             var json = Newtonsoft.Json.JsonConvert.SerializeObject(Lst, Newtonsoft.Json.Formatting.Indented);
                             ws_exportacion.PutExportacionMobileAsync(json);
                             // ws_exportacion is shared by the whole adapter. Removing the handler
@@ -661,9 +659,7 @@ namespace consumomasivo_masivo_2019
                             // arrive when nothing was sent.
                             progress.Dismiss();
 
-                            string sErroresValidacion = fgral.DevolverMensaje(lstValidacion);
-
-                            AvisoInformacion(sErroresValidacion);
+                            AvisoInformacion(fgral.DevolverMensaje(lstValidacion));
                         }
                     }
                     else
@@ -671,8 +667,7 @@ namespace consumomasivo_masivo_2019
                         lstValidacion = fgral.ValidarInformacionSubir(muestra, fgral.PerfilProveedor());
                         if (lstValidacion.Categoria == "OK" && lstValidacion.Imagenes == "OK" && lstValidacion.MovimientosCuasifaltantes == "OK" && lstValidacion.MovimientosFaltantes == "OK" && lstValidacion.MovimientosFrentes == "OK" && lstValidacion.MovimientosNoEncontrados == "OK" && lstValidacion.MovimientosNoLeidos == "OK" && lstValidacion.MovimientosPrecios == "OK" && lstValidacion.MovimientosLotes == "OK" && lstValidacion.MovimientosVencimientos == "OK" && lstValidacion.Encuesta == "OK")
                         {
-                            consumo_masivo_2019.Entidades.ListaMobileExportacion Lst = new consumo_masivo_2019.Entidades.ListaMobileExportacion();
-                            Lst = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(usuario), cantidadEncuestas);
+                            consumo_masivo_2019.Entidades.ListaMobileExportacion Lst = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(usuario), cantidadEncuestas);
                             var json = Newtonsoft.Json.JsonConvert.SerializeObject(Lst, Newtonsoft.Json.Formatting.Indented);
                             ws_exportacion.PutExportacionMobileAsync(json);
                             ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
@@ -682,9 +677,7 @@ namespace consumomasivo_masivo_2019
                         {
                             progress.Dismiss();
 
-                            string sErroresValidacion = fgral.DevolverMensaje(lstValidacion);
-
-                            AvisoInformacion(sErroresValidacion);
+                            AvisoInformacion(fgral.DevolverMensaje(lstValidacion));
                         }
                     }
                 }
@@ -714,7 +707,7 @@ namespace consumomasivo_masivo_2019
         /// </summary>
         private void ws_exportacion_PutExportacionMobileCompleted(object sender, PutExportacionMobileCompletedEventArgs e)
         {
-            EntidadCronograma crono = new EntidadCronograma();
+            EntidadCronograma crono;
             try
             {
                 //Valida primero que estén guardados los datos cabezal.
@@ -781,7 +774,7 @@ namespace consumomasivo_masivo_2019
 
                         foreach (EntidadImagenes img in Imagenes)
                         {
-                            var imgs = new consumo_masivo_2019.Entidades.ViewImagenes
+                            var vImagen = new consumo_masivo_2019.Entidades.ViewImagenes
                             {
                                 Campaña = img.Campaña.ToString(),
                                 Muestra = img.Muestra.ToString(),
@@ -793,16 +786,16 @@ namespace consumomasivo_masivo_2019
                                 Archivo = img.Archivo
                             };
 
-                            var images = new consumo_masivo_2019.Entidades.ListaMobileImagenes
+                            var listaImagen = new consumo_masivo_2019.Entidades.ListaMobileImagenes
                             {
-                                Mobile_Imagen = imgs,
+                                Mobile_Imagen = vImagen,
                                 cantidadImagenes = totalImagenes.ToString(),
                                 idSession = idSession,
                                 idUsuario = idUsuario
                             };
 
                             //convert model to JSON
-                            var json = Newtonsoft.Json.JsonConvert.SerializeObject(images, Newtonsoft.Json.Formatting.Indented);
+                            var json = Newtonsoft.Json.JsonConvert.SerializeObject(listaImagen, Newtonsoft.Json.Formatting.Indented);
 
                             // Each image is sent in its own call. All calls are started without
                             // waiting, so completions can arrive in any order.
@@ -820,16 +813,16 @@ namespace consumomasivo_masivo_2019
                 }else
                 {
                     progress.Dismiss();
-                    Android.App.AlertDialog.Builder dialog3 = new Android.App.AlertDialog.Builder(context);
-                    dialog3.SetTitle("Error");
-                    dialog3.SetMessage(Ws_Respuesta);
-                    dialog3.SetNegativeButton("Cerrar", (senderAlert2, args2) =>
+                    Android.App.AlertDialog.Builder dialog = new Android.App.AlertDialog.Builder(context);
+                    dialog.SetTitle("Error");
+                    dialog.SetMessage(Ws_Respuesta);
+                    dialog.SetNegativeButton("Cerrar", (senderAlert2, args2) =>
                     {
                         return;
                     });
 
-                    Dialog preguntaMensaje3 = dialog3.Create();
-                    preguntaMensaje3.Show();
+                    Dialog preguntaMensaje = dialog.Create();
+                    preguntaMensaje.Show();
                 }
             }
             catch(Exception ex)
@@ -1106,8 +1099,8 @@ namespace consumomasivo_masivo_2019
 							if(resEliminarReg == "OK")
 							{
 								var mob_relevamientoCat2 = e.Result.Mobile_Categorias.ToList();
-								var resCargarMovimientos = await fgral.CargarFrenteCategoriaRALLEVANAsync(mob_relevamientoCat2);
-								if(resCargarMovimientos == "OK")
+								var resCargarCategorias = await fgral.CargarFrenteCategoriaRALLEVANAsync(mob_relevamientoCat2);
+								if(resCargarCategorias == "OK")
 								{
 									var crono = fgral.GetCronogramaPorMuestra(muestra);
 									//Actualizo el estado correspondiente en la tabla cronogramas, con respecto a los estados de los relevamientos.
@@ -1116,7 +1109,7 @@ namespace consumomasivo_masivo_2019
 									AvisoInformacion("Se han importado todas las categorías correctamente.");
 								}
 								else
-									AvisoInformacion(resCargarMovimientos);
+									AvisoInformacion(resCargarCategorias);
 							}
 							else
 								AvisoInformacion(resEliminarReg);
