@@ -102,7 +102,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                 ActionBar.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.ParseColor("#FF8200")));
                 ActionBar.SetDisplayHomeAsUpEnabled(true);
                 base.OnCreate(savedInstanceState);
-                // Set our view from the "main" layout resource
+                // Set our view from the activity_menu_ppalfmgosa layout resource
                 SetContentView(Resource.Layout.activity_menu_ppalfmgosa);
 
                 Camara = fgral.MenuCamara();
@@ -134,7 +134,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                 EntidadCronograma crono = ecronograma = fgral.GetCronogramaPorMuestra(muestra);
                 // A result of zero means there are no categories to count, and the category-front
                 // button is disabled below.
-                int visibleFrenteCategoria = fgral.GetTotalesxCategoria(crono,string.Empty);
+                int totalCategorias = fgral.GetTotalesxCategoria(crono,string.Empty);
                 // totalMovim counts movements still in the unread state. A result of zero disables
                 // the first count.
                 int totalMovim = fgral.GetTotalesMovimiento(muestra, fgral.NoLeido());
@@ -226,7 +226,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                         btnFrenteCategoria.Visibility = ViewStates.Visible;
                         sFrenteCategoria.Visibility = ViewStates.Visible;
 
-                        if (crono.EstadoRelevaCategoria == fgral.EstadoRelevaxCategoriaFinalizado() || visibleFrenteCategoria == 0 || crono.Estado == fgral.EstadoGS1())
+                        if (crono.EstadoRelevaCategoria == fgral.EstadoRelevaxCategoriaFinalizado() || totalCategorias == 0 || crono.Estado == fgral.EstadoGS1())
                         {
                             Drawable drawable = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.frente_categoria_disable);
                             btnFrenteCategoria.SetImageDrawable(drawable);
@@ -408,7 +408,6 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
             {
                 ObtenerParametros();
 
-                var activity2 = this;
                 progress = new ProgressDialog(this);
                 progress.Indeterminate = true;
                 progress.SetProgressStyle(ProgressDialogStyle.Spinner);
@@ -949,16 +948,15 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
         public void AbrirPopUpControlStock()
         {
-            String desc = String.Empty;
-            View dialog = LayoutInflater.Inflate(Resource.Layout.dialog_Msgesperar, null);
+            View dialogView = LayoutInflater.Inflate(Resource.Layout.dialog_Msgesperar, null);
             Android.App.AlertDialog.Builder alertDetailForm = new Android.App.AlertDialog.Builder(this);
-            alertDetailForm.SetView(dialog);
+            alertDetailForm.SetView(dialogView);
             alertDetailForm.SetTitle("Conciliación Stock.");
 
-            TextView txtUsuario = dialog.FindViewById<TextView>(Resource.Id.famuestra);           
-            TextView txtMensaje = dialog.FindViewById<TextView>(Resource.Id.mensajeEspere);
+            TextView txtMuestra = dialogView.FindViewById<TextView>(Resource.Id.famuestra);           
+            TextView txtMensaje = dialogView.FindViewById<TextView>(Resource.Id.mensajeEspere);
 
-            txtUsuario.SetText("Maestro: " + muestra, TextView.BufferType.Editable);
+            txtMuestra.SetText("Maestro: " + muestra, TextView.BufferType.Editable);
             txtMensaje.SetText("Está seguro de realizar la conciliación del stock para generar el Segundo Relevamiento?", TextView.BufferType.Editable);
 
             alertDetailForm.SetPositiveButton("OK", (senderAlert, args) =>
@@ -1003,16 +1001,15 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
         public void AbrirPopUpInformeRelevamiento()
         {
-            String desc = String.Empty;
-            View dialog = LayoutInflater.Inflate(Resource.Layout.dialog_Msgesperar, null);
+            View dialogView = LayoutInflater.Inflate(Resource.Layout.dialog_Msgesperar, null);
             Android.App.AlertDialog.Builder alertDetailForm = new Android.App.AlertDialog.Builder(this);
-            alertDetailForm.SetView(dialog);
+            alertDetailForm.SetView(dialogView);
             alertDetailForm.SetTitle("Informe de Relevamiento.");
 
-            TextView txtUsuario = dialog.FindViewById<TextView>(Resource.Id.famuestra);
-            TextView txtMensaje = dialog.FindViewById<TextView>(Resource.Id.mensajeEspere);
+            TextView txtMuestra = dialogView.FindViewById<TextView>(Resource.Id.famuestra);
+            TextView txtMensaje = dialogView.FindViewById<TextView>(Resource.Id.mensajeEspere);
 
-            txtUsuario.SetText("Maestro: " + muestra, TextView.BufferType.Editable);
+            txtMuestra.SetText("Maestro: " + muestra, TextView.BufferType.Editable);
             txtMensaje.SetText("Esta seguro de generar el Informe del Relevamiento.", TextView.BufferType.Editable);
 
             alertDetailForm.SetPositiveButton("OK", (senderAlert, args) =>
@@ -1244,9 +1241,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
         {
             try
             {
-                int n = 0;
-                View customView;
-                customView = LayoutInflater.Inflate(Resource.Layout.dialog_RelevamientosAutoDiividir, null);
+                View customView = LayoutInflater.Inflate(Resource.Layout.dialog_RelevamientosAutoDiividir, null);
 
                 Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
                 alert.SetView(customView);
@@ -1388,17 +1383,16 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
         public void AbrirPopUpControlCierre()
         {
-            EntidadLstValidacion lstValidacion = new EntidadLstValidacion();
-            string desc = String.Empty;
-            View dialog = LayoutInflater.Inflate(Resource.Layout.dialog_Msgesperar, null);
+            EntidadLstValidacion lstValidacion;
+            View dialogView = LayoutInflater.Inflate(Resource.Layout.dialog_Msgesperar, null);
             Android.App.AlertDialog.Builder alertDetailForm = new Android.App.AlertDialog.Builder(this);
-            alertDetailForm.SetView(dialog);
+            alertDetailForm.SetView(dialogView);
             alertDetailForm.SetTitle("Control y Cierre");
 
-            TextView txtUsuario = dialog.FindViewById<TextView>(Resource.Id.famuestra);
-            TextView txtMensaje = dialog.FindViewById<TextView>(Resource.Id.mensajeEspere);
+            TextView txtMuestra = dialogView.FindViewById<TextView>(Resource.Id.famuestra);
+            TextView txtMensaje = dialogView.FindViewById<TextView>(Resource.Id.mensajeEspere);
 
-            txtUsuario.SetText("Maestro: " + muestra, TextView.BufferType.Editable);
+            txtMuestra.SetText("Maestro: " + muestra, TextView.BufferType.Editable);
             txtMensaje.SetText("Está seguro de realizar la subida del Maestro a GS1?", TextView.BufferType.Editable);
 
             alertDetailForm.SetPositiveButton("OK", (senderAlert, args) =>
@@ -1433,11 +1427,11 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                             lstValidacion.MovimientosVencimientos == "OK" &&
                             lstValidacion.Encuesta == "OK")
                         {
-                            ListaMobileExportacion strLista = new ListaMobileExportacion();
+                            ListaMobileExportacion listaExportacion = new ListaMobileExportacion();
                             // The survey count sent is the store's expected count, loaded when the
                             // screen was created.
-                            strLista = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
-                            string json_datos = JsonConvert.SerializeObject(strLista, Formatting.Indented);
+                            listaExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
+                            string json_datos = JsonConvert.SerializeObject(listaExportacion, Formatting.Indented);
 
                             ws_exportacion.Timeout = 1800000;
                             ws_exportacion.PutExportacionMobileAsync(json_datos);
@@ -1473,9 +1467,9 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                                 lstValidacion.MovimientosVencimientos == "OK" &&
                                 lstValidacion.Encuesta == "OK")
                             {
-                                ListaMobileExportacion strLista = new ListaMobileExportacion();
-                                strLista = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
-                                string json_datos = JsonConvert.SerializeObject(strLista, Formatting.Indented);
+                                ListaMobileExportacion listaExportacion = new ListaMobileExportacion();
+                                listaExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
+                                string json_datos = JsonConvert.SerializeObject(listaExportacion, Formatting.Indented);
 
                                 ws_exportacion.Timeout = 1800000;
                                 ws_exportacion.PutExportacionMobileAsync(json_datos);
@@ -1517,7 +1511,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
 
         private void ws_exportacion_PutExportacionMobileCompleted(object sender, PutExportacionMobileCompletedEventArgs e)
         {
-            EntidadCronograma cronograma = new EntidadCronograma();
+            EntidadCronograma cronograma;
 
             try
             {
@@ -1660,9 +1654,9 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
         {
             try
             {
-                View dialog = LayoutInflater.Inflate(Resource.Layout.dialog_DescargaSurtido, null);
+                View dialogView = LayoutInflater.Inflate(Resource.Layout.dialog_DescargaSurtido, null);
                 Android.App.AlertDialog.Builder alertDetailForm = new Android.App.AlertDialog.Builder(this);
-                alertDetailForm.SetView(dialog);
+                alertDetailForm.SetView(dialogView);
                 alertDetailForm.SetTitle("Encuesta");
 
                 EntidadCronograma crono = fgral.GetCronogramaPorMuestra(muestra);
@@ -1672,17 +1666,16 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                 List<string> lstEncuesta = fgral.GetCantidadEncuestasXLocal(crono, cantidadPreguntasTotales, cantidadEncuestasXLocal);
                 if (lstEncuesta.Count > 0)
                 {
-                    int cantregis = lstEncuesta.Count;
                     // idLocal is set here because the survey screen receives it as an extra.
                     idLocal = Convert.ToInt32(crono.IdLocaL);
                     ArrayAdapter<String> dataAdapter = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, lstEncuesta);
                     dataAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                    Spinner t = dialog.FindViewById<Spinner>(Resource.Id.spLstLocales2);
-                    t.Adapter = dataAdapter;
+                    Spinner spEncuesta = dialogView.FindViewById<Spinner>(Resource.Id.spLstLocales2);
+                    spEncuesta.Adapter = dataAdapter;
 
                     // Android raises ItemSelected for the initial position too, so encuesta
                     // already holds the first entry before the user touches the spinner.
-                    t.ItemSelected += (sender1, e1) =>
+                    spEncuesta.ItemSelected += (sender1, e1) =>
                     {
                         Spinner thisspinner = sender1 as Spinner;
                         objEncuesta = thisspinner.GetItemAtPosition(e1.Position);
@@ -1767,24 +1760,24 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
         {
             try
             {
-                View dialog = LayoutInflater.Inflate(Resource.Layout.dialog_DescargaSurtido, null);
+                View dialogView = LayoutInflater.Inflate(Resource.Layout.dialog_DescargaSurtido, null);
                 Android.App.AlertDialog.Builder alertDetailForm = new Android.App.AlertDialog.Builder(this);
-                alertDetailForm.SetView(dialog);
+                alertDetailForm.SetView(dialogView);
                 alertDetailForm.SetTitle("Observación General");
 
                 EntidadCronograma crono = fgral.GetCronogramaPorMuestra(muestra);
                 // The list holds only the suppliers still open for observation. When it is empty,
                 // the log is finished and the button is locked.
-                List<string> strCierre = fgral.GetCadenaProveedorRALLEVAN(fgral.PerfilProveedor(), muestra, iduser);
-                if (strCierre.Count > 0)
+                List<string> lstProveedores = fgral.GetCadenaProveedorRALLEVAN(fgral.PerfilProveedor(), muestra, iduser);
+                if (lstProveedores.Count > 0)
                 {
                     idLocal = Convert.ToInt32(crono.IdLocaL);
-                    ArrayAdapter<String> dataAdapter = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strCierre);
+                    ArrayAdapter<String> dataAdapter = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, lstProveedores);
                     dataAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                    Spinner t = dialog.FindViewById<Spinner>(Resource.Id.spLstLocales2);
-                    t.Adapter = dataAdapter;
+                    Spinner spProveedor = dialogView.FindViewById<Spinner>(Resource.Id.spLstLocales2);
+                    spProveedor.Adapter = dataAdapter;
 
-                    t.ItemSelected += (sender1, e1) =>
+                    spProveedor.ItemSelected += (sender1, e1) =>
                     {
                         Spinner thisspinner = sender1 as Spinner;
                         objProveedor = thisspinner.GetItemAtPosition(e1.Position);
@@ -1878,8 +1871,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                     // whatever the field holds.
                     intent.PutExtra("dispositivo", dispositivo);
                     StartActivity(intent);
-                    var activity2 = this;
-                    activity2.FinishAffinity();
+                    FinishAffinity();
                     return true;
             }
             return base.OnOptionsItemSelected(item);
@@ -1923,8 +1915,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                 intent.PutExtra("muestra", muestra);
                 intent.PutExtra("dispositivo", dispositivo);
                 StartActivity(intent);
-                var activity2 = this;
-                activity2.FinishAffinity();
+                FinishAffinity();
             });
             Dialog dialog = alert.Create();
             dialog.Show();
