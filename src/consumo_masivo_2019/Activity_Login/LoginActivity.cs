@@ -91,9 +91,7 @@ namespace consumo_masivo_2019.Activity_Login
                 // Shows the device identifier so it can be passed on for registration.
                 btnImei.Click += delegate
                 {
-                    string m_Imei = string.Empty;
-                    m_Imei = GetImei();
-                    AvisoInformacion(m_Imei);
+                    AvisoInformacion(GetImei());
                 };
 
             }
@@ -145,7 +143,6 @@ namespace consumo_masivo_2019.Activity_Login
                 progress.SetCancelable(false);
                 progress.Show();
 
-                var activity = this;
                 // The empty check is made on the raw text, so whitespace-only input passes it. The
                 // values are trimmed only when they are used.
                 if (txtusername.Text != string.Empty && txtPassword.Text != string.Empty)
@@ -204,7 +201,7 @@ namespace consumo_masivo_2019.Activity_Login
                                 this.StartActivity(intent);
                                 // FinishAffinity removes this screen and the ones under it in the
                                 // task, so Back from the schedule cannot return here.
-                                activity.FinishAffinity();
+                                FinishAffinity();
                                 break;
                             case "ZALVITIA":
                                 var intent1 = new Intent(this, typeof(consumomasivo_masivo_2019.Activity_Cronograma.CronogramaActivity));
@@ -212,7 +209,7 @@ namespace consumo_masivo_2019.Activity_Login
                                 intent1.PutExtra("tipo", tipo);
                                 intent1.PutExtra("perfil", login.Perfil.ToString());
                                 this.StartActivity(intent1);
-                                activity.FinishAffinity();
+                                FinishAffinity();
                                 break;
                             case "OSARETAIL":
                                 var intent2 = new Intent(this, typeof(consumomasivo_masivo_2019.Activity_Cronograma.CronogramaActivity));
@@ -220,7 +217,7 @@ namespace consumo_masivo_2019.Activity_Login
                                 intent2.PutExtra("tipo", tipo);
                                 intent2.PutExtra("perfil", login.Perfil.ToString());
                                 this.StartActivity(intent2);
-                                activity.FinishAffinity();
+                                FinishAffinity();
                                 break;
                         }
                     }
@@ -271,8 +268,7 @@ namespace consumo_masivo_2019.Activity_Login
 
             RequestPermissions(PERMISSIONS, 325);
             Permission permissionCheck2 = ContextCompat.CheckSelfPermission(Android.App.Application.Context, Android.Manifest.Permission.Camera);
-             string android_id = Settings.Secure.GetString(ContentResolver, Settings.Secure.AndroidId);
-             return android_id;
+            return Settings.Secure.GetString(ContentResolver, Settings.Secure.AndroidId);
         }
         
 
@@ -401,8 +397,7 @@ namespace consumo_masivo_2019.Activity_Login
                                     intent.PutExtra("perfil", usuario.perfil.ToString());
                                     this.StartActivity(intent);
 
-                                    var activity = this;
-                                    activity.FinishAffinity();
+                                    FinishAffinity();
                                 }
                                 else
                                 {
@@ -585,8 +580,7 @@ namespace consumo_masivo_2019.Activity_Login
                 var intent = new Intent(this, typeof(consumomasivo_masivo_2019.MainActivity));
                 this.StartActivity(intent);
 
-                var activity = this;
-                activity.FinishAffinity();
+                FinishAffinity();
                 return true;
             }
             return base.OnOptionsItemSelected(item);
