@@ -194,13 +194,13 @@ namespace consumo_masivo_2019.Activity_InformeRelevamineto
                 return;
             }
 
-            View dialog = LayoutInflater.Inflate(Resource.Layout.dialog_comentario_visita, null);
+            View dialogView = LayoutInflater.Inflate(Resource.Layout.dialog_comentario_visita, null);
             Android.App.AlertDialog.Builder alertDetailForm = new Android.App.AlertDialog.Builder(this);
-            alertDetailForm.SetView(dialog);
+            alertDetailForm.SetView(dialogView);
             alertDetailForm.SetTitle("Comentario de la visita");
             alertDetailForm.SetMessage("Proveedor: " + proveedorDescripcion);
 
-            EditText txtComentario = dialog.FindViewById<EditText>(Resource.Id.edtComentarioVisita);
+            EditText txtComentario = dialogView.FindViewById<EditText>(Resource.Id.edtComentarioVisita);
             txtComentario.Text = fgral.GetComentarioXmuestra(muestra, proveedor);
 
             alertDetailForm.SetPositiveButton("Guardar", (senderAlert, args) =>
