@@ -81,14 +81,13 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
             // route lookups.
             fechaRendicion.Text = DateTime.Today.ToString("dd'/'MM'/'yyyy");
 
-            _lsttiendas = null;
             // Distinct removes repeated store entries before they are placed in the spinner.
             _lsttiendas = fnGrales.GetTiendasRALLEVAN(fechaRendicion.Text).Distinct().ToList();
 
             // With no stores the spinner gets no adapter, so the session id stays empty.
             if (_lsttiendas.Count > 0)
             {
-                ArmarAdpatador(fechaRendicion.Text, _lsttiendas);
+                ArmarAdaptador(fechaRendicion.Text, _lsttiendas);
             }
             else
             {
@@ -148,12 +147,12 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                 observaciones = dialogView.FindViewById<TextView>(Resource.Id.txtobs);
                 importevarios = dialogView.FindViewById<EditText>(Resource.Id.txtimportevarios);
 
-                EntidadRelacionTiendaGrupo guardarrendiciongasto = fnGrales.GetObservacionRendicionGasto(idsessionrelacion);
-                if(guardarrendiciongasto != null)
+                EntidadRelacionTiendaGrupo rendicionGasto = fnGrales.GetObservacionRendicionGasto(idsessionrelacion);
+                if(rendicionGasto != null)
                 {
-                    observaciones.Text =guardarrendiciongasto.Observacion.ToString();
+                    observaciones.Text =rendicionGasto.Observacion.ToString();
                     // A zero amount is shown as an empty box rather than "0".
-                    importevarios.Text =guardarrendiciongasto.ImporteVarios.ToString() == "0" ? "" : guardarrendiciongasto.ImporteVarios.ToString(); 
+                    importevarios.Text =rendicionGasto.ImporteVarios.ToString() == "0" ? "" : rendicionGasto.ImporteVarios.ToString(); 
                 }
                 else
                 {
@@ -187,18 +186,18 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
             }
         }
 
-        public void ArmarAdpatador(string fecha, List<string> lsttiendas)
+        public void ArmarAdaptador(string fecha, List<string> lsttiendas)
         {
             lblestado = FindViewById<TextView>(Resource.Id.lblestado2);
             _kmrecorrido = FindViewById<EditText>(Resource.Id.txtkmrecorrido);
-            ListView items = FindViewById<ListView>(Resource.Id.lstdetrecorridos);
+            ListView lstRecorridos = FindViewById<ListView>(Resource.Id.lstdetrecorridos);
 
             ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, lsttiendas);
             adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-            var modelospinner = FindViewById<Spinner>(Resource.Id.spnEquipos);
-            modelospinner.Adapter = adapter;
+            var spnTiendas = FindViewById<Spinner>(Resource.Id.spnEquipos);
+            spnTiendas.Adapter = adapter;
 
-            modelospinner.ItemSelected += (sender1, e1) =>
+            spnTiendas.ItemSelected += (sender1, e1) =>
             {
                 View spinView = e1.View;
                 Spinner spin = sender1 as Spinner;
@@ -222,11 +221,11 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                     // empty when the selected store has no routes, and those actions then receive
                     // an empty string.
                     idsessionrelaciontiendagrupo = fnGrales.GetIdSessionRelacionTiendaGrupoRALLEVAN(_tienda.ToString().Split('-')[0].Trim(), fecha);
-                    items.Adapter = listAdapterRecorrido;
+                    lstRecorridos.Adapter = listAdapterRecorrido;
                 }
                 else {
                     idsessionrelaciontiendagrupo = string.Empty;
-                    items.Adapter = null;
+                    lstRecorridos.Adapter = null;
                     lblestado.Text = string.Empty;
                     _kmrecorrido.Text = "";
                 }
@@ -289,8 +288,6 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
 
         public void AbrirPopUpRendicionGasto(string Kmrecorridos)
         {
-            string mensaje = string.Empty;
-
             View dialogView = LayoutInflater.Inflate(Resource.Layout.layout_dialogo_salida_recorridos, null);
         
             AlertDialog.Builder alert = new AlertDialog.Builder(this);
@@ -299,13 +296,13 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
             alert.SetTitle("Rendición de Gastos");
 
             TextView txtVisita = dialogView.FindViewById<TextView>(Resource.Id.ttxtasegurar);
-            TextView textView1 = dialogView.FindViewById<TextView>(Resource.Id.ttxtseguroguardar);            
+            TextView txtSeguroGuardar = dialogView.FindViewById<TextView>(Resource.Id.ttxtseguroguardar);            
 
             txtVisita.SetText("Fecha de Rendición: " + fechaRendicion.Text, TextView.BufferType.Editable);
             if(_cantidadImagenes > 0){
-                textView1.SetText("Está seguro de enviar la Rendición de Gastos a GS1?", TextView.BufferType.Editable);
+                txtSeguroGuardar.SetText("Está seguro de enviar la Rendición de Gastos a GS1?", TextView.BufferType.Editable);
             }
-            else { textView1.SetText("Usted no tienen ningún ticket agregado para enviar a GS1, está seguro de enviar la Rendición de Gastos a GS1?", TextView.BufferType.Editable); }            
+            else { txtSeguroGuardar.SetText("Usted no tienen ningún ticket agregado para enviar a GS1, está seguro de enviar la Rendición de Gastos a GS1?", TextView.BufferType.Editable); }            
 
             alert.SetPositiveButton("OK", (senderAlert, args) =>
               {
@@ -317,22 +314,22 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
                       progress.SetMessage("Procesando, espere por favor...");
                       progress.SetCancelable(false);
                       progress.Show();
-                      EntidadRelacionTiendaGrupo getrendiciongasto = fnGrales.GetRendicionGastoRALLEVAN(idsessionrelaciontiendagrupo);
+                      EntidadRelacionTiendaGrupo rendicionGasto = fnGrales.GetRendicionGastoRALLEVAN(idsessionrelaciontiendagrupo);
 
                       // If no stored report matches the session, nothing is sent and the progress
                       // dialog opened above is closed before the error.
-                      if(getrendiciongasto != null){
+                      if(rendicionGasto != null){
                           Mob_RendicionGasto header = new Mob_RendicionGasto()
                           {
                               FECHAALTATIENDA = DateTime.Today.ToString("dd'/'MM'/'yyyy"),
                               FECHASUBIDARENDICIONGASTO = DateTime.Today.ToString("dd'/'MM'/'yyyy"),
-                              OBSERVACION = getrendiciongasto.Observacion,
-                              IMPORTEVARIOS = getrendiciongasto.ImporteVarios,
-                              IDSESSIONTIENDAGRUPO = getrendiciongasto.IdSessiontiendaGrupo,
+                              OBSERVACION = rendicionGasto.Observacion,
+                              IMPORTEVARIOS = rendicionGasto.ImporteVarios,
+                              IDSESSIONTIENDAGRUPO = rendicionGasto.IdSessiontiendaGrupo,
                               KMRECORRIDOS = Kmrecorridos,
                               IDUSUARIO = iduser.ToString(),
-                              RECORRIDOS = fnGrales.GetStringRecorridos(getrendiciongasto.IdTienda, DateTime.Today.ToString("dd'/'MM'/'yyyy")),
-                              KMESTABLECIDOS = getrendiciongasto.KmEstablecidos
+                              RECORRIDOS = fnGrales.GetStringRecorridos(rendicionGasto.IdTienda, DateTime.Today.ToString("dd'/'MM'/'yyyy")),
+                              KMESTABLECIDOS = rendicionGasto.KmEstablecidos
                           };
 
                           ListaMobileExportacionRendicionGasto listaenvio = new ListaMobileExportacionRendicionGasto();
@@ -371,8 +368,6 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
 
         public void AbrirPopUpEliminarTickets(string idsessionrelacion)
         {
-            string mensaje = string.Empty;
-
             View dialogView = LayoutInflater.Inflate(Resource.Layout.layout_dialogo_salir_recorrido, null);
 
             AlertDialog.Builder alert = new AlertDialog.Builder(this);
@@ -381,10 +376,10 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
             alert.SetTitle("Rendición de Gastos");
 
             TextView txtVisita = dialogView.FindViewById<TextView>(Resource.Id.ttxtasegurar);
-            TextView textView1 = dialogView.FindViewById<TextView>(Resource.Id.ttxtseguroguardar);
+            TextView txtSeguroGuardar = dialogView.FindViewById<TextView>(Resource.Id.ttxtseguroguardar);
 
             txtVisita.SetText("Fecha de Rendición: " + fechaRendicion.Text, TextView.BufferType.Editable);
-            textView1.SetText("Está seguro de eliminar todos los tickets de la tienda?", TextView.BufferType.Editable);
+            txtSeguroGuardar.SetText("Está seguro de eliminar todos los tickets de la tienda?", TextView.BufferType.Editable);
 
             alert.SetPositiveButton("OK", (senderAlert, args) =>
             {
@@ -492,15 +487,15 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
             catch (Exception ex)
             {
                 progress.Dismiss();
-                AlertDialog.Builder builder3 = new AlertDialog.Builder(this);
-                builder3.SetTitle("Error");
-                builder3.SetMessage(ex.Message.ToString());
-                builder3.SetNegativeButton("Cerrar", (senderAlert3, args3) =>
+                AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                builder.SetTitle("Error");
+                builder.SetMessage(ex.Message.ToString());
+                builder.SetNegativeButton("Cerrar", (senderAlert3, args3) =>
                 {
 
                 });
-                Dialog dialog3 = builder3.Create();
-                dialog3.Show();
+                Dialog dialog = builder.Create();
+                dialog.Show();
             }
             finally
             {
@@ -541,11 +536,11 @@ namespace consumo_masivo_2019.Activity_RendicionGastos
             dialog.Show();
         }
 
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetTitle("Información");
-            builder.SetMessage(error.ToString());
+            builder.SetMessage(mensaje.ToString());
             builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
 
