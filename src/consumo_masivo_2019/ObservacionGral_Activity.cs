@@ -94,7 +94,7 @@ namespace consumo_masivo_2019
         }
         private void BtnGuardarObservacion_Click(object sender, EventArgs e)
         {
-            string nuevoProveedor = string.Empty;
+            string codigoProveedor;
             try
             {
                 // Whitespace-only text counts as empty and nothing is saved.
@@ -111,18 +111,17 @@ namespace consumo_masivo_2019
                     {
                         //obtener los proveedores dependiendo del perfil
                         //guardar la observacion para esos proveedores
-                        System.Collections.Generic.List<string> listaProveedores;
                         // With the checkbox ticked, the supplier list comes from the supplier
                         // profile, the sample and the user. Each entry is reduced to its code the
                         // same way as the single supplier.
-                        listaProveedores = fnGrales.GetCadenaProveedorRALLEVAN(fnGrales.PerfilProveedor(), muestra, iduser);
+                        System.Collections.Generic.List<string> listaProveedores = fnGrales.GetCadenaProveedorRALLEVAN(fnGrales.PerfilProveedor(), muestra, iduser);
 
                         // Suppliers are saved one at a time. If one save throws, the earlier ones
                         // stay saved, and the error dialog replaces the success message.
-                        foreach (var codigoProveedor in listaProveedores)
+                        foreach (var itemProveedor in listaProveedores)
                         {
-                            nuevoProveedor = codigoProveedor.ToString().Split('-')[0];
-                            fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
+                            codigoProveedor = itemProveedor.ToString().Split('-')[0];
+                            fnGrales.GuardarObservacionGralProveedor(muestra, codigoProveedor, observaciones.Text);
                         }
                         // The success message is shown even when the list is empty and nothing was
                         // written.
@@ -130,10 +129,11 @@ namespace consumo_masivo_2019
                     }
                     else
                     {
-                        // Unlike in OnCreate, the text is not trimmed before the split, so leading
-                        // spaces become part of the code.
-                        nuevoProveedor = proveedor.ToString().Split('-')[0];
-                        fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
+                        // This value is not trimmed here, unlike the one used to load the note;
+                        // GuardarObservacionGralProveedor trims it, so the note is saved under the
+                        // key it is loaded with.
+                        codigoProveedor = proveedor.ToString().Split('-')[0];
+                        fnGrales.GuardarObservacionGralProveedor(muestra, codigoProveedor, observaciones.Text);
                         AvisoOkVolver("La Observación se ha guardado exitosamente.");
                     }
                 }
@@ -165,11 +165,11 @@ namespace consumo_masivo_2019
             Dialog dialog = builder.Create();
             dialog.Show();
         }
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             Android.App.AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetTitle("Información");
-            builder.SetMessage(error.ToString());
+            builder.SetMessage(mensaje.ToString());
             builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 return;

@@ -90,7 +90,7 @@ namespace consumo_masivo_2019
         }
         private void BtnGuardarObservacion_Click(object sender, EventArgs e)
         {
-            string nuevoProveedor = string.Empty;
+            string codigoProveedor;
             try
             {
                 // Whitespace-only text is rejected and nothing is saved.
@@ -107,17 +107,16 @@ namespace consumo_masivo_2019
                     {
                         //obtener los proveedores dependiendo del perfil
                         //guardar la observacion para esos proveedores
-                        System.Collections.Generic.List<string> listaProveedores;
                         // The list of the sample's suppliers depends on the supplier profile and
                         // the user. Each entry is reduced to its code before saving.
-                        listaProveedores = fnGrales.GetCadenaProveedorRALLEVAN(fnGrales.PerfilProveedor(), muestra, iduser);
+                        System.Collections.Generic.List<string> listaProveedores = fnGrales.GetCadenaProveedorRALLEVAN(fnGrales.PerfilProveedor(), muestra, iduser);
 
                         // There is no transaction across suppliers. A failure partway keeps the
                         // earlier saves and shows only the error.
-                        foreach (var codigoProveedor in listaProveedores)
+                        foreach (var itemProveedor in listaProveedores)
                         {
-                            nuevoProveedor = codigoProveedor.ToString().Split('-')[0];
-                            fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
+                            codigoProveedor = itemProveedor.ToString().Split('-')[0];
+                            fnGrales.GuardarObservacionGralProveedor(muestra, codigoProveedor, observaciones.Text);
                         }
                         // Reported as a success even if the list was empty.
                         AvisoOkVolver("La Observación se ha guardado exitosamente.");
@@ -127,8 +126,8 @@ namespace consumo_masivo_2019
                         // This value is not trimmed here, unlike the one used to load the note;
                         // GuardarObservacionGralProveedor trims it, so the note is saved under the
                         // key it is loaded with.
-                        nuevoProveedor = proveedor.ToString().Split('-')[0];
-                        fnGrales.GuardarObservacionGralProveedor(muestra, nuevoProveedor, observaciones.Text);
+                        codigoProveedor = proveedor.ToString().Split('-')[0];
+                        fnGrales.GuardarObservacionGralProveedor(muestra, codigoProveedor, observaciones.Text);
                         AvisoOkVolver("La Observación se ha guardado exitosamente.");
                     }
                 }
@@ -160,11 +159,11 @@ namespace consumo_masivo_2019
             Dialog dialog = builder.Create();
             dialog.Show();
         }
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             Android.App.AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetTitle("Información");
-            builder.SetMessage(error.ToString());
+            builder.SetMessage(mensaje.ToString());
             builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 return;
