@@ -222,11 +222,11 @@ namespace consumo_masivo_2019.Activity_Releva_Categoria
             dialog.Show();
         }
 
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             Android.App.AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetTitle("Información");
-            builder.SetMessage(error.ToString());
+            builder.SetMessage(mensaje.ToString());
             builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 return;
