@@ -1427,10 +1427,9 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                             lstValidacion.MovimientosVencimientos == "OK" &&
                             lstValidacion.Encuesta == "OK")
                         {
-                            ListaMobileExportacion listaExportacion = new ListaMobileExportacion();
                             // The survey count sent is the store's expected count, loaded when the
                             // screen was created.
-                            listaExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
+                            ListaMobileExportacion listaExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
                             string json_datos = JsonConvert.SerializeObject(listaExportacion, Formatting.Indented);
 
                             ws_exportacion.Timeout = 1800000;
@@ -1467,8 +1466,7 @@ namespace consumo_masivo_2019.Activity_MenuPpalRALLEVAN
                                 lstValidacion.MovimientosVencimientos == "OK" &&
                                 lstValidacion.Encuesta == "OK")
                             {
-                                ListaMobileExportacion listaExportacion = new ListaMobileExportacion();
-                                listaExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
+                                ListaMobileExportacion listaExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
                                 string json_datos = JsonConvert.SerializeObject(listaExportacion, Formatting.Indented);
 
                                 ws_exportacion.Timeout = 1800000;
