@@ -155,10 +155,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 
                 btnOk.Click += delegate (object d, EventArgs e)
                 {
-                    string p = (txtCambioCodigo.Text);
-                    string x = (txtproducto.Text);
-                    // p is the new code typed or scanned, and x is the code currently shown.
-                    Resultado = fGrales.AceptarCambioCodigo(p, x,muestra, fGrales.PrimerRelevamiento());
+                    string cambioCodigo = (txtCambioCodigo.Text);
+                    string codigoActual = (txtproducto.Text);
+                    Resultado = fGrales.AceptarCambioCodigo(cambioCodigo, codigoActual,muestra, fGrales.PrimerRelevamiento());
                     if (Resultado == "OK")
                     {
                         eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, sector, codempre);
@@ -245,10 +244,10 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             t.Show();
                         }
                     }
-                    catch (System.Exception a)
+                    catch (System.Exception ex)
                     {
 
-                        AvisoError(a.Message.ToString());
+                        AvisoError(ex.Message.ToString());
                     }
                 };
 
@@ -312,11 +311,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                  // Only sectors of unread movements are offered. Nulls are
                                  // excluded and duplicates removed, so an empty list means nothing
                                  // unread has a sector.
-                                 var a = fGrales.GetMovimientoxMuestra(muestra).Where(z => z.Sector != null && z.EstadoLectura == noleido).Select(x => x.Sector).Distinct().ToList();
+                                 var lstSectores = fGrales.GetMovimientoxMuestra(muestra).Where(z => z.Sector != null && z.EstadoLectura == noleido).Select(x => x.Sector).Distinct().ToList();
 
-                                 if (a.Count > 0)
+                                 if (lstSectores.Count > 0)
                                  {
-                                     AbrirPopUpSectores(a);
+                                     AbrirPopUpSectores(lstSectores);
                                  }
                                  else
                                  {
@@ -401,8 +400,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                      }
                                      else
                                      {
-                                         string a = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
-                                         if (a == "OK")
+                                         string respuesta = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
+                                         if (respuesta == "OK")
                                          {
                                            // The photo screen is started and the list advances in
                                            // the same handler. The refresh runs without waiting
@@ -413,7 +412,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                          }
                                          else
                                          {
-                                             Toast t = Toast.MakeText(this, a.ToString(), ToastLength.Short);
+                                             Toast t = Toast.MakeText(this, respuesta.ToString(), ToastLength.Short);
                                              t.SetGravity(GravityFlags.Center, 0, 0);
                                              t.Show();
                                          }
@@ -444,16 +443,16 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                  alert.SetView(view);
                                  alert.SetTitle("Proveedores");
 
-                                 List<string> usersName = fGrales.GetFiltroProveedores(fGrales.PerfilProveedor(), muestra, iduser, fGrales.NoLeido());
+                                 List<string> lstProveedores = fGrales.GetFiltroProveedores(fGrales.PerfilProveedor(), muestra, iduser, fGrales.NoLeido());
 
-                                 if (usersName.Count > 0)
+                                 if (lstProveedores.Count > 0)
                                  {
-                                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleDropDownItem1Line, usersName);
+                                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleDropDownItem1Line, lstProveedores);
                                      adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                                     Spinner spinnerPoints = view.FindViewById<Spinner>(Resource.Id.spinnerCadena);
-                                     spinnerPoints.Adapter = adapter;
+                                     Spinner spinnerProveedores = view.FindViewById<Spinner>(Resource.Id.spinnerCadena);
+                                     spinnerProveedores.Adapter = adapter;
 
-                                     spinnerPoints.ItemSelected += (sender1, e1) =>
+                                     spinnerProveedores.ItemSelected += (sender1, e1) =>
                                      {
                                          Spinner spinner1 = sender1 as Spinner;
                                          objProveedor = spinner1.GetItemAtPosition(e1.Position);
@@ -594,10 +593,10 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             try
             {
 
-                string s = txtproducto.Text;
+                string textSearch = txtproducto.Text;
                 // The product code is encoded into the search URL. With no app able to open it,
                 // StartActivity throws and the error dialog shows.
-                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(s) + "&oq=" + System.Uri.EscapeDataString(s) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
+                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(textSearch) + "&oq=" + System.Uri.EscapeDataString(textSearch) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
                 var uri = Android.Net.Uri.Parse(url);
                 var intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
@@ -624,12 +623,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         {
             try
             {
-                string Resultado = fGrales.AceptarFinalizarMaestro(muestra);
-                if (Resultado == "OK")
+                string respuesta = fGrales.AceptarFinalizarMaestro(muestra);
+                if (respuesta == "OK")
                 {
                     AvisoFinalizacionMaestro(muestra);
                 }
-                else if (Resultado == "NPC")
+                else if (respuesta == "NPC")
                 {
                     Toast t = Toast.MakeText(this, "El maestro no se puede cerrar, han quedado registros sin leer.", ToastLength.Short);
                     t.SetGravity(GravityFlags.Center, 0, 0);
@@ -1260,8 +1259,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                         // saved.
                         if (estado == fGrales.ProductoIlegible())
                         {
-                            string a = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
-                            if (a == "OK")
+                            string respuesta = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
+                            if (respuesta == "OK")
                             {
                                 sacarFoto(producto);
                                 eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, sector, codempre);
@@ -1269,7 +1268,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             }
                             else
                             {
-                                Toast t = Toast.MakeText(this, a.ToString(), ToastLength.Short);
+                                Toast t = Toast.MakeText(this, respuesta.ToString(), ToastLength.Short);
                                 t.SetGravity(GravityFlags.Center, 0, 0);
                                 t.Show();
                             }
@@ -1680,10 +1679,10 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             {
                                 int orden = Convert.ToInt32(txtOrden.Text) + 1;
                                 int ordenActual = Convert.ToInt32(txtOrden.Text);
-                                EntidadMovimientos movdos = fGrales.GetMovimientoPorGtin(muestra, gtin, string.Empty);
-                                if (movdos != null)
+                                EntidadMovimientos movPorGtin = fGrales.GetMovimientoPorGtin(muestra, gtin, string.Empty);
+                                if (movPorGtin != null)
                                 {
-                                    SeguirProcesando(movdos, ordenActual, orden, muestra);
+                                    SeguirProcesando(movPorGtin, ordenActual, orden, muestra);
                                 }
                             }
                         }
