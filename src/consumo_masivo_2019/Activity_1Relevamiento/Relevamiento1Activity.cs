@@ -819,22 +819,22 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AvisoNoHayMovimientos(string muestra)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage("No hay mas productos que hayan quedado para leer en la muestra " + muestra + " , debera finalizar la Muestra");
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage("No hay mas productos que hayan quedado para leer en la muestra " + muestra + " , debera finalizar la Muestra");
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoFinalizacionMaestro(string muestra)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage("El relevamiento de la muestra " + muestra + " finalizo exitosamente, puede controlar lo relevado en el listado del surtido.");
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage("El relevamiento de la muestra " + muestra + " finalizo exitosamente, puede controlar lo relevado en el listado del surtido.");
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 Intent intento = new Intent(this, typeof(MenuPpalRalleVanActivity));
                 intento.PutExtra("iduser", iduser);
@@ -846,43 +846,43 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 // stack is cleared.
                 this.FinishAffinity();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoFinalizacionLectura()
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage("No hay mas productos para leer, debería finalizar el Maestro");
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage("No hay mas productos para leer, debería finalizar el Maestro");
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoError(string error)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Error");
-            alertFinalizar.SetMessage(error.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Error");
+            builder.SetMessage(error.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacion(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
@@ -892,75 +892,75 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         /// </summary>
         public void AvisoInformacionConAperturaPopUpCantidadFrentePrecio(string mensaje, EntidadMovimientos mov, string estado)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpCuasifaltantePrecioFrente(mov, estado);
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpCantidad(string mensaje, EntidadMovimientos mov)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpCuasifaltante(mov);
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpPrecioNoEncontrado(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpPrecioNoEncontrado();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpPrecioFaltante(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpPrecioFaltante();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpFrente(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpFrenteProducto();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionFinRelevamiento(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 Intent intento = new Intent(this, typeof(MenuPpalRalleVanActivity));
                 intento.PutExtra("iduser", iduser);
@@ -970,7 +970,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 StartActivity(intento);
                 this.FinishAffinity();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
