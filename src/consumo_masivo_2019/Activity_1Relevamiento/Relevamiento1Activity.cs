@@ -369,9 +369,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                          {
                              try
                              {
-                                 object sender = new object();
-                                 EventArgs e = new EventArgs();
-                                 Finalizar_Click(sender, e);
+                                 Finalizar_Click(new object(), new EventArgs());
                              }
                              catch (System.Exception ex)
                              {
@@ -1138,9 +1136,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     // disabled and closing the sample is attempted, so every refresh that finds
                     // nothing tries to finish.
                     DeshabilitarBotonesRelevamiento();
-                    object sender = new object();
-                    EventArgs e = new EventArgs();
-                    Finalizar_Click(sender, e);
+                    Finalizar_Click(new object(), new EventArgs());
                 }
             }
             catch (System.Exception ex)
@@ -1540,7 +1536,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 {
                     RadioButton radio = sender as RadioButton;
                         string seteo = radio.Text;
-                        int idRadio = radio.Id;
                         // The filter value is upper-cased radio text, not the raw sector value
                         // from the data.
                         sector = seteo.ToString().ToUpper();
@@ -1612,9 +1607,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
 
@@ -1630,9 +1623,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
 
