@@ -164,12 +164,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 btnOk.Click += (d, e) =>
                 {
                     string cambioCodigo = txtCambioCodigo.Text;
-                    string gtinActual = txtproducto.Text;
+                    string codigoActual = txtproducto.Text;
 
                     // The code entered or scanned into the recode field is sent with the current
                     // product. On "OK" the screen reloads from the current order, which also hides
                     // the recode input.
-                    Resultado = fGrales.AceptarCambioCodigo(cambioCodigo, gtinActual, muestra, fGrales.PrimerRelevamiento());
+                    Resultado = fGrales.AceptarCambioCodigo(cambioCodigo, codigoActual, muestra, fGrales.PrimerRelevamiento());
 
                     if (Resultado == "OK")
                     {
@@ -591,15 +591,15 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             } //onCreate
             catch (Exception ex)
             {
-                AlertDialog.Builder ERros = new AlertDialog.Builder(this);
-                ERros.SetTitle("Error");
-                ERros.SetMessage(ex.Message.ToString());
-                ERros.SetPositiveButton("Cerrar", (senderAlert, args) =>
+                AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                builder.SetTitle("Error");
+                builder.SetMessage(ex.Message.ToString());
+                builder.SetPositiveButton("Cerrar", (senderAlert, args) =>
                 {
                     return;
                 });
 
-                Dialog dialog = ERros.Create();
+                Dialog dialog = builder.Create();
                 dialog.Show();
 
                 return;
@@ -731,12 +731,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
                 // The last reason given for this product at this chain and store is shown so it
                 // can be reused. An empty string means there is none.
-                string motivoAnterior1 = fGrales.GetMotivoAnterior(Convert.ToInt32(ecronograma.IdCadena),
+                string unMotivoAnterior = fGrales.GetMotivoAnterior(Convert.ToInt32(ecronograma.IdCadena),
                     Convert.ToInt32(ecronograma.IdLocaL),txtproducto.Text.Trim());
 
-                if (motivoAnterior1 != string.Empty)
+                if (unMotivoAnterior != string.Empty)
                 {
-                    motivoAnterior.Text = "Ultima Asignación: " + motivoAnterior1;
+                    motivoAnterior.Text = "Ultima Asignación: " + unMotivoAnterior;
                     motivoAnterior.Visibility = ViewStates.Visible;
                 }
                 else
@@ -1615,7 +1615,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AbrirPopUpSectores(IList<string> lstSectores)
         {
-            int cantidad = 0;
+            int id = 0;
             
 
             View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientosectores, null);
@@ -1631,14 +1631,14 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
             foreach (string item in lstSectores)
             {
-                cantidad++;
+                id++;
                 RadioButton rdbtn = new RadioButton(this);
                 rdbtn.SetTextColor(Color.Black);
                 rdbtn.TextSize = 18;
                 rdbtn.Text = item.ToString();
                 // Radio ids are positions counted from 1, because an id of 0 is not a valid view
                 // id.
-                rdbtn.Id = cantidad;
+                rdbtn.Id = id;
                 rdbtn.Click += (sender, e) =>
                 {
                     var rdo = sender as RadioButton;
@@ -1975,13 +1975,13 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                     int ordenSiguiente = Convert.ToInt32(txtOrden.Text) + 1;
                                     int ordenActual = Convert.ToInt32(txtOrden.Text);
 
-                                    EntidadMovimientos eMovimientos1 = fGrales.GetMovimientoPorGtin(muestra, gtin, fGrales.PrimerRelevamiento());
-                                    if (eMovimientos1 != null)
+                                    EntidadMovimientos movPorGtin = fGrales.GetMovimientoPorGtin(muestra, gtin, fGrales.PrimerRelevamiento());
+                                    if (movPorGtin != null)
                                     {
                                         // The list advances only when the scanned product is the
                                         // one being shown. A scan of another product in the sample
                                         // is still looked up, but the screen stays where it is.
-                                        SeguirProcesando(eMovimientos1, ordenActual, ordenSiguiente, muestra);
+                                        SeguirProcesando(movPorGtin, ordenActual, ordenSiguiente, muestra);
                                     }
                                 }
                             }
