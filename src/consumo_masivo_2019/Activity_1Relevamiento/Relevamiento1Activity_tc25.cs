@@ -399,9 +399,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                            {
                                try
                                {
-                                   Object sender = new object();
-                                   EventArgs e = new EventArgs();
-                                   Finalizar_Click(sender, e);
+                                   Finalizar_Click(new object(), new EventArgs());
                                }
                                catch (Exception ex)
                                {
@@ -913,10 +911,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 MenuPpalRalleVan.PutExtra("muestra", muestra);
                 StartActivity(MenuPpalRalleVan);
 
-                Activity activity = this;
                 // The menu gets the same extras this screen received, then the task's stack is
                 // cleared.
-                activity.FinishAffinity();
+                FinishAffinity();
             });
 
             Dialog dialog = builder.Create();
@@ -1061,8 +1058,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 MenuPpalRalleVan.PutExtra("muestra", muestra);
                 StartActivity(MenuPpalRalleVan);
 
-                Activity activity = this;
-                activity.FinishAffinity();
+                FinishAffinity();
 
             });
 
@@ -1168,10 +1164,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     MenuPpalMF.PutExtra("perfil", perfil);
                     MenuPpalMF.PutExtra("muestra", muestra);
                     StartActivity(MenuPpalMF);
-                    Activity activity = this;
                     // FinishAffinity clears this task's stack, so the menu started just above
                     // becomes the only screen left.
-                    activity.FinishAffinity();
+                    FinishAffinity();
                     return true;
 
                 default:
@@ -1216,9 +1211,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     // A null movement means nothing is left under the current filters. The screen
                     // is cleared and closing the sample is attempted.
                     DeshabilitarBotonesRelevamiento();
-                    Object sender = new object();
-                    EventArgs e = new EventArgs();
-                    Finalizar_Click(sender, e);
+                    Finalizar_Click(new object(), new EventArgs());
                 }
 
             }
@@ -1644,7 +1637,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     var rdo = sender as RadioButton;
 
                     string texto = rdo.Text;
-                    int NroOpcionElegida = rdo.Id;
 
                     // The sector filter is stored in upper case. Closing with OK and no radio
                     // picked keeps the previous sector.
@@ -1711,9 +1703,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        Object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
             }
@@ -1728,9 +1718,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        Object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
             }
