@@ -586,7 +586,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     AvisoError("EMDKManager creación Fallida.");
                 }
 
-            } //onCreate
+            } //try
             catch (Exception ex)
             {
                 AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -1384,7 +1384,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 // The expiry date is stored as text in day/month/year form, for example
                 // "05/03/2025".
                 cantidadVencimiento.Text = e.Date.ToString("dd/MM/yyyy");
-        } //Ventana Vencimiento PopUp
+        } //OnDateSet
 
         public void AbrirPopUpCuasifaltante(EntidadMovimientos movimiento)
         {
@@ -1604,7 +1604,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
             Dialog dialog = builder.Create();
             dialog.Show();
-        } //CrearDialogCantidad de Frentes
+        } //AbrirPopUpFrenteProducto
 
         public void AbrirPopUpSectores(IList<string> lstSectores)
         {
@@ -1684,7 +1684,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             Dialog dialog = builder.Create();
             dialog.Show();
 
-        } //CrearDialogSectores
+        } //AbrirPopUpSectores
 
         public void SeguirProcesando(EntidadMovimientos eMovimientos, int ordenActual, int ordenSiguiente,string muestra)
         {
