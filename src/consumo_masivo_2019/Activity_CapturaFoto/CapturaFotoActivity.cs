@@ -158,7 +158,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
         /// </summary>
         private void GrabarMotivos(Object sender, EventArgs eventArgs)
         {
-            int check = 0;
+            int cantmotivosseleccionados = 0;
             observacion = string.Empty;
             try
             {
@@ -189,19 +189,19 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 }
                 else
                 {
-                    RadioGroup result = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
+                    RadioGroup rg = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
 
-                    for (int i = 0; i < result.ChildCount; i++)
+                    for (int i = 0; i < rg.ChildCount; i++)
                     {
-                        CheckBox cb = (CheckBox)result.GetChildAt(i);
+                        CheckBox cb = (CheckBox)rg.GetChildAt(i);
                         if (cb.Checked)
                         {
                             observacion = observacion.Trim() == string.Empty ? cb.Text.ToString() : observacion + "-" + cb.Text.ToString();
-                            check += 1;
+                            cantmotivosseleccionados += 1;
                         }
                     }
 
-                    if (check == 0)
+                    if (cantmotivosseleccionados == 0)
                     {
                         btnCamara.Visibility = ViewStates.Gone;
                         AvisoInformacion("Debe seleccionar al menos un motivo.");
@@ -240,11 +240,11 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
         public void ClearListaMotivosSeleccionados()
         {
-            RadioGroup result = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
+            RadioGroup rg = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
 
-            for (int i = 0; i < result.ChildCount; i++)
+            for (int i = 0; i < rg.ChildCount; i++)
             {
-                CheckBox cb = (CheckBox)result.GetChildAt(i);
+                CheckBox cb = (CheckBox)rg.GetChildAt(i);
                 cb.Checked = false;
             }
         }
@@ -354,15 +354,15 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
         {
             try
             {
-                IList<EntidadObservacion> lstObsevacion = fgral.GetObservaciones();
+                IList<EntidadObservacion> lstObservacion = fgral.GetObservaciones();
 
-                RadioGroup result = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
+                RadioGroup rg = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
 
-                result.ClearCheck();
-                result.RemoveAllViews();
+                rg.ClearCheck();
+                rg.RemoveAllViews();
 
 
-                foreach (var observ in lstObsevacion)
+                foreach (var observ in lstObservacion)
                 {
                     CheckBox checkBox = new CheckBox(this);
 
@@ -381,7 +381,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                         int id = c.Id;
                     };
 
-                    result.AddView(checkBox);
+                    rg.AddView(checkBox);
 
                 }
 
@@ -389,9 +389,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 // reasons in the list.
                 if (clase == fgral.TipoGtinFaltanteFoto())
                 {
-                    RadioGroup r = FindViewById<RadioGroup>(Resource.Id.rgResultadoRALLEVAN);
-
-                    var checkBox1 = (CheckBox)r.GetChildAt(2);
+                    var checkBox1 = (CheckBox)rg.GetChildAt(2);
 
                     checkBox1.Checked = true;
                 }
