@@ -494,10 +494,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                     break;
             }
 
-            Bitmap rotatedBitmap = Bitmap.CreateBitmap(imagen, 0, 0,
+            return Bitmap.CreateBitmap(imagen, 0, 0,
                 imagen.Width, imagen.Height, matrix, true);
-
-            return rotatedBitmap;
         }
 
         /// <summary>
@@ -544,7 +542,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
                         // Asks the media scanner to index the new file so it can show up in
                         // gallery apps.
-                        Intent mediaScanIntent = new Intent("android.intent.action.MEDIA_SCANNER_SCAN_FILE");
+                        Intent mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
                         Android.Net.Uri contentUri = Android.Net.Uri.FromFile(App._file);
                         mediaScanIntent.SetData(contentUri);
                         this.SendBroadcast(mediaScanIntent);
@@ -729,9 +727,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
             // Now we will load the image and have BitmapFactory resize it for us.
             options.InSampleSize = inSampleSize;
             options.InJustDecodeBounds = false;
-            Bitmap resizedBitmap = BitmapFactory.DecodeFile(fileName, options);
-
-            return resizedBitmap;
+            return BitmapFactory.DecodeFile(fileName, options);
         }
     }
 }
