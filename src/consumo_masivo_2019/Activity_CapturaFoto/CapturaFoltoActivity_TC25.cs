@@ -153,10 +153,10 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
         {
             // The user id must be numeric. Convert.ToInt32 gives 0 for null and throws on text
             // that is not a number.
-            int result = fgral.Get_LogoPais(Convert.ToInt32(usuario));
+            int idImagen = fgral.Get_LogoPais(Convert.ToInt32(usuario));
 
             MenuInflater.Inflate(consumo_masivo_2019.Resource.Menu.menuCapturarIForm, menu);
-            menu.FindItem(Resource.Id.action_mypais).SetIcon(result);
+            menu.FindItem(Resource.Id.action_mypais).SetIcon(idImagen);
             return base.OnCreateOptionsMenu(menu);
         }
 
@@ -358,9 +358,9 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                     checkBox = new CheckBox(this);
                     checkBox.SetTextColor(Android.Graphics.Color.White);
 
-                    Android.Graphics.Color colorEcho = Android.Graphics.Color.ParseColor("#00874F");
+                    Android.Graphics.Color color = Android.Graphics.Color.ParseColor("#00874F");
 
-                    checkBox.ButtonTintList = ColorStateList.ValueOf(colorEcho);
+                    checkBox.ButtonTintList = ColorStateList.ValueOf(color);
                     checkBox.TextSize = 16;
                     checkBox.Text = observacion.DESCRIPCION.ToUpper();
                     // The checkbox id comes from the reason's ID, so reasons with duplicate IDs
@@ -383,8 +383,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
                 // the error.
                 if (Clase == fgral.TipoGtinFaltanteFoto())
                 {
-                    RadioGroup radioGroup = (RadioGroup)FindViewById(Resource.Id.group1);
-                    CheckBox chk3 = (CheckBox)radioGroup.GetChildAt(2);
+                    CheckBox chk3 = (CheckBox)rg.GetChildAt(2);
                     chk3.Checked = true; 
                 }
 
@@ -450,13 +449,13 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
         /// </summary>
         public Bitmap CorregirOrientacionVertical(string path, int maxWidth, int maxHeight)
         {
-            BitmapFactory.Options Options = new BitmapFactory.Options();
-            Options.InJustDecodeBounds = true;
-            BitmapFactory.DecodeFile(path, Options);
-            Options.InSampleSize = CalculateInSampleSize(Options, maxWidth, maxHeight);
-            Options.InJustDecodeBounds = false;
+            BitmapFactory.Options options = new BitmapFactory.Options();
+            options.InJustDecodeBounds = true;
+            BitmapFactory.DecodeFile(path, options);
+            options.InSampleSize = CalculateInSampleSize(options, maxWidth, maxHeight);
+            options.InJustDecodeBounds = false;
 
-            Bitmap bitmap = BitmapFactory.DecodeFile(path, Options);
+            Bitmap bitmap = BitmapFactory.DecodeFile(path, options);
             ExifInterface exif = new ExifInterface(path);
             int orientation = exif.GetAttributeInt(ExifInterface.TagOrientation, 1);
 
@@ -478,8 +477,8 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
             };
 
             // The filter flag is true, so the rotated copy is smoothed rather than nearest-pixel.
-            Bitmap bitmap2 = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
-            return bitmap2;
+            Bitmap rotatedBitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
+            return rotatedBitmap;
         }
 
         /// <summary>
@@ -530,10 +529,10 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
 
                     // Se establece la imagen.
-                    int height = _imageView.Width;
-                    int width = _imageView.Height;
+                    int width = _imageView.Width;
+                    int height = _imageView.Height;
 
-                    CapturaFoltoActivity_TC25.App.bitmap = CorregirOrientacionVertical(CapturaFoltoActivity_TC25.App._file.Path, height, width);
+                    CapturaFoltoActivity_TC25.App.bitmap = CorregirOrientacionVertical(CapturaFoltoActivity_TC25.App._file.Path, width, height);
 
                     if (CapturaFoltoActivity_TC25.App.bitmap != null)
                     {
@@ -547,15 +546,15 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
                         // Bytes are read from disk after the rewrite, not taken from the bitmap in
                         // memory.
-                        byte[] byte2 = fgral.Imagen_A_Bytes(CapturaFoltoActivity_TC25.App._file.Path);
+                        byte[] bitmapData = fgral.Imagen_A_Bytes(CapturaFoltoActivity_TC25.App._file.Path);
 
                         if (rendiciongasto == "SI")
                         {
-                            respuesta = fgral.GuardarImagenRendicionGastoRALLEVAN(idsessionrelaciontiendagrupo, nombreFile, byte2);
+                            respuesta = fgral.GuardarImagenRendicionGastoRALLEVAN(idsessionrelaciontiendagrupo, nombreFile, bitmapData);
                         }
                         else
                         {
-                            respuesta = fgral.GuardarImagenRALLEVAN(muestra, Clase, Proveedor, gtin, nombreFile, campaña, byte2);
+                            respuesta = fgral.GuardarImagenRALLEVAN(muestra, Clase, Proveedor, gtin, nombreFile, campaña, bitmapData);
                         }
 
                         // Inputs are shown only once the image has been stored. On failure the
