@@ -457,18 +457,18 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
 
             Bitmap bitmap = BitmapFactory.DecodeFile(path, options);
             ExifInterface exif = new ExifInterface(path);
-            int orientation = exif.GetAttributeInt(ExifInterface.TagOrientation, 1);
+            int orientation = exif.GetAttributeInt(ExifInterface.TagOrientation, (int)Android.Media.Orientation.Normal);
 
             Matrix matrix = new Matrix();
             switch (orientation)
             {
-                case 6:
+                case (int)Android.Media.Orientation.Rotate90:
                     matrix.PostRotate(90);
                     break;
-                case 3:
+                case (int)Android.Media.Orientation.Rotate180:
                     matrix.PostRotate(180);
                     break;
-                case 8:
+                case (int)Android.Media.Orientation.Rotate270:
                     matrix.PostRotate(270);
                     break;
                 default:
