@@ -33,10 +33,10 @@ namespace consumo_masivo_2019.Activity_Scanner
             // extra.
             if (result != null)
             {
-                var _Intent = new Intent();
+                var intent = new Intent();
                 // Callers read the code from the "ScannedResult" extra in OnActivityResult.
-                _Intent.PutExtra("ScannedResult", result.Text);
-                SetResult(Result.Ok, _Intent);
+                intent.PutExtra("ScannedResult", result.Text);
+                SetResult(Result.Ok, intent);
             }
             else
             {
