@@ -155,10 +155,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 
                 btnOk.Click += delegate (object d, EventArgs e)
                 {
-                    string p = (txtCambioCodigo.Text);
-                    string x = (txtproducto.Text);
-                    // p is the new code typed or scanned, and x is the code currently shown.
-                    Resultado = fGrales.AceptarCambioCodigo(p, x,muestra, fGrales.PrimerRelevamiento());
+                    string cambioCodigo = (txtCambioCodigo.Text);
+                    string codigoActual = (txtproducto.Text);
+                    Resultado = fGrales.AceptarCambioCodigo(cambioCodigo, codigoActual,muestra, fGrales.PrimerRelevamiento());
                     if (Resultado == "OK")
                     {
                         eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, sector, codempre);
@@ -245,10 +244,10 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             t.Show();
                         }
                     }
-                    catch (System.Exception a)
+                    catch (System.Exception ex)
                     {
 
-                        AvisoError(a.Message.ToString());
+                        AvisoError(ex.Message.ToString());
                     }
                 };
 
@@ -312,11 +311,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                  // Only sectors of unread movements are offered. Nulls are
                                  // excluded and duplicates removed, so an empty list means nothing
                                  // unread has a sector.
-                                 var a = fGrales.GetMovimientoxMuestra(muestra).Where(z => z.Sector != null && z.EstadoLectura == noleido).Select(x => x.Sector).Distinct().ToList();
+                                 var lstSectores = fGrales.GetMovimientoxMuestra(muestra).Where(z => z.Sector != null && z.EstadoLectura == noleido).Select(x => x.Sector).Distinct().ToList();
 
-                                 if (a.Count > 0)
+                                 if (lstSectores.Count > 0)
                                  {
-                                     AbrirPopUpSectores(a);
+                                     AbrirPopUpSectores(lstSectores);
                                  }
                                  else
                                  {
@@ -370,9 +369,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                          {
                              try
                              {
-                                 object sender = new object();
-                                 EventArgs e = new EventArgs();
-                                 Finalizar_Click(sender, e);
+                                 Finalizar_Click(new object(), new EventArgs());
                              }
                              catch (System.Exception ex)
                              {
@@ -401,8 +398,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                      }
                                      else
                                      {
-                                         string a = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
-                                         if (a == "OK")
+                                         string respuesta = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
+                                         if (respuesta == "OK")
                                          {
                                            // The photo screen is started and the list advances in
                                            // the same handler. The refresh runs without waiting
@@ -413,7 +410,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                          }
                                          else
                                          {
-                                             Toast t = Toast.MakeText(this, a.ToString(), ToastLength.Short);
+                                             Toast t = Toast.MakeText(this, respuesta.ToString(), ToastLength.Short);
                                              t.SetGravity(GravityFlags.Center, 0, 0);
                                              t.Show();
                                          }
@@ -444,16 +441,16 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                  alert.SetView(view);
                                  alert.SetTitle("Proveedores");
 
-                                 List<string> usersName = fGrales.GetFiltroProveedores(fGrales.PerfilProveedor(), muestra, iduser, fGrales.NoLeido());
+                                 List<string> lstProveedores = fGrales.GetFiltroProveedores(fGrales.PerfilProveedor(), muestra, iduser, fGrales.NoLeido());
 
-                                 if (usersName.Count > 0)
+                                 if (lstProveedores.Count > 0)
                                  {
-                                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleDropDownItem1Line, usersName);
+                                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleDropDownItem1Line, lstProveedores);
                                      adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                                     Spinner spinnerPoints = view.FindViewById<Spinner>(Resource.Id.spinnerCadena);
-                                     spinnerPoints.Adapter = adapter;
+                                     Spinner spinnerProveedores = view.FindViewById<Spinner>(Resource.Id.spinnerCadena);
+                                     spinnerProveedores.Adapter = adapter;
 
-                                     spinnerPoints.ItemSelected += (sender1, e1) =>
+                                     spinnerProveedores.ItemSelected += (sender1, e1) =>
                                      {
                                          Spinner spinner1 = sender1 as Spinner;
                                          objProveedor = spinner1.GetItemAtPosition(e1.Position);
@@ -594,10 +591,10 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             try
             {
 
-                string s = txtproducto.Text;
+                string textSearch = txtproducto.Text;
                 // The product code is encoded into the search URL. With no app able to open it,
                 // StartActivity throws and the error dialog shows.
-                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(s) + "&oq=" + System.Uri.EscapeDataString(s) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
+                string url = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + System.Uri.EscapeDataString(textSearch) + "&oq=" + System.Uri.EscapeDataString(textSearch) + "&gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
                 var uri = Android.Net.Uri.Parse(url);
                 var intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
@@ -624,12 +621,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         {
             try
             {
-                string Resultado = fGrales.AceptarFinalizarMaestro(muestra);
-                if (Resultado == "OK")
+                string respuesta = fGrales.AceptarFinalizarMaestro(muestra);
+                if (respuesta == "OK")
                 {
                     AvisoFinalizacionMaestro(muestra);
                 }
-                else if (Resultado == "NPC")
+                else if (respuesta == "NPC")
                 {
                     Toast t = Toast.MakeText(this, "El maestro no se puede cerrar, han quedado registros sin leer.", ToastLength.Short);
                     t.SetGravity(GravityFlags.Center, 0, 0);
@@ -820,22 +817,22 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
         public void AvisoNoHayMovimientos(string muestra)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage("No hay mas productos que hayan quedado para leer en la muestra " + muestra + " , debera finalizar la Muestra");
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage("No hay mas productos que hayan quedado para leer en la muestra " + muestra + " , debera finalizar la Muestra");
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoFinalizacionMaestro(string muestra)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage("El relevamiento de la muestra " + muestra + " finalizo exitosamente, puede controlar lo relevado en el listado del surtido.");
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage("El relevamiento de la muestra " + muestra + " finalizo exitosamente, puede controlar lo relevado en el listado del surtido.");
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 Intent intento = new Intent(this, typeof(MenuPpalRalleVanActivity));
                 intento.PutExtra("iduser", iduser);
@@ -847,43 +844,43 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 // stack is cleared.
                 this.FinishAffinity();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoFinalizacionLectura()
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage("No hay mas productos para leer, debería finalizar el Maestro");
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage("No hay mas productos para leer, debería finalizar el Maestro");
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoError(string error)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Error");
-            alertFinalizar.SetMessage(error.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Error");
+            builder.SetMessage(error.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacion(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
@@ -893,75 +890,75 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
         /// </summary>
         public void AvisoInformacionConAperturaPopUpCantidadFrentePrecio(string mensaje, EntidadMovimientos mov, string estado)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpCuasifaltantePrecioFrente(mov, estado);
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpCantidad(string mensaje, EntidadMovimientos mov)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpCuasifaltante(mov);
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpPrecioNoEncontrado(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpPrecioNoEncontrado();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpPrecioFaltante(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpPrecioFaltante();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionConAperturaPopUpFrente(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 AbrirPopUpFrenteProducto();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
         public void AvisoInformacionFinRelevamiento(string mensaje)
         {
-            Android.App.AlertDialog.Builder alertFinalizar = new Android.App.AlertDialog.Builder(this);
-            alertFinalizar.SetTitle("Información");
-            alertFinalizar.SetMessage(mensaje.ToString());
-            alertFinalizar.SetNegativeButton("Cerrar", (senderAlert, args) =>
+            Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(this);
+            builder.SetTitle("Información");
+            builder.SetMessage(mensaje.ToString());
+            builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
                 Intent intento = new Intent(this, typeof(MenuPpalRalleVanActivity));
                 intento.PutExtra("iduser", iduser);
@@ -971,7 +968,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 StartActivity(intento);
                 this.FinishAffinity();
             });
-            Dialog dialog = alertFinalizar.Create();
+            Dialog dialog = builder.Create();
             dialog.Show();
         }
 
@@ -1139,9 +1136,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     // disabled and closing the sample is attempted, so every refresh that finds
                     // nothing tries to finish.
                     DeshabilitarBotonesRelevamiento();
-                    object sender = new object();
-                    EventArgs e = new EventArgs();
-                    Finalizar_Click(sender, e);
+                    Finalizar_Click(new object(), new EventArgs());
                 }
             }
             catch (System.Exception ex)
@@ -1260,8 +1255,8 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                         // saved.
                         if (estado == fGrales.ProductoIlegible())
                         {
-                            string a = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
-                            if (a == "OK")
+                            string respuesta = fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
+                            if (respuesta == "OK")
                             {
                                 sacarFoto(producto);
                                 eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, sector, codempre);
@@ -1269,7 +1264,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             }
                             else
                             {
-                                Toast t = Toast.MakeText(this, a.ToString(), ToastLength.Short);
+                                Toast t = Toast.MakeText(this, respuesta.ToString(), ToastLength.Short);
                                 t.SetGravity(GravityFlags.Center, 0, 0);
                                 t.Show();
                             }
@@ -1541,7 +1536,6 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 {
                     RadioButton radio = sender as RadioButton;
                         string seteo = radio.Text;
-                        int idRadio = radio.Id;
                         // The filter value is upper-cased radio text, not the raw sector value
                         // from the data.
                         sector = seteo.ToString().ToUpper();
@@ -1613,9 +1607,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
 
@@ -1631,9 +1623,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
 
@@ -1680,10 +1670,10 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                             {
                                 int orden = Convert.ToInt32(txtOrden.Text) + 1;
                                 int ordenActual = Convert.ToInt32(txtOrden.Text);
-                                EntidadMovimientos movdos = fGrales.GetMovimientoPorGtin(muestra, gtin, string.Empty);
-                                if (movdos != null)
+                                EntidadMovimientos movPorGtin = fGrales.GetMovimientoPorGtin(muestra, gtin, string.Empty);
+                                if (movPorGtin != null)
                                 {
-                                    SeguirProcesando(movdos, ordenActual, orden, muestra);
+                                    SeguirProcesando(movPorGtin, ordenActual, orden, muestra);
                                 }
                             }
                         }

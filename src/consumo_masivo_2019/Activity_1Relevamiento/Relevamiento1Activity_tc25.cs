@@ -164,12 +164,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 btnOk.Click += (d, e) =>
                 {
                     string cambioCodigo = txtCambioCodigo.Text;
-                    string gtinActual = txtproducto.Text;
+                    string codigoActual = txtproducto.Text;
 
                     // The code entered or scanned into the recode field is sent with the current
                     // product. On "OK" the screen reloads from the current order, which also hides
                     // the recode input.
-                    Resultado = fGrales.AceptarCambioCodigo(cambioCodigo, gtinActual, muestra, fGrales.PrimerRelevamiento());
+                    Resultado = fGrales.AceptarCambioCodigo(cambioCodigo, codigoActual, muestra, fGrales.PrimerRelevamiento());
 
                     if (Resultado == "OK")
                     {
@@ -399,9 +399,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                            {
                                try
                                {
-                                   Object sender = new object();
-                                   EventArgs e = new EventArgs();
-                                   Finalizar_Click(sender, e);
+                                   Finalizar_Click(new object(), new EventArgs());
                                }
                                catch (Exception ex)
                                {
@@ -588,18 +586,18 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     AvisoError("EMDKManager creación Fallida.");
                 }
 
-            } //onCreate
+            } //try
             catch (Exception ex)
             {
-                AlertDialog.Builder ERros = new AlertDialog.Builder(this);
-                ERros.SetTitle("Error");
-                ERros.SetMessage(ex.Message.ToString());
-                ERros.SetPositiveButton("Cerrar", (senderAlert, args) =>
+                AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                builder.SetTitle("Error");
+                builder.SetMessage(ex.Message.ToString());
+                builder.SetPositiveButton("Cerrar", (senderAlert, args) =>
                 {
                     return;
                 });
 
-                Dialog dialog = ERros.Create();
+                Dialog dialog = builder.Create();
                 dialog.Show();
 
                 return;
@@ -731,12 +729,12 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
                 // The last reason given for this product at this chain and store is shown so it
                 // can be reused. An empty string means there is none.
-                string motivoAnterior1 = fGrales.GetMotivoAnterior(Convert.ToInt32(ecronograma.IdCadena),
+                string unMotivoAnterior = fGrales.GetMotivoAnterior(Convert.ToInt32(ecronograma.IdCadena),
                     Convert.ToInt32(ecronograma.IdLocaL),txtproducto.Text.Trim());
 
-                if (motivoAnterior1 != string.Empty)
+                if (unMotivoAnterior != string.Empty)
                 {
-                    motivoAnterior.Text = "Ultima Asignación: " + motivoAnterior1;
+                    motivoAnterior.Text = "Ultima Asignación: " + unMotivoAnterior;
                     motivoAnterior.Visibility = ViewStates.Visible;
                 }
                 else
@@ -913,10 +911,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 MenuPpalRalleVan.PutExtra("muestra", muestra);
                 StartActivity(MenuPpalRalleVan);
 
-                Activity activity = this;
                 // The menu gets the same extras this screen received, then the task's stack is
                 // cleared.
-                activity.FinishAffinity();
+                FinishAffinity();
             });
 
             Dialog dialog = builder.Create();
@@ -1061,8 +1058,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 MenuPpalRalleVan.PutExtra("muestra", muestra);
                 StartActivity(MenuPpalRalleVan);
 
-                Activity activity = this;
-                activity.FinishAffinity();
+                FinishAffinity();
 
             });
 
@@ -1168,10 +1164,9 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     MenuPpalMF.PutExtra("perfil", perfil);
                     MenuPpalMF.PutExtra("muestra", muestra);
                     StartActivity(MenuPpalMF);
-                    Activity activity = this;
                     // FinishAffinity clears this task's stack, so the menu started just above
                     // becomes the only screen left.
-                    activity.FinishAffinity();
+                    FinishAffinity();
                     return true;
 
                 default:
@@ -1216,9 +1211,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     // A null movement means nothing is left under the current filters. The screen
                     // is cleared and closing the sample is attempted.
                     DeshabilitarBotonesRelevamiento();
-                    Object sender = new object();
-                    EventArgs e = new EventArgs();
-                    Finalizar_Click(sender, e);
+                    Finalizar_Click(new object(), new EventArgs());
                 }
 
             }
@@ -1391,7 +1384,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                 // The expiry date is stored as text in day/month/year form, for example
                 // "05/03/2025".
                 cantidadVencimiento.Text = e.Date.ToString("dd/MM/yyyy");
-        } //Ventana Vencimiento PopUp
+        } //OnDateSet
 
         public void AbrirPopUpCuasifaltante(EntidadMovimientos movimiento)
         {
@@ -1611,11 +1604,11 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
             Dialog dialog = builder.Create();
             dialog.Show();
-        } //CrearDialogCantidad de Frentes
+        } //AbrirPopUpFrenteProducto
 
         public void AbrirPopUpSectores(IList<string> lstSectores)
         {
-            int cantidad = 0;
+            int id = 0;
             
 
             View _Custom = LayoutInflater.Inflate(consumo_masivo_2019.Resource.Layout.activity_popupmovimientosectores, null);
@@ -1631,20 +1624,19 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
 
             foreach (string item in lstSectores)
             {
-                cantidad++;
+                id++;
                 RadioButton rdbtn = new RadioButton(this);
                 rdbtn.SetTextColor(Color.Black);
                 rdbtn.TextSize = 18;
                 rdbtn.Text = item.ToString();
                 // Radio ids are positions counted from 1, because an id of 0 is not a valid view
                 // id.
-                rdbtn.Id = cantidad;
+                rdbtn.Id = id;
                 rdbtn.Click += (sender, e) =>
                 {
                     var rdo = sender as RadioButton;
 
                     string texto = rdo.Text;
-                    int NroOpcionElegida = rdo.Id;
 
                     // The sector filter is stored in upper case. Closing with OK and no radio
                     // picked keeps the previous sector.
@@ -1692,7 +1684,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
             Dialog dialog = builder.Create();
             dialog.Show();
 
-        } //CrearDialogSectores
+        } //AbrirPopUpSectores
 
         public void SeguirProcesando(EntidadMovimientos eMovimientos, int ordenActual, int ordenSiguiente,string muestra)
         {
@@ -1711,9 +1703,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        Object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
             }
@@ -1728,9 +1718,7 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                     }
                     else
                     {
-                        Object sender = new object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(sender, e);
+                        Finalizar_Click(new object(), new EventArgs());
                     }
                 }
             }
@@ -1975,13 +1963,13 @@ namespace consumo_masivo_2019.Activity_1Relevamiento
                                     int ordenSiguiente = Convert.ToInt32(txtOrden.Text) + 1;
                                     int ordenActual = Convert.ToInt32(txtOrden.Text);
 
-                                    EntidadMovimientos eMovimientos1 = fGrales.GetMovimientoPorGtin(muestra, gtin, fGrales.PrimerRelevamiento());
-                                    if (eMovimientos1 != null)
+                                    EntidadMovimientos movPorGtin = fGrales.GetMovimientoPorGtin(muestra, gtin, fGrales.PrimerRelevamiento());
+                                    if (movPorGtin != null)
                                     {
                                         // The list advances only when the scanned product is the
                                         // one being shown. A scan of another product in the sample
                                         // is still looked up, but the screen stays where it is.
-                                        SeguirProcesando(eMovimientos1, ordenActual, ordenSiguiente, muestra);
+                                        SeguirProcesando(movPorGtin, ordenActual, ordenSiguiente, muestra);
                                     }
                                 }
                             }
