@@ -477,8 +477,7 @@ namespace consumo_masivo_2019.Activity_CapturaFoto
             };
 
             // The filter flag is true, so the rotated copy is smoothed rather than nearest-pixel.
-            Bitmap rotatedBitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
-            return rotatedBitmap;
+            return Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
         }
 
         /// <summary>
